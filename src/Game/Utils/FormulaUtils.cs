@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game.Utils
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class FormulaUtils
+    {
+    }
+}
