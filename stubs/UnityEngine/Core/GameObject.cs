@@ -1,0 +1,326 @@
+// Stand-in for Unity's UnityEngine.GameObject: components, active flags, tags, layers and Find.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        /// Every live GameObject of the scene, in creation order.
+        internal static readonly List<GameObject> s_All = new List<GameObject>();
+
+        internal readonly List<Component> m_Components = new List<Component>();
+        Transform m_Transform;
+        bool m_ActiveSelf = true;
+        string m_Tag = "Untagged";
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, new Type[0]) { }
+        public GameObject(string name, params Type[] components)
+        {
+            this.name = name;
+            m_Transform = new Transform();
+            Attach(m_Transform);
+            s_All.Add(this);
+            foreach (Type t in components) AddComponent(t);
+        }
+
+        public Transform transform { get { return m_Transform; } }
+        public GameObject gameObject { get { return this; } }
+        public int layer { get; set; }
+        public bool isStatic { get; set; }
+
+        public string tag
+        {
+            get { return m_Tag; }
+            set { m_Tag = value ?? "Untagged"; }
+        }
+        public bool CompareTag(string tag) { return m_Tag == tag; }
+
+        public bool activeSelf { get { return m_ActiveSelf; } }
+        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+        public bool activeInHierarchy
+        {
+            get
+            {
+                if (!m_ActiveSelf) return false;
+                Transform p = m_Transform.parent;
+                return p == null || p.gameObject.activeInHierarchy;
+            }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (m_ActiveSelf == value) return;
+            bool before = activeInHierarchy;
+            m_ActiveSelf = value;
+            bool after = activeInHierarchy;
+            if (before != after) Lifecycle.OnActiveChanged(this, after);
+        }
+
+        internal void Attach(Component c)
+        {
+            c.m_GameObject = this;
+            m_Components.Add(c);
+        }
+        internal void RemoveComponent(Component c) { m_Components.Remove(c); }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        public Component AddComponent(Type componentType)
+        {
+            if (componentType == typeof(Transform) || componentType.IsSubclassOf(typeof(Transform)))
+            {
+                if (componentType == typeof(RectTransform) && !(m_Transform is RectTransform)) return ReplaceTransform();
+                return m_Transform;
+            }
+            foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                {
+                    if (t != null && GetComponent(t) == null) AddComponent(t);
+                }
+            }
+            Component c = (Component)Activator.CreateInstance(componentType, true);
+            Attach(c);
+            Lifecycle.OnComponentAdded(c);
+            return c;
+        }
+
+        Component ReplaceTransform()
+        {
+            RectTransform rt = new RectTransform();
+            rt.CopyFrom(m_Transform);
+            int idx = m_Components.IndexOf(m_Transform);
+            m_Components[idx] = rt;
+            rt.m_GameObject = this;
+            m_Transform = rt;
+            return rt;
+        }
+
+        static bool Fits(Component c, Type type)
+        {
+            return c != null && !c.m_Destroyed && type.IsInstanceOfType(c);
+        }
+
+        public T GetComponent<T>()
+        {
+            Component c = GetComponent(typeof(T));
+            return c == null ? default(T) : (T)(object)c;
+        }
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in m_Components)
+            {
+                if (Fits(c, type)) return c;
+            }
+            return null;
+        }
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_Components)
+            {
+                if (c == null) continue;
+                for (Type t = c.GetType(); t != null; t = t.BaseType)
+                {
+                    if (t.Name == type || t.FullName == type) return c;
+                }
+            }
+            return null;
+        }
+        public T[] GetComponents<T>()
+        {
+            List<T> list = new List<T>();
+            GetComponents(list);
+            return list.ToArray();
+        }
+        public void GetComponents<T>(List<T> results)
+        {
+            results.Clear();
+            foreach (Component c in m_Components)
+            {
+                if (Fits(c, typeof(T))) results.Add((T)(object)c);
+            }
+        }
+        public Component[] GetComponents(Type type)
+        {
+            List<Component> list = new List<Component>();
+            foreach (Component c in m_Components)
+            {
+                if (Fits(c, type)) list.Add(c);
+            }
+            return list.ToArray();
+        }
+
+        void CollectInChildren(Type type, bool includeInactive, List<Component> into, bool firstOnly)
+        {
+            if (!includeInactive && !activeInHierarchy) return;
+            foreach (Component c in m_Components)
+            {
+                if (Fits(c, type))
+                {
+                    into.Add(c);
+                    if (firstOnly) return;
+                }
+            }
+            foreach (Transform child in m_Transform.m_Children.ToArray())
+            {
+                child.gameObject.CollectInChildren(type, includeInactive, into, firstOnly);
+                if (firstOnly && into.Count > 0) return;
+            }
+        }
+
+        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            Component c = GetComponentInChildren(typeof(T), includeInactive);
+            return c == null ? default(T) : (T)(object)c;
+        }
+        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+        public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            List<Component> list = new List<Component>();
+            CollectInChildren(type, includeInactive, list, true);
+            return list.Count > 0 ? list[0] : null;
+        }
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            Component[] cs = GetComponentsInChildren(typeof(T), includeInactive);
+            T[] result = new T[cs.Length];
+            for (int i = 0; i < cs.Length; i++) result[i] = (T)(object)cs[i];
+            return result;
+        }
+        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+        {
+            List<Component> list = new List<Component>();
+            CollectInChildren(type, includeInactive, list, false);
+            return list.ToArray();
+        }
+        public T GetComponentInParent<T>()
+        {
+            Component c = GetComponentInParent(typeof(T));
+            return c == null ? default(T) : (T)(object)c;
+        }
+        public Component GetComponentInParent(Type type)
+        {
+            for (Transform t = m_Transform; t != null; t = t.parent)
+            {
+                Component c = t.gameObject.GetComponent(type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+        public T[] GetComponentsInParent<T>()
+        {
+            List<T> list = new List<T>();
+            for (Transform t = m_Transform; t != null; t = t.parent) list.AddRange(t.gameObject.GetComponents<T>());
+            return list.ToArray();
+        }
+
+        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            foreach (Component c in m_Components.ToArray())
+            {
+                if (!(c is MonoBehaviour) || c.m_Destroyed) continue;
+                MethodInfo m = Lifecycle.FindMethod(c.GetType(), methodName);
+                if (m == null) continue;
+                ParameterInfo[] ps = m.GetParameters();
+                m.Invoke(c, ps.Length == 0 ? null : new object[] { value });
+                received = true;
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            }
+        }
+        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
+        public void BroadcastMessage(string methodName, object parameter)
+        {
+            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
+            foreach (Transform child in m_Transform.m_Children.ToArray())
+            {
+                child.gameObject.BroadcastMessage(methodName, parameter);
+            }
+        }
+
+        internal override void DestroyNow()
+        {
+            if (m_Destroyed) return;
+            foreach (Transform child in m_Transform.m_Children.ToArray()) child.gameObject.DestroyNow();
+            if (activeInHierarchy) Lifecycle.OnActiveChanged(this, false);
+            foreach (Component c in m_Components.ToArray())
+            {
+                if (!(c is Transform)) c.DestroyNow();
+            }
+            m_Transform.SetParent(null, false);
+            m_Transform.m_Destroyed = true;
+            m_Destroyed = true;
+            s_All.Remove(this);
+        }
+
+        /// Unity's Find: a name, or a path from a root ("A/B/C", "/A" for a root only); active objects only.
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            if (name.IndexOf('/') < 0)
+            {
+                foreach (GameObject go in s_All)
+                {
+                    if (go.name == name && go.activeInHierarchy) return go;
+                }
+                return null;
+            }
+            bool rootOnly = name[0] == '/';
+            string[] parts = name.TrimStart('/').Split('/');
+            foreach (GameObject go in s_All)
+            {
+                if (go.m_Transform.parent != null || go.name != parts[0] || !go.activeInHierarchy) continue;
+                if (rootOnly && parts.Length > 1) continue;
+                Transform t = parts.Length == 1 ? go.m_Transform : go.m_Transform.Find(string.Join("/", parts, 1, parts.Length - 1));
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            }
+            if (!rootOnly)
+            {
+                foreach (GameObject go in s_All)
+                {
+                    if (!go.activeInHierarchy) continue;
+                    Transform t = go.m_Transform.Find(name);
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+            }
+            return null;
+        }
+
+        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            foreach (GameObject go in s_All)
+            {
+                if (go.m_Tag == tag && go.activeInHierarchy) return go;
+            }
+            return null;
+        }
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return s_All.FindAll(go => go.m_Tag == tag && go.activeInHierarchy).ToArray();
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0;
+        public Type m_Type1;
+        public Type m_Type2;
+
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
+    }
+}

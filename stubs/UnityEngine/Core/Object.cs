@@ -1,0 +1,88 @@
+// Stand-in for Unity's UnityEngine.Object: names, identity, and the "destroyed equals null" rule.
+using System;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int s_NextInstanceID = 1;
+
+        readonly int m_InstanceID;
+        string m_Name = string.Empty;
+        internal bool m_Destroyed;
+
+        public Object()
+        {
+            m_InstanceID = s_NextInstanceID++;
+        }
+
+        public virtual string name
+        {
+            get { return m_Name; }
+            set { m_Name = value; }
+        }
+
+        public HideFlags hideFlags { get; set; }
+
+        public int GetInstanceID() { return m_InstanceID; }
+
+        internal bool IsAlive { get { return !m_Destroyed; } }
+
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+        public static implicit operator bool(Object o) { return !IsNull(o); }
+
+        public override bool Equals(object other)
+        {
+            Object o = other as Object;
+            if (other != null && o == null && !(other is Object)) return false;
+            return this == o;
+        }
+        public override int GetHashCode() { return m_InstanceID; }
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+        /// Marks the object destroyed; subclasses detach themselves from the scene.
+        internal virtual void DestroyNow()
+        {
+            m_Destroyed = true;
+        }
+
+        public static void Destroy(Object obj)
+        {
+            Destroy(obj, 0f);
+        }
+        public static void Destroy(Object obj, float t)
+        {
+            if (IsNull(obj)) return;
+            obj.DestroyNow();
+        }
+        public static void DestroyImmediate(Object obj)
+        {
+            if (IsNull(obj)) return;
+            obj.DestroyNow();
+        }
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
+        public static void DontDestroyOnLoad(Object target) { }
+    }
+
+    [Flags]
+    public enum HideFlags
+    {
+        None = 0,
+        HideInHierarchy = 1,
+        HideInInspector = 2,
+        DontSaveInEditor = 4,
+        NotEditable = 8,
+        DontSaveInBuild = 16,
+        DontUnloadUnusedAsset = 32,
+        DontSave = 52,
+        HideAndDontSave = 61
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using Xunit;
+
+// The game's statics and the player loop are shared: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// Each test starts on an empty scene and a fresh clock.
+    public abstract class SceneTest
+    {
+        protected SceneTest()
+        {
+            PlayerLoop.Reset();
+        }
+    }
+}
