@@ -41,7 +41,18 @@ namespace UnityEngine
         public static string bundleIdentifier { get; set; } = "com.game.ball";
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
 
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+
         public static void Quit() { s_QuitRequested = true; }
+
+        /// Nothing is drawn, so the shot is a blank PNG of the screen's size; a relative path is
+        /// under the persistent data folder.
+        public static void CaptureScreenshot(string filename)
+        {
+            string path = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, Images.Encode(Screen.width, Screen.height, new Color32[Screen.width * Screen.height]));
+        }
 
         public static void RegisterLogCallback(LogCallback handler) { s_LogCallback = handler; }
         public static void RegisterLogCallbackThreaded(LogCallback handler) { s_LogCallback = handler; }

@@ -137,6 +137,8 @@ namespace UnityEngine
             if (other != null) return other.m_Done;
             AsyncOperation op = w as AsyncOperation;
             if (op != null) return op.isDone;
+            WWW www = w as WWW;
+            if (www != null) return www.isDone;
             return Time.frameCount >= c.m_ResumeFrame;
         }
 

@@ -28,6 +28,17 @@ namespace UnityEngine
 
         public Transform transform { get { return m_Transform; } }
         public GameObject gameObject { get { return this; } }
+
+        /// A loaded asset (a prefab) is outside the scene: no messages, not found by Find.
+        internal bool m_IsAsset;
+
+        internal static GameObject CreateAsset(string name)
+        {
+            GameObject go = new GameObject(name);
+            s_All.Remove(go);
+            go.m_IsAsset = true;
+            return go;
+        }
         public int layer { get; set; }
         public bool isStatic { get; set; }
 
@@ -56,7 +67,7 @@ namespace UnityEngine
             bool before = activeInHierarchy;
             m_ActiveSelf = value;
             bool after = activeInHierarchy;
-            if (before != after) Lifecycle.OnActiveChanged(this, after);
+            if (before != after && !m_IsAsset) Lifecycle.OnActiveChanged(this, after);
         }
 
         internal void Attach(Component c)
@@ -65,6 +76,31 @@ namespace UnityEngine
             m_Components.Add(c);
         }
         internal void RemoveComponent(Component c) { m_Components.Remove(c); }
+
+        /// For Instantiate: the flags of the original, set without messages.
+        internal void CopyFlags(GameObject from)
+        {
+            m_ActiveSelf = from.m_ActiveSelf;
+            m_Tag = from.m_Tag;
+            layer = from.layer;
+            isStatic = from.isStatic;
+        }
+
+        /// A primitive shape: a renderer and the matching collider.
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            GameObject go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<MeshRenderer>();
+            switch (type)
+            {
+                case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
+                case PrimitiveType.Capsule: go.AddComponent<CapsuleCollider>(); break;
+                case PrimitiveType.Cube: go.AddComponent<BoxCollider>(); break;
+                default: go.AddComponent<MeshCollider>(); break;
+            }
+            return go;
+        }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type componentType)
@@ -83,7 +119,8 @@ namespace UnityEngine
             }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             Attach(c);
-            Lifecycle.OnComponentAdded(c);
+            Serialization.FillDefaults(c);
+            if (!m_IsAsset) Lifecycle.OnComponentAdded(c);
             return c;
         }
 
@@ -310,6 +347,16 @@ namespace UnityEngine
         {
             return s_All.FindAll(go => go.m_Tag == tag && go.activeInHierarchy).ToArray();
         }
+    }
+
+    public enum PrimitiveType
+    {
+        Sphere = 0,
+        Capsule = 1,
+        Cylinder = 2,
+        Cube = 3,
+        Plane = 4,
+        Quad = 5
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

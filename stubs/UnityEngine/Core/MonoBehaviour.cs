@@ -6,9 +6,9 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        internal bool m_Awoken;
-        internal bool m_Started;
-        internal bool m_OnEnableCalled;
+        [System.NonSerialized] internal bool m_Awoken;
+        [System.NonSerialized] internal bool m_Started;
+        [System.NonSerialized] internal bool m_OnEnableCalled;
 
         public bool useGUILayout { get; set; }
 

@@ -3,13 +3,13 @@ using System;
 
 namespace UnityEngine
 {
-    public class Object
+    public partial class Object
     {
         static int s_NextInstanceID = 1;
 
-        readonly int m_InstanceID;
+        [NonSerialized] int m_InstanceID;
         string m_Name = string.Empty;
-        internal bool m_Destroyed;
+        [NonSerialized] internal bool m_Destroyed;
 
         public Object()
         {
@@ -70,6 +70,14 @@ namespace UnityEngine
         }
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
         public static void DontDestroyOnLoad(Object target) { }
+
+        /// A copy of a plain asset (material, curve holder, ...): its fields, under a new identity.
+        internal virtual Object CloneAsset()
+        {
+            Object copy = (Object)MemberwiseClone();
+            copy.m_InstanceID = s_NextInstanceID++;
+            return copy;
+        }
     }
 
     [Flags]

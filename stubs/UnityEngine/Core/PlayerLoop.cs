@@ -13,9 +13,6 @@ namespace UnityEngine
         /// When set, frames wait for the wall clock, as a real player does.
         public static bool paced;
 
-        /// Called each fixed step after FixedUpdate (physics).
-        internal static event Action FixedStep;
-
         /// Runs one frame: Start, FixedUpdate, Update, coroutines, LateUpdate, end of frame.
         public static void RunFrame()
         {
@@ -30,7 +27,7 @@ namespace UnityEngine
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 Broadcast("FixedUpdate", true);
-                if (FixedStep != null) FixedStep();
+                Triggers.Step();
             }
             Broadcast("Update", true);
             Coroutines.RunInvokes();
@@ -99,6 +96,8 @@ namespace UnityEngine
             GameObject.s_All.Clear();
             Lifecycle.s_Behaviours.Clear();
             Coroutines.Clear();
+            Collider.s_All.Clear();
+            Triggers.Clear();
             Time.Reset();
             Application.s_QuitRequested = false;
         }

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Transform : Component, IEnumerable
     {
-        internal Transform m_Parent;
+        [System.NonSerialized] internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
         Vector3 m_LocalPosition = Vector3.zero;
         Quaternion m_LocalRotation = Quaternion.identity;
@@ -107,7 +107,7 @@ namespace UnityEngine
                 m_LocalScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
             }
             bool isActive = gameObject != null && gameObject.activeInHierarchy;
-            if (wasActive != isActive) Lifecycle.OnActiveChanged(gameObject, isActive);
+            if (wasActive != isActive && !gameObject.m_IsAsset) Lifecycle.OnActiveChanged(gameObject, isActive);
         }
 
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }

@@ -1,0 +1,139 @@
+// Stand-in for Unity's WWW: reads file:// URLs from disk and fetches http:// ones, in the background; a coroutine yielding it waits until it is done.
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+
+namespace UnityEngine
+{
+    public sealed class WWW : IDisposable
+    {
+        readonly string m_Url;
+        readonly object m_Lock = new object();
+        volatile bool m_Done;
+        float m_Progress;
+        byte[] m_Bytes;
+        string m_Error;
+        string m_Folder;
+        AssetBundle m_Bundle;
+        Texture2D m_Texture;
+        bool m_Disposed;
+
+        public WWW(string url) : this(url, null) { }
+        public WWW(string url, byte[] postData)
+        {
+            m_Url = url;
+            ThreadPool.QueueUserWorkItem(_ => Fetch(postData));
+        }
+
+        public string url { get { return m_Url; } }
+        public bool isDone { get { return m_Done; } }
+        public float progress { get { lock (m_Lock) return m_Done ? 1f : m_Progress; } }
+        public string error { get { return m_Done ? m_Error : null; } }
+        public byte[] bytes { get { return m_Done && m_Bytes != null ? m_Bytes : new byte[0]; } }
+        public string text { get { return TextAsset.Decode(bytes); } }
+        public int bytesDownloaded { get { return bytes.Length; } }
+
+        /// The bundle of a "<path>.assetbundle" folder URL, made once; null (with an error logged) otherwise.
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (!m_Done || m_Disposed) return null;
+                if (m_Bundle == null && m_Folder != null) m_Bundle = new AssetBundle(m_Folder);
+                if (m_Bundle == null) Debug.LogError("The AssetBundle '" + m_Url + "' can't be loaded because it is not a bundle folder.");
+                return m_Bundle;
+            }
+        }
+
+        public Texture2D texture
+        {
+            get
+            {
+                if (m_Texture == null) m_Texture = Images.Read(bytes);
+                return m_Texture;
+            }
+        }
+
+        public void Dispose()
+        {
+            m_Disposed = true;
+        }
+
+        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
+
+        void Fetch(byte[] postData)
+        {
+            byte[] data = null;
+            string err = null;
+            string folder = null;
+            try
+            {
+                Uri uri = new Uri(m_Url);
+                if (uri.IsFile)
+                {
+                    string path = uri.LocalPath;
+                    if (Directory.Exists(path)) folder = path;
+                    else data = File.ReadAllBytes(path);
+                }
+                else
+                {
+                    data = Http(uri, postData, out err);
+                }
+            }
+            catch (Exception e)
+            {
+                err = e is FileNotFoundException || e is DirectoryNotFoundException ? "Couldn't open file " + m_Url : e.Message;
+            }
+            lock (m_Lock)
+            {
+                m_Bytes = data;
+                m_Error = err;
+                m_Folder = folder;
+            }
+            m_Done = true;
+        }
+
+        byte[] Http(Uri uri, byte[] postData, out string err)
+        {
+            err = null;
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(uri);
+            req.Timeout = 30000;
+            if (postData != null)
+            {
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                using (Stream s = req.GetRequestStream()) s.Write(postData, 0, postData.Length);
+            }
+            HttpWebResponse resp;
+            try
+            {
+                resp = (HttpWebResponse)req.GetResponse();
+            }
+            catch (WebException e)
+            {
+                resp = e.Response as HttpWebResponse;
+                if (resp == null) throw;
+                err = (int)resp.StatusCode + " " + resp.StatusDescription;
+            }
+            using (resp)
+            using (Stream s = resp.GetResponseStream())
+            {
+                MemoryStream ms = new MemoryStream();
+                byte[] buf = new byte[16384];
+                long total = resp.ContentLength;
+                int n;
+                while ((n = s.Read(buf, 0, buf.Length)) > 0)
+                {
+                    ms.Write(buf, 0, n);
+                    if (total > 0)
+                    {
+                        lock (m_Lock) m_Progress = (float)ms.Length / total;
+                    }
+                }
+                return ms.ToArray();
+            }
+        }
+    }
+}
