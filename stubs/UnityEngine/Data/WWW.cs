@@ -1,4 +1,4 @@
-// Stand-in for Unity's WWW: reads file:// URLs from disk and fetches http:// ones, in the background; a coroutine yielding it waits until it is done.
+// Stand-in for Unity's WWW: reads file:// URLs from disk and fetches http:// ones in the background; a coroutine yielding it waits until it is done.
 using System;
 using System.IO;
 using System.Net;
@@ -23,7 +23,10 @@ namespace UnityEngine
         public WWW(string url, byte[] postData)
         {
             m_Url = url;
-            ThreadPool.QueueUserWorkItem(_ => Fetch(postData));
+            // A local file is read at once, so runs do not depend on thread timing; a download runs
+            // in the background.
+            if (url.StartsWith("file:", StringComparison.OrdinalIgnoreCase)) Fetch(postData);
+            else ThreadPool.QueueUserWorkItem(_ => Fetch(postData));
         }
 
         public string url { get { return m_Url; } }

@@ -18,7 +18,7 @@ namespace UnityEngine
         /// The world box around the shape.
         public Bounds bounds { get { return Shape().Bounds(); } }
 
-        internal bool Live { get { return !m_Destroyed && enabled && gameObject != null && gameObject.activeInHierarchy; } }
+        internal bool Live { get { return !m_Destroyed && enabled && gameObject != null && !gameObject.m_IsAsset && gameObject.activeInHierarchy; } }
 
         /// The world shape: a capsule (a sphere when its segment is a point) or a box.
         internal virtual Geometry.Shape Shape() { return Geometry.Box(transform, Vector3.zero, Vector3.one); }
