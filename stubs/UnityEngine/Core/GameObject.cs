@@ -268,8 +268,15 @@ namespace UnityEngine
                 MethodInfo m = Lifecycle.FindMethod(c.GetType(), methodName);
                 if (m == null) continue;
                 ParameterInfo[] ps = m.GetParameters();
-                m.Invoke(c, ps.Length == 0 ? null : new object[] { value });
                 received = true;
+                try
+                {
+                    m.Invoke(c, ps.Length == 0 ? null : new object[] { value });
+                }
+                catch (TargetInvocationException e)
+                {
+                    Debug.LogException(e.InnerException ?? e);
+                }
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
             {

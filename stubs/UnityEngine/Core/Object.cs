@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.Object: names, identity, and the "destroyed equals null" rule.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -58,11 +59,27 @@ namespace UnityEngine
         {
             Destroy(obj, 0f);
         }
+        /// Objects waiting for Destroy: each goes at the end of the frame in which its time comes.
+        static readonly List<KeyValuePair<Object, float>> s_Pending = new List<KeyValuePair<Object, float>>();
+
         public static void Destroy(Object obj, float t)
         {
             if (IsNull(obj)) return;
-            obj.DestroyNow();
+            s_Pending.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
+
+        /// Run by the player loop at the end of each frame.
+        internal static void DestroyPending()
+        {
+            foreach (KeyValuePair<Object, float> p in s_Pending.ToArray())
+            {
+                if (p.Value > Time.time) continue;
+                s_Pending.Remove(p);
+                if (!IsNull(p.Key)) p.Key.DestroyNow();
+            }
+        }
+
+        internal static void ClearPending() { s_Pending.Clear(); }
         public static void DestroyImmediate(Object obj)
         {
             if (IsNull(obj)) return;

@@ -14,9 +14,15 @@ namespace UnityEngine
         public static bool paced;
 
         /// Runs one frame: Start, FixedUpdate, Update, coroutines, LateUpdate, end of frame.
+        /// The first frame tells every behaviour that the application has focus and is not paused.
         public static void RunFrame()
         {
             Time.Advance(frameSeconds);
+            if (Time.frameCount == 1)
+            {
+                Broadcast("OnApplicationFocus", true);
+                Broadcast("OnApplicationPause", false);
+            }
             foreach (MonoBehaviour mb in Lifecycle.Running())
             {
                 if (mb.m_Started || !mb.IsAlive || !mb.m_OnEnableCalled) continue;
@@ -33,6 +39,7 @@ namespace UnityEngine
             Coroutines.RunInvokes();
             Coroutines.Resume(false);
             Broadcast("LateUpdate", true);
+            Object.DestroyPending();
             Coroutines.Resume(true);
         }
 
@@ -96,6 +103,7 @@ namespace UnityEngine
             GameObject.s_All.Clear();
             Lifecycle.s_Behaviours.Clear();
             Coroutines.Clear();
+            Object.ClearPending();
             Collider.s_All.Clear();
             Triggers.Clear();
             Time.Reset();

@@ -13,7 +13,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] m_Materials = new Material[0];
-        bool m_Instanced;
+        [NonSerialized] bool m_Instanced;
 
         public bool enabled { get; set; } = true;
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
@@ -309,7 +309,7 @@ namespace UnityEngine
     /// until its duration has passed.
     public sealed class ParticleSystem : Component
     {
-        float m_Start = Time.time;
+        [NonSerialized] float m_Start = Time.time;
 
         public bool enableEmission { get; set; } = true;
         public bool loop { get; set; } = true;
