@@ -25,7 +25,7 @@ namespace UnityEngine
             m_Url = url;
             // A local file is read at once, so runs do not depend on thread timing; a download runs
             // in the background.
-            if (url.StartsWith("file:", StringComparison.OrdinalIgnoreCase)) Fetch(postData);
+            if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) Fetch(postData);
             else ThreadPool.QueueUserWorkItem(_ => Fetch(postData));
         }
 
@@ -73,16 +73,15 @@ namespace UnityEngine
             string folder = null;
             try
             {
-                Uri uri = new Uri(m_Url);
-                if (uri.IsFile)
+                if (m_Url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
                 {
-                    string path = uri.LocalPath;
+                    string path = Uri.UnescapeDataString(m_Url.Substring(7));
                     if (Directory.Exists(path)) folder = path;
                     else data = File.ReadAllBytes(path);
                 }
                 else
                 {
-                    data = Http(uri, postData, out err);
+                    data = Http(new Uri(m_Url), postData, out err);
                 }
             }
             catch (Exception e)
