@@ -87,7 +87,7 @@ namespace UnityEngine
                     main = new TextAsset(File.ReadAllBytes(full));
                     break;
                 case ".prefab":
-                    main = Prefab.Load(File.ReadAllText(full, Encoding.UTF8), full);
+                    main = Prefab.Load(File.ReadAllText(full, Encoding.UTF8), full, this);
                     break;
                 case ".png":
                 case ".jpg":
