@@ -101,6 +101,8 @@ namespace UnityEngine
                     Finish(c);
                     return;
                 }
+                // The routine may have stopped itself (its object deactivated or destroyed).
+                if (c.m_Done) return;
                 if (!moved)
                 {
                     c.m_Stack.Pop();

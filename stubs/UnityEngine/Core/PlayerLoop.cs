@@ -107,6 +107,8 @@ namespace UnityEngine
             Collider.s_All.Clear();
             Triggers.Clear();
             Time.Reset();
+            Input.mousePosition = Vector3.zero;
+            Input.touches = new Touch[0];
             Application.s_QuitRequested = false;
         }
     }

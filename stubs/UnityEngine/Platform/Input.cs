@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: a device with no keys, mouse or touches pressed.
+// Stand-in for Unity's Input: a device with no keys or buttons pressed; the pointer position and the touches can be set, as a device would.
 namespace UnityEngine
 {
     public enum KeyCode
@@ -51,9 +51,9 @@ namespace UnityEngine
     {
         public static bool anyKey { get { return false; } }
         public static bool anyKeyDown { get { return false; } }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static int touchCount { get { return 0; } }
-        public static Touch[] touches { get { return new Touch[0]; } }
+        public static Vector3 mousePosition { get; set; }
+        public static int touchCount { get { return touches.Length; } }
+        public static Touch[] touches { get; set; } = new Touch[0];
         public static bool multiTouchEnabled { get; set; } = true;
         public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.Unknown; } }
 
@@ -63,7 +63,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static Touch GetTouch(int index) { throw new System.IndexOutOfRangeException(); }
+        public static Touch GetTouch(int index) { return touches[index]; }
         public static float GetAxis(string axisName) { return 0f; }
     }
 }
