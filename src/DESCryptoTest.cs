@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using SimpleJson;
 using MELRAVO;
 using System;
 using Plugins.Utils;

@@ -1,5 +1,5 @@
 using Game.Extensions;
-using Pathfinding.Ionic.Zip;
+using Ionic.Zip;
 using UnityEngine;
 
 /// <summary>

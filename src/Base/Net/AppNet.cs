@@ -1,6 +1,6 @@
 using UnityEngine;
 using Base.Net;
-using Pathfinding.Ionic.Zlib;
+using Ionic.Zlib;
 using Logger = Zero.ZeroEngine.Base.Logger;
 namespace Base.Net
 {

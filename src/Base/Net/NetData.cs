@@ -1,5 +1,5 @@
 using UnityEngine;
-using Pathfinding.Ionic.Zlib;
+using Ionic.Zlib;
 using System;
 using Logger = Zero.ZeroEngine.Base.Logger;
 namespace Base.Net

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Base.Net;
 using System.Net.Sockets;
-using Pathfinding.Ionic.Zlib;
+using Ionic.Zlib;
 
 namespace Base.Net
 {

@@ -5,7 +5,7 @@ using Base.Net;
 using System;
 using System.Threading;
 using System.Net.Sockets;
-using Pathfinding.Ionic.Zlib;
+using Ionic.Zlib;
 using Logger = Zero.ZeroEngine.Base.Logger;
 
 

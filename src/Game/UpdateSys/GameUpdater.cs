@@ -5,7 +5,7 @@ using UnityEngine;
 using Game.Extensions;
 using Zero.ZeroEngine.Base;
 using Plugins.Utils;
-using Pathfinding.Ionic.Zip;
+using Ionic.Zip;
 
 namespace Game.UpdateSys
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Core.Utils;
 using Zero.ZeroEngine.UI;
+using vp_Timer = Zero.ZeroEngine.Base.vp_Timer;
 
 namespace Game.DeviceDep.Java
 {
