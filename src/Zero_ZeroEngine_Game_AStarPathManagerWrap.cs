@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using Pathfinding;
 
 public class Zero_ZeroEngine_Game_AStarPathManagerWrap
 {
