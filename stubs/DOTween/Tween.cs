@@ -9,6 +9,8 @@ namespace DG.Tweening
 
     public abstract class Tween
     {
+        /// A name or object the caller tags the tween with.
+        public object id;
         internal float duration;
         internal float position;
         internal bool active = true;
