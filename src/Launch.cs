@@ -1,14 +1,6 @@
 using UnityEngine;
 using System;
-using XEngine;
-using Base.Base;
 using Base.Net;
-using Zero.ZeroEngine.Character;
-using Zero.ZeroEngine.Library;
-using Base.Update;
-using Zero.ZeroEngine.LogModule;
-using Zero.ZeroEngine.GUI.Event;
-using Zero.ZeroEngine.Utility;
 using Logger = Zero.ZeroEngine.Base.Logger;
 
 /// <summary>

@@ -10,25 +10,18 @@ using Core.Utils;
 using Game.DataManager;
 using Game.DeviceDep;
 using Game.Manager;
-using Game.ModuleManager;
 using Game.UpdateSys;
 using Plugins;
 using Zero.Socket;
 using Zero.ZeroEngine.Utils;
-using Zero.ZeroEngine.Xml;
-using Zero.ZeroEngine.Module;
-using Zero.ZeroEngine.Asyn;
 using Game.DeviceDep.Java;
-using MiWork.StreamingAssets;
 using DG.Tweening;
 using Base.Net;
-using GameURLParam;
 using Zero.UI;
 using MELRAVO.Game.Control;
 using MELRAVO.Game.Map;
 using MELRAVO.Game.Prop;
 using MELRAVO.Game.Role.Player;
-using MELRAVO.Game.UIModel;
 using Logger = Zero.ZeroEngine.Base.Logger;
 
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Zero.ZeroEngine.Base;
-using Zero.ZeroEngine.FileSystem;
 
 namespace Game.DataManager
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Zero.ZeroEngine.Base;
-using Zero.Common;
-using Zero.ZeroEngine.GameFlow;
 
 namespace Game.UpdateSys
 {
@@ -56,7 +54,7 @@ namespace Game.UpdateSys
 
         public override string ToVersionStr()
         {
-            return string.Format("#version,{0},0", this._version);
+            return string.Format("#version,{0},0,0", this._version);
         }
 
         /// <summary>
@@ -221,12 +219,12 @@ namespace Game.UpdateSys
 
         public override string ToVersionStr()
         {
-            return string.Format("#{0},{1},{2}", this._filePath, this._version, this._byteSize);
+            return string.Format("#{0},{1},{2},0", this._filePath, this._version, this._byteSize);
         }
 
         /// <summary>
         /// The leading '#' is removed before splitting, so a line such as "#path,ver,size,x" needs
-        /// four fields, while ToVersionStr writes only three.
+        /// four fields, as ToVersionStr writes.
         /// </summary>
         public static GameUpdatePkgVerEntry CreateFromStr(string str)
         {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Core.Utils;
-using Zero.ZeroEngine.UI;
 
 namespace Game.DeviceDep.Java
 {
