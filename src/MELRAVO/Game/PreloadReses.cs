@@ -42,8 +42,8 @@ namespace MELRAVO.Game
         }
 
         /// <summary>
-        /// The callback fires once every listed resource has reported back. A second Preload would
-        /// add existing types to _resDict again, and Dictionary.Add throws on that.
+        /// The callback fires once every listed resource has reported back. A second Preload
+        /// replaces the stored resources.
         /// </summary>
         public void Preload(System.Action callback)
         {
@@ -80,7 +80,7 @@ namespace MELRAVO.Game
             // The type passed as the LoadRes param comes back here, which tells which resource
             // arrived.
             PreloadResType prt = (PreloadResType)lr.param;
-            _resDict.Add(prt, lr.item.res);
+            _resDict[prt] = lr.item.res;
 
             ++_loadedCount;
             // Checks for completion on every result, so the callback runs when the last one
