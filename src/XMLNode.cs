@@ -7,7 +7,7 @@ public class XMLNode
 {
     private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
-    public object this[string key]
+    internal object this[string key]
     {
         get
         {

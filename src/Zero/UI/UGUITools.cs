@@ -400,7 +400,7 @@ namespace Zero.UI
         // 把一个 double 值在 duration 秒内补间到 endValue
         public static void To(DOGetter<double> getter, DOSetter<double> setter, double endValue, double duration)
         {
-            DOTween.To(() => (float)getter(), x => setter(x), (float)endValue, (float)duration);
+            DOTween.To(new DOGetter<float>(() => (float)getter()), new DOSetter<float>(x => setter(x)), (float)endValue, (float)duration);
         }
     }
 }
