@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Zero.Data;
 using Zero.Game.Role;
 
 namespace Zero.Game

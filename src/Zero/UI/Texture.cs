@@ -5,10 +5,7 @@ namespace Zero.UI
     using UnityEngine.UI;
     using Zero.Game;
     using Zero.Game.Consts;
-    using Zero.Game.Immortal;
     using Zero.Game.Role;
-    using Zero.Game.Role.HideBody;
-    using Zero.Game.UI;
     using Zero.ZeroEngine.Base;
     using Zero.ZeroEngine.Game;
 

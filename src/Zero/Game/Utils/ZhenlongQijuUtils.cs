@@ -2,18 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using XMLParser;
-using GameProtocol;
-using Pro = GameProtocol.Protocal;
-using Zero.Game.Modules;
-using Zero.Game.Model;
-using Zero.Game.Model.Data;
-using Zero.Game.Model.Transition;
-using Zero.ZeroEngine.UI;
-using Zero.Game.CtrlManager;
 using Zero.ZeroEngine;
 using Zero.ZeroEngine.Base;
-using Zero.ZeroEngine.Core;
 namespace Zero.Game.Utils
 {
     public class ZhenlongQijuUtils
