@@ -386,9 +386,7 @@ namespace Zero.Game.Role
                 return;
             }
             _reloadTime++;
-            // Passing reload false resets _reloadTime to 0 inside StartLoad, undoing the increment
-            // above.
-            this.StartLoad(_rd, false);
+            this.StartLoad(_rd, true);
         }
         /// <summary>
         /// With tell set, the failure is reported to RenderShelter; otherwise any loads still in

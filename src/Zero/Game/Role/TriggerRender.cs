@@ -75,8 +75,7 @@ namespace Zero.Game.Role
         }
 
         /// <summary>
-        /// reload false resets the retry counter, and ReLoad passes false, so the counter goes back
-        /// to 0 on every reload.
+        /// reload false resets the retry counter; ReLoad passes true, so its count holds.
         /// </summary>
         public override void StartLoad(RenderData RD, bool reload = false)
         {
@@ -97,7 +96,7 @@ namespace Zero.Game.Role
                 return;
             }
             _reloadTime++;
-            this.StartLoad(_rd, false);
+            this.StartLoad(_rd, true);
         }
         public override void LogicStay(bool tell = true)
         {
