@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// The Lua runtime as the game uses it: scripts reaching project classes through their wrappers,
+    /// C# calling scripts by name, errors crossing in both directions.
+    public class LuaTests : SceneTest
+    {
+        readonly List<string> errors = new List<string>();
+
+        public LuaTests()
+        {
+            Application.logMessageReceived += OnLog;
+        }
+
+        void OnLog(string message, string stack, LogType type)
+        {
+            if (type == LogType.Error || type == LogType.Exception) errors.Add(message);
+        }
+
+        static LuaScriptMgr Started()
+        {
+            LuaScriptMgr mgr = LuaScriptMgr.Instance;
+            mgr.Start();
+            return mgr;
+        }
+
+        static void Import(LuaScriptMgr mgr, Action<IntPtr> register)
+        {
+            register(mgr.lua.L);
+        }
+
+        [Fact]
+        public void ScriptBuildsAndChangesAWrappedProjectObject()
+        {
+            LuaScriptMgr mgr = Started();
+            Import(mgr, Zero_ZeroEngine_Lua_LuaUInt64Wrap.Register);
+            object[] r = mgr.DoString(@"
+                local U = Zero.ZeroEngine.Lua.LuaUInt64
+                local v = U.New(5, 7)
+                local before = U.Convert2UInt64(v)
+                v.lowValue = 9
+                return before, v.highValue, v.lowValue, U.Convert2UInt64(v), v:GetType().Name");
+            Assert.Equal(new object[] { 5.0 * 4294967296 + 7, 5.0, 9.0, 5.0 * 4294967296 + 9, "LuaUInt64" }, r);
+        }
+
+        [Fact]
+        public void CallLuaFunctionReturnsTheScriptsValuesOrNull()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString(@"
+                LoginControl = {}
+                function LoginControl.HeartMsgPassTime(extra) return 20.5 + (extra or 0), 'ok', { 1 } end
+                function LoginControl.Fail() error('heart lost') end");
+            object[] r = mgr.CallLuaFunction("LoginControl.HeartMsgPassTime", 2);
+            Assert.Equal(22.5, r[0]);
+            Assert.Equal("ok", r[1]);
+            Assert.Equal(1.0, ((LuaInterface.LuaTable)r[2])[1]);
+            Assert.Null(mgr.CallLuaFunction("LoginControl.Missing"));
+            Assert.Null(mgr.CallLuaFunction("Nowhere.HeartMsgPassTime"));
+            Assert.Empty(errors);
+            Assert.Null(mgr.CallLuaFunction("LoginControl.Fail"));
+            Assert.Contains(errors, e => e.Contains("heart lost"));
+        }
+
+        [Fact]
+        public void WrapperErrorsReachLuaPcallWithTheirMessage()
+        {
+            LuaScriptMgr mgr = Started();
+            Import(mgr, Zero_ZeroEngine_Lua_LuaUInt64Wrap.Register);
+            object[] r = mgr.DoString(@"
+                local U = Zero.ZeroEngine.Lua.LuaUInt64
+                local ok1, e1 = pcall(U.New, 1, 2, 3)
+                local ok2, e2 = pcall(U.New, 'twelve')
+                local ok3, e3 = pcall(function() return U.highValue end)
+                local after = U.Convert2UInt64(U.New(0, 3))
+                return ok1, e1, ok2, e2, ok3, e3, after");
+            Assert.Equal(false, r[0]);
+            Assert.Contains("invalid arguments to method: Zero.ZeroEngine.Lua.LuaUInt64.New", (string)r[1]);
+            Assert.Equal(false, r[2]);
+            Assert.Contains("FormatException", (string)r[3]);
+            Assert.Equal(false, r[4]);
+            Assert.Contains("unknown member name highValue", (string)r[5]);
+            Assert.Equal(3.0, r[6]);
+        }
+
+        [Fact]
+        public void BitOpSelfTestPasses()
+        {
+            new GameObject("bitop").AddComponent<testLuaBitop>();
+            PlayerLoop.RunFrame();
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void TweenEndsByCallingTheLuaFunctionWithTheSameObject()
+        {
+            LuaScriptMgr mgr = Started();
+            Import(mgr, TweenPositionWrap.Register);
+            mgr.DoString(@"
+                function Eat(tp, food, eater)
+                    tp.duration = 0.2
+                    tp.onDisappear = function(go) Eaten = go; Same = rawequal(go, food) end
+                    tp:SetTweenPosition(food, eater)
+                end");
+            GameObject food = new GameObject("food");
+            TweenPosition tween = food.AddComponent<TweenPosition>();
+            GameObject eater = new GameObject("eater");
+            eater.transform.position = new Vector3(1, 0, 0);
+            PlayerLoop.RunFrame();
+            mgr.CallLuaFunction("Eat", tween, food, eater);
+            Assert.True(PlayerLoop.RunUntil(() => !food.activeSelf, 2f));
+            Assert.Same(food, mgr.lua["Eaten"]);
+            Assert.Equal(true, mgr.lua["Same"]);
+            Assert.Equal(eater.transform.position, food.transform.position);
+        }
+
+        [Fact]
+        public void ShellClassMakesLuaInstancesAndCallsTheirMethods()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString(@"
+                Counter = {}
+                Counter.__index = Counter
+                function Counter.New(cls, args) return setmetatable({ n = args[1] }, cls) end
+                function Counter:Add(k) self.n = self.n + k return self.n end");
+            LuaShellClass c = LuaShellClass.CreateClassInstance("Counter", 10);
+            Assert.Equal(13.0, c.callFunction("Add", 3)[0]);
+            Assert.True(c.setValue("n", 100));
+            Assert.Equal(101.0, c.callFunction("Add", 1)[0]);
+            Assert.Equal(101.0, c.getValue("n"));
+            Assert.True(c.IsMemberExist("n"));
+            c.destroy();
+            Assert.Null(c.getValue("n"));
+            Assert.Null(LuaShellClass.CreateClassInstance("NoSuchClass"));
+        }
+    }
+}
