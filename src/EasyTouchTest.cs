@@ -1,6 +1,5 @@
 using UnityEngine;
 using Zero.ZeroEngine.Base;
-using Zero.ZeroEngine.Event.Virtual;
 using MELRAVO.Game.Control;
 using MELRAVO.Game.Role.Player;
 

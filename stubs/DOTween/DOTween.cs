@@ -129,6 +129,24 @@ namespace DG.Tweening
             return Lerp(getter, setter, duration, (s, t) => s + (endValue - s) * t);
         }
 
+        public static Tweener To(DOGetter<Rect> getter, DOSetter<Rect> setter, Rect endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => new Rect(s.x + (endValue.x - s.x) * t, s.y + (endValue.y - s.y) * t,
+                s.width + (endValue.width - s.width) * t, s.height + (endValue.height - s.height) * t));
+        }
+
+        /// Each side moves in whole pixels; the setter gets a new RectOffset each step.
+        public static Tweener To(DOGetter<RectOffset> getter, DOSetter<RectOffset> setter, RectOffset endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => new RectOffset(Step(s.left, endValue.left, t), Step(s.right, endValue.right, t),
+                Step(s.top, endValue.top, t), Step(s.bottom, endValue.bottom, t)));
+        }
+
+        static int Step(int from, int to, float t)
+        {
+            return Mathf.RoundToInt(from + (to - from) * t);
+        }
+
         /// Turns to the rotation given as Euler angles, the short way.
         public static Tweener To(DOGetter<Quaternion> getter, DOSetter<Quaternion> setter, Vector3 endValue, float duration)
         {
