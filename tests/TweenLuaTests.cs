@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using Xunit;
@@ -10,23 +9,31 @@ namespace Tests
     public class TweenLuaTests : SceneTest
     {
         [Fact]
-        public void ToGetSetTweensTheValueToItsEndOverFramesThroughTheSetter()
+        public void AScriptTweensItsValueToTheEndOverFramesThroughItsSetter()
         {
-            double value = 2;
-            List<double> seen = new List<double>();
-            TweenLua tween = DOTweenLua.ToGetSet(() => value, v => { value = v; seen.Add(v); }, 12, 1);
-            Assert.True(tween.IsPlaying());
+            LuaScriptMgr mgr = LuaScriptMgr.Instance;
+            mgr.Start();
+            Zero_ZeroEngine_Lua_DOTweenLuaWrap.Register(mgr.lua.L);
+            Zero_ZeroEngine_Lua_TweenLuaWrap.Register(mgr.lua.L);
+            mgr.DoString(@"
+                value, steps, rising = 2, 0, true
+                tween = Zero.ZeroEngine.Lua.DOTweenLua.ToGetSet(
+                    function() return value end,
+                    function(v) rising = rising and v >= value; value = v; steps = steps + 1 end,
+                    12, 1)
+                function State() return value, steps, rising, tween:IsActive() end");
 
             PlayerLoop.RunUntil(() => Time.time >= 0.5f, 2f);
-            Assert.InRange(value, 3, 11.9);
-            Assert.True(PlayerLoop.RunUntil(() => !tween.IsActive(), 2f));
-            Assert.Equal(12, value, 4);
+            object[] mid = mgr.CallLuaFunction("State");
+            Assert.InRange((double)mid[0], 3, 11.9);
+            Assert.Equal(true, mid[3]);
+
+            Assert.True(PlayerLoop.RunUntil(() => !(bool)mgr.CallLuaFunction("State")[3], 2f));
+            object[] end = mgr.CallLuaFunction("State");
+            Assert.Equal(12, (double)end[0], 4);
+            Assert.True((double)end[1] >= 25);
+            Assert.Equal(true, end[2]);
             Assert.InRange(Time.time, 0.99f, 1.1f);
-            Assert.True(seen.Count >= 25);
-            for (int i = 1; i < seen.Count; i++)
-            {
-                Assert.True(seen[i] >= seen[i - 1]);
-            }
         }
 
         [Fact]
