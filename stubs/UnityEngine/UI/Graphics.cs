@@ -58,10 +58,17 @@ namespace UnityEngine.UI
             Filled = 3
         }
 
+        public enum FillMethod
+        {
+            Horizontal = 0,
+            Vertical = 1,
+            Radial90 = 2,
+            Radial180 = 3,
+            Radial360 = 4
+        }
+
         public Sprite sprite { get; set; }
         public bool preserveAspect { get; set; }
-        public Type type { get; set; }
-        public float fillAmount { get; set; } = 1f;
 
         /// Sizes the rectangle to the sprite's pixels.
         public void SetNativeSize()
