@@ -171,17 +171,6 @@ namespace UnityEngine
             name = Path.GetFileNameWithoutExtension(folder.TrimEnd('/', '\\'));
         }
 
-        /// The bundle at a folder path, or null (with an error logged) when there is none.
-        public static AssetBundle LoadFromFile(string path)
-        {
-            if (!Directory.Exists(path))
-            {
-                Debug.LogError("Unable to open archive file: " + path);
-                return null;
-            }
-            return new AssetBundle(path);
-        }
-
         public Object mainAsset { get { return LoadAsset(name, typeof(Object)); } }
 
         public bool Contains(string name) { return m_Folder.Find(name) != null; }

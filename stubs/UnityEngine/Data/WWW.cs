@@ -35,7 +35,6 @@ namespace UnityEngine
         public string error { get { return m_Done ? m_Error : null; } }
         public byte[] bytes { get { return m_Done && m_Bytes != null ? m_Bytes : new byte[0]; } }
         public string text { get { return TextAsset.Decode(bytes); } }
-        public int bytesDownloaded { get { return bytes.Length; } }
 
         /// The bundle of a "<path>.assetbundle" folder URL, made once; null (with an error logged) otherwise.
         public AssetBundle assetBundle
@@ -62,9 +61,6 @@ namespace UnityEngine
         {
             m_Disposed = true;
         }
-
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         void Fetch(byte[] postData)
         {

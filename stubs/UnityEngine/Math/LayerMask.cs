@@ -27,15 +27,5 @@ namespace UnityEngine
         {
             return layer >= 0 && layer < 32 ? s_Names[layer] : string.Empty;
         }
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string n in layerNames)
-            {
-                int l = NameToLayer(n);
-                if (l >= 0) mask |= 1 << l;
-            }
-            return mask;
-        }
     }
 }

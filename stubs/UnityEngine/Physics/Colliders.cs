@@ -82,10 +82,8 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
         public float stepOffset { get; set; } = 0.3f;
-        public float slopeLimit { get; set; } = 45f;
         public float skinWidth { get; set; } = 0.08f;
         public bool isGrounded { get; private set; }
-        public Vector3 velocity { get; private set; }
 
         internal override Geometry.Shape Shape() { return Geometry.Capsule(transform, center, radius, height, 1); }
 
@@ -109,14 +107,7 @@ namespace UnityEngine
                 }
             }
             transform.position = start + motion;
-            velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
             return flags;
-        }
-
-        public bool SimpleMove(Vector3 speed)
-        {
-            Move((speed + Physics.gravity) * Time.deltaTime);
-            return isGrounded;
         }
     }
 
@@ -133,7 +124,5 @@ namespace UnityEngine
     {
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; } = true;
-        public float mass { get; set; } = 1f;
-        public Vector3 velocity { get; set; }
     }
 }

@@ -12,13 +12,10 @@ namespace UnityEngine
         public float distance { get; set; }
         public Collider collider { get { return m_Collider; } }
         public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
-        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
     }
 
     public class Physics
     {
-        public const int DefaultRaycastLayers = -5;
-
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
 
         static List<RaycastHit> CastAll(Ray ray, float radius, float maxDistance, int layerMask, Collider ignore)
@@ -43,14 +40,6 @@ namespace UnityEngine
             return hits.Count > 0;
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-        {
-            return Cast(ray, 0f, float.PositiveInfinity, DefaultRaycastLayers, null, out hitInfo);
-        }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            return Cast(ray, 0f, maxDistance, DefaultRaycastLayers, null, out hitInfo);
-        }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             return Cast(ray, 0f, maxDistance, layerMask, null, out hitInfo);
@@ -59,16 +48,7 @@ namespace UnityEngine
         {
             return Cast(new Ray(origin, direction), 0f, maxDistance, layerMask, null, out hitInfo);
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
-        {
-            RaycastHit hit;
-            return Cast(new Ray(origin, direction), 0f, maxDistance, layerMask, null, out hit);
-        }
 
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
-        {
-            return CastAll(ray, 0f, maxDistance, layerMask, null).ToArray();
-        }
         public static RaycastHit[] SphereCastAll(Ray ray, float radius, float maxDistance, int layerMask)
         {
             return CastAll(ray, radius, maxDistance, layerMask, null).ToArray();

@@ -30,10 +30,7 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
     }
 
     public enum DeviceOrientation
@@ -54,16 +51,10 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
         public static int touchCount { get { return touches.Length; } }
         public static Touch[] touches { get; set; } = new Touch[0];
-        public static bool multiTouchEnabled { get; set; } = true;
         public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.Unknown; } }
 
-        public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
         public static Touch GetTouch(int index) { return touches[index]; }
-        public static float GetAxis(string axisName) { return 0f; }
     }
 }

@@ -146,7 +146,6 @@ namespace UnityEngine
         }
 
         public int depth { get; set; }
-        public RenderTextureFormat format { get; set; }
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
         {
@@ -154,7 +153,7 @@ namespace UnityEngine
         }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
         {
-            return new RenderTexture(width, height, depthBuffer) { format = format };
+            return new RenderTexture(width, height, depthBuffer);
         }
         public static void ReleaseTemporary(RenderTexture temp) { }
     }
@@ -197,7 +196,6 @@ namespace UnityEngine
     public sealed class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
 
     public sealed class LightmapSettings

@@ -6,8 +6,7 @@ namespace UnityEngine
 {
     public sealed class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+        public Mesh sharedMesh { get; set; }
     }
 
     public class Renderer : Component
@@ -16,7 +15,6 @@ namespace UnityEngine
         [NonSerialized] bool m_Instanced;
 
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
         /// The world box of the object's mesh (a unit cube without one).
         public Bounds bounds
@@ -33,11 +31,6 @@ namespace UnityEngine
         {
             get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
             set { m_Materials = new[] { value }; }
-        }
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = (Material[])value.Clone(); }
         }
 
         /// Reading material(s) gives the renderer its own copies of the shared materials, once.
@@ -101,7 +94,6 @@ namespace UnityEngine
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public RenderTexture targetTexture { get; set; }
-        public float aspect { get { return (float)Screen.width / Screen.height; } }
 
         /// The first enabled camera tagged MainCamera.
         public static Camera main
@@ -117,13 +109,15 @@ namespace UnityEngine
             }
         }
 
+        static float Aspect { get { return (float)Screen.width / Screen.height; } }
+
         /// A screen point (pixels, origin bottom left) as a view direction in camera space, at depth 1.
         Vector3 ViewDir(Vector3 p)
         {
             float nx = p.x / Screen.width * 2f - 1f, ny = p.y / Screen.height * 2f - 1f;
-            if (orthographic) return new Vector3(nx * orthographicSize * aspect, ny * orthographicSize, 1f);
+            if (orthographic) return new Vector3(nx * orthographicSize * Aspect, ny * orthographicSize, 1f);
             float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-            return new Vector3(nx * h * aspect, ny * h, 1f);
+            return new Vector3(nx * h * Aspect, ny * h, 1f);
         }
 
         public Ray ScreenPointToRay(Vector3 position)
@@ -134,14 +128,6 @@ namespace UnityEngine
             return new Ray(t.position, t.TransformDirection(v));
         }
 
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            Vector3 v = ViewDir(position);
-            Transform t = transform;
-            if (orthographic) return t.position + t.rotation * new Vector3(v.x, v.y, position.z);
-            return t.position + t.rotation * (v * position.z);
-        }
-
         /// A world point as screen pixels; z is the distance along the view.
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
@@ -150,13 +136,13 @@ namespace UnityEngine
             float sx, sy;
             if (orthographic)
             {
-                sx = c.x / (orthographicSize * aspect);
+                sx = c.x / (orthographicSize * Aspect);
                 sy = c.y / orthographicSize;
             }
             else
             {
                 float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-                sx = c.z != 0f ? c.x / (c.z * h * aspect) : 0f;
+                sx = c.z != 0f ? c.x / (c.z * h * Aspect) : 0f;
                 sy = c.z != 0f ? c.y / (c.z * h) : 0f;
             }
             return new Vector3((sx + 1f) * 0.5f * Screen.width, (sy + 1f) * 0.5f * Screen.height, c.z);
@@ -165,8 +151,6 @@ namespace UnityEngine
 
     public sealed class Light : Behaviour
     {
-        public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
     }
 
     public enum AudioRolloffMode
@@ -187,7 +171,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public bool mute { get; set; }
         public float minDistance { get; set; } = 1f;
         public float maxDistance { get; set; } = 500f;
         public AudioRolloffMode rolloffMode { get; set; }
@@ -217,8 +200,6 @@ namespace UnityEngine
             m_StartTime = -1f;
             m_Paused = false;
         }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public sealed class AudioListener : Behaviour
@@ -237,12 +218,8 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         internal int m_Hash;
-        internal float m_Time;
 
         public int nameHash { get { return m_Hash; } }
-        public int fullPathHash { get { return m_Hash; } }
-        public int shortNameHash { get { return m_Hash; } }
-        public float normalizedTime { get { return m_Time; } }
         public bool IsName(string name) { return Animator.StringToHash(name) == m_Hash; }
     }
 
@@ -283,8 +260,6 @@ namespace UnityEngine
         public void SetBool(int id, bool value) { m_Params[id] = value; }
         public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
         public bool GetBool(int id) { return Get<bool>(id); }
-        public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
-        public void ResetTrigger(string name) { m_Params.Remove(StringToHash(name)); }
 
         public void Play(string stateName) { Play(StringToHash(stateName), -1, 0f); }
         public void Play(string stateName, int layer) { Play(StringToHash(stateName), layer, 0f); }
@@ -294,7 +269,6 @@ namespace UnityEngine
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             m_State.m_Hash = stateNameHash;
-            m_State.m_Time = normalizedTime;
         }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return m_State; }
         public bool IsInTransition(int layerIndex) { return false; }

@@ -3,27 +3,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum RenderMode
-    {
-        ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2
-    }
-
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
-        public int sortingOrder { get; set; }
-        public float scaleFactor { get; set; } = 1f;
     }
 
     public sealed class CanvasGroup : Component
     {
         public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public sealed class CanvasRenderer : Component
@@ -38,15 +25,11 @@ namespace UnityEngine
     public struct UIVertex
     {
         public Vector3 position;
-        public Vector3 normal;
         public Color32 color;
-        public Vector2 uv0;
-        public Vector2 uv1;
-        public Vector4 tangent;
 
         public static UIVertex simpleVert
         {
-            get { return new UIVertex { color = new Color32(255, 255, 255, 255), normal = Vector3.back, tangent = new Vector4(1f, 0f, 0f, -1f) }; }
+            get { return new UIVertex { color = new Color32(255, 255, 255, 255) }; }
         }
     }
 
@@ -54,7 +37,6 @@ namespace UnityEngine
     {
         public int startCharIdx;
         public int height;
-        public float topY;
     }
 
     public struct UICharInfo
@@ -88,19 +70,10 @@ namespace UnityEngine
         Overflow = 1
     }
 
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3
-    }
-
     public struct TextGenerationSettings
     {
         public Font font;
         public int fontSize;
-        public FontStyle fontStyle;
         public float lineSpacing;
         public bool richText;
         public TextAnchor textAnchor;
@@ -125,7 +98,6 @@ namespace UnityEngine
         public IList<UICharInfo> characters { get { return m_Chars; } }
         public IList<UILineInfo> lines { get { return m_Lines; } }
         public IList<UIVertex> verts { get { return m_Verts; } }
-        public int characterCount { get { return m_Chars.Count; } }
         public int lineCount { get { return m_Lines.Count; } }
 
         static float Advance(char c, int fontSize)
@@ -181,7 +153,7 @@ namespace UnityEngine
             float top = (1f - settings.pivot.y) * ext.y - (anchor / 3) * (ext.y - total) * 0.5f;
             for (int l = 0; l < starts.Count; l++)
             {
-                m_Lines.Add(new UILineInfo { startCharIdx = starts[l], height = (int)lineH, topY = top - l * lineH });
+                m_Lines.Add(new UILineInfo { startCharIdx = starts[l], height = (int)lineH });
             }
             int line = 0;
             for (int i = 0; i <= str.Length; i++)

@@ -9,7 +9,6 @@ namespace UnityEngine.UI
     {
         public virtual Color color { get; set; } = Color.white;
         public virtual Material material { get; set; }
-        public bool raycastTarget { get; set; } = true;
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
@@ -91,7 +90,6 @@ namespace UnityEngine.UI
         public string text { get; set; } = string.Empty;
         public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
         public float lineSpacing { get; set; } = 1f;
         public bool supportRichText { get; set; } = true;
         public bool resizeTextForBestFit { get; set; }
@@ -108,7 +106,6 @@ namespace UnityEngine.UI
             {
                 font = font,
                 fontSize = fontSize,
-                fontStyle = fontStyle,
                 lineSpacing = lineSpacing,
                 richText = supportRichText,
                 textAnchor = alignment,
@@ -140,8 +137,6 @@ namespace UnityEngine.UI
 
     public class LayoutElement : UIBehaviour
     {
-        public float minWidth { get; set; } = -1f;
-        public float minHeight { get; set; } = -1f;
         public float preferredWidth { get; set; } = -1f;
         public float preferredHeight { get; set; } = -1f;
     }

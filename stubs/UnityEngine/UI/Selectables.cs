@@ -51,12 +51,10 @@ namespace UnityEngine.UI
     {
         float m_Value;
 
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
         public float value
         {
             get { return m_Value; }
-            set { m_Value = Mathf.Clamp(value, minValue, maxValue); }
+            set { m_Value = Mathf.Clamp01(value); }
         }
     }
 
