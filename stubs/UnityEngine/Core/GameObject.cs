@@ -249,6 +249,16 @@ namespace UnityEngine
             }
             return null;
         }
+        /// The components of a type on this object and its parents, nearest first.
+        public Component[] GetComponentsInParent(Type type, bool includeInactive)
+        {
+            List<Component> list = new List<Component>();
+            for (Transform t = m_Transform; t != null; t = t.parent)
+            {
+                if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.GetComponents(type));
+            }
+            return list.ToArray();
+        }
         public T[] GetComponentsInParent<T>()
         {
             List<T> list = new List<T>();

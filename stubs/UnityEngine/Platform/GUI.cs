@@ -13,6 +13,12 @@ namespace UnityEngine
         public int fontSize { get; set; }
     }
 
+    public class GUIUtility
+    {
+        /// The clipboard of this player (no system clipboard is reached).
+        public static string systemCopyBuffer { get; set; } = string.Empty;
+    }
+
     public class GUI
     {
         public static Color color { get; set; } = Color.white;
