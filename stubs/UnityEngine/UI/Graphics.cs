@@ -9,7 +9,6 @@ namespace UnityEngine.UI
     {
         public virtual Color color { get; set; } = Color.white;
         public virtual Material material { get; set; }
-        public bool raycastTarget { get; set; } = true;
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
@@ -58,10 +57,17 @@ namespace UnityEngine.UI
             Filled = 3
         }
 
+        public enum FillMethod
+        {
+            Horizontal = 0,
+            Vertical = 1,
+            Radial90 = 2,
+            Radial180 = 3,
+            Radial360 = 4
+        }
+
         public Sprite sprite { get; set; }
         public bool preserveAspect { get; set; }
-        public Type type { get; set; }
-        public float fillAmount { get; set; } = 1f;
 
         /// Sizes the rectangle to the sprite's pixels.
         public void SetNativeSize()
@@ -84,7 +90,6 @@ namespace UnityEngine.UI
         public string text { get; set; } = string.Empty;
         public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
         public float lineSpacing { get; set; } = 1f;
         public bool supportRichText { get; set; } = true;
         public bool resizeTextForBestFit { get; set; }
@@ -101,7 +106,6 @@ namespace UnityEngine.UI
             {
                 font = font,
                 fontSize = fontSize,
-                fontStyle = fontStyle,
                 lineSpacing = lineSpacing,
                 richText = supportRichText,
                 textAnchor = alignment,
@@ -133,8 +137,6 @@ namespace UnityEngine.UI
 
     public class LayoutElement : UIBehaviour
     {
-        public float minWidth { get; set; } = -1f;
-        public float minHeight { get; set; } = -1f;
         public float preferredWidth { get; set; } = -1f;
         public float preferredHeight { get; set; } = -1f;
     }

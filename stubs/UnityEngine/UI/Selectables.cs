@@ -51,17 +51,30 @@ namespace UnityEngine.UI
     {
         float m_Value;
 
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
         public float value
         {
             get { return m_Value; }
-            set { m_Value = Mathf.Clamp(value, minValue, maxValue); }
+            set { m_Value = Mathf.Clamp01(value); }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+    }
+
+    public class Toggle : Selectable
+    {
+        public class ToggleEvent : UnityEvent<bool>
+        {
         }
     }
 
     public class InputField : Selectable
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
+
+        public class OnChangeEvent : UnityEvent<string>
+        {
+        }
     }
 }
