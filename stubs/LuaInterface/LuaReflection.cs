@@ -60,6 +60,17 @@ namespace LuaInterface
                 m = new Member { methods = cands };
                 m.invoke = L => Invoke(L, t, cands);
             }
+            else if (m == null && name == "GetClassType")
+            {
+                // As every generated wrapper has it, for the types registered without members.
+                m = new Member { methods = new MethodBase[0] };
+                m.invoke = L =>
+                {
+                    KLua l;
+                    State(L, out l).PushVar(l, t);
+                    return 1;
+                };
+            }
             byName[name] = m;
             return m;
         }

@@ -133,6 +133,9 @@ namespace LuaInterface
         {
             KLua l = KLua.FromIntPtr(L);
             int id = (int)l.ToInteger(KLua.UpValueIndex(1));
+            // A finalizer may run here while a LuaFunction's arguments are pushed: keep that redirect.
+            LuaState target = callTarget;
+            callTarget = null;
             try
             {
                 int n = functions[id](L);
@@ -147,6 +150,10 @@ namespace LuaInterface
                 l.PushBoolean(false);
                 l.PushString(ErrorText(e));
                 return 2;
+            }
+            finally
+            {
+                callTarget = target;
             }
         }
 
