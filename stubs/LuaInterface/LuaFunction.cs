@@ -71,6 +71,7 @@ namespace LuaInterface
         public int BeginPCall()
         {
             KLua l = owner.lua;
+            if (l == null) throw new LuaException("the Lua state of this function is closed");
             int top = l.GetTop();
             l.CheckStack(2);
             owner.PushRuntime(l, "traceback");

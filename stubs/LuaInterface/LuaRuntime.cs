@@ -24,6 +24,14 @@ local rcall, rop, tostr, eq = wrap(h.rcall), wrap(h.rop), wrap(h.tostr), wrap(h.
 local readscript = wrap(h.readscript)
 import = wrap(h.import)
 
+-- print goes to the game's log.
+local log = wrap(h.log)
+function print(...)
+    local t = {}
+    for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
+    log(table.concat(t, '\t'))
+end
+
 R.objects = setmetatable({}, {__mode = 'v'})
 R.types = {}
 

@@ -194,7 +194,7 @@ namespace LuaInterface
                 foreach (LuaMethod m in regs)
                 {
                     // == is served for every type by the runtime.
-                    if (m.name.StartsWith("__")) continue;
+                    if (m.name.StartsWith("__", StringComparison.Ordinal)) continue;
                     l.PushString(m.name);
                     if (isEnum && m.name != "IntToEnum") m.func(l.Handle);
                     else PushFunction(l, m.func);

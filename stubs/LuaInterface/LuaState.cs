@@ -61,6 +61,7 @@ namespace LuaInterface
             Helper("gc", Collect);
             Helper("readscript", ReadScript);
             Helper("import", Import);
+            Helper("log", Log);
             if (lua.PCall(1, 1, 0) != LuaStatus.OK)
             {
                 throw new LuaException(lua.ToString(-1, false));
@@ -249,6 +250,12 @@ namespace LuaInterface
             }
             l.PushBuffer(code);
             return 1;
+        }
+
+        static int Log(IntPtr L)
+        {
+            UnityEngine.Debug.Log(KLua.FromIntPtr(L).ToString(1, false));
+            return 0;
         }
 
         /// Lua's import(key): binds the wrapper LuaBinder knows by key ('.' may stand for '_'), once per state.
