@@ -101,6 +101,8 @@ namespace UnityEngine
                     Finish(c);
                     return;
                 }
+                // The routine may have stopped itself (its object deactivated or destroyed).
+                if (c.m_Done) return;
                 if (!moved)
                 {
                     c.m_Stack.Pop();
@@ -137,6 +139,8 @@ namespace UnityEngine
             if (other != null) return other.m_Done;
             AsyncOperation op = w as AsyncOperation;
             if (op != null) return op.isDone;
+            WWW www = w as WWW;
+            if (www != null) return www.isDone;
             return Time.frameCount >= c.m_ResumeFrame;
         }
 

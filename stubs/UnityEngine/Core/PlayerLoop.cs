@@ -13,13 +13,16 @@ namespace UnityEngine
         /// When set, frames wait for the wall clock, as a real player does.
         public static bool paced;
 
-        /// Called each fixed step after FixedUpdate (physics).
-        internal static event Action FixedStep;
-
         /// Runs one frame: Start, FixedUpdate, Update, coroutines, LateUpdate, end of frame.
+        /// The first frame tells every behaviour that the application has focus and is not paused.
         public static void RunFrame()
         {
             Time.Advance(frameSeconds);
+            if (Time.frameCount == 1)
+            {
+                Broadcast("OnApplicationFocus", true);
+                Broadcast("OnApplicationPause", false);
+            }
             foreach (MonoBehaviour mb in Lifecycle.Running())
             {
                 if (mb.m_Started || !mb.IsAlive || !mb.m_OnEnableCalled) continue;
@@ -30,12 +33,13 @@ namespace UnityEngine
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 Broadcast("FixedUpdate", true);
-                if (FixedStep != null) FixedStep();
+                Triggers.Step();
             }
             Broadcast("Update", true);
             Coroutines.RunInvokes();
             Coroutines.Resume(false);
             Broadcast("LateUpdate", true);
+            Object.DestroyPending();
             Coroutines.Resume(true);
         }
 
@@ -99,7 +103,12 @@ namespace UnityEngine
             GameObject.s_All.Clear();
             Lifecycle.s_Behaviours.Clear();
             Coroutines.Clear();
+            Object.ClearPending();
+            Collider.s_All.Clear();
+            Triggers.Clear();
             Time.Reset();
+            Input.mousePosition = Vector3.zero;
+            Input.touches = new Touch[0];
             Application.s_QuitRequested = false;
         }
     }
