@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,37 @@ namespace Tests
         static void Import(LuaScriptMgr mgr, Action<IntPtr> register)
         {
             register(mgr.lua.L);
+        }
+
+        [Fact]
+        public void StartRunsTheEntryScriptWhichRequiresFromTheLuaList()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "lua-list-test");
+            string bundle = Path.Combine(root, "Zero", "Lua", "lua.assetbundle");
+            Directory.CreateDirectory(bundle);
+            File.WriteAllText(Path.Combine(bundle, "lua.prefab"), "lua\n  + Plugins.Components.AssetList\n    list: [$Main, $Helper]\n");
+            File.WriteAllText(Path.Combine(bundle, "Main.lua"), "\uFEFFlocal h = require 'Helper'\nfunction Update(dt) Ticks = (Ticks or 0) + 1 end\nAnswer = h.value\n");
+            File.WriteAllText(Path.Combine(bundle, "Helper.lua"), "return { value = 42 }\n");
+            string saved = Application.streamingAssetsPath;
+            Application.streamingAssetsPath = root;
+            try
+            {
+                bool loaded = false;
+                Zero.ZeroEngine.Game.LuaFileManager.Instance.Init((ok, p) => loaded = ok);
+                Assert.True(PlayerLoop.RunUntil(() => loaded, 2f));
+                LuaScriptMgr mgr = Started();
+                Assert.Equal(42.0, mgr.lua["Answer"]);
+                mgr.Update();
+                mgr.Update();
+                Assert.Equal(2.0, mgr.lua["Ticks"]);
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                Zero.ZeroEngine.Game.LuaFileManager.Instance.RemoveUsedLuaBytes();
+                Application.streamingAssetsPath = saved;
+                Directory.Delete(root, true);
+            }
         }
 
         [Fact]
@@ -116,6 +148,32 @@ namespace Tests
             Assert.Same(food, mgr.lua["Eaten"]);
             Assert.Equal(true, mgr.lua["Same"]);
             Assert.Equal(eater.transform.position, food.transform.position);
+        }
+
+        [Fact]
+        public void LuaFunctionSetAsAButtonsOnClickRunsWhenClicked()
+        {
+            LuaScriptMgr mgr = Started();
+            Import(mgr, Zero_UI_UButtonWrap.Register);
+            mgr.DoString(@"
+                function Bind(btn) btn.onClick = function(go) Clicked = go end end
+                function Listen(btn)
+                    Count = 0
+                    local f = function(go) Count = Count + 1 end
+                    btn:AddListener(f)
+                    btn:AddListener(f)
+                end");
+            GameObject go = new GameObject("ok");
+            Zero.UI.UButton button = go.AddComponent<Zero.UI.UButton>();
+            mgr.CallLuaFunction("Bind", button);
+            button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.Same(go, mgr.lua["Clicked"]);
+            // One Lua function added twice listens once, and listeners take the place of onClick.
+            mgr.lua["Clicked"] = null;
+            mgr.CallLuaFunction("Listen", button);
+            button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.Equal(1.0, mgr.lua["Count"]);
+            Assert.Null(mgr.lua["Clicked"]);
         }
 
         [Fact]
