@@ -61,6 +61,7 @@ namespace LuaInterface
             Helper("gc", Collect);
             Helper("readscript", ReadScript);
             Helper("import", Import);
+            Helper("log", Log);
             if (lua.PCall(1, 1, 0) != LuaStatus.OK)
             {
                 throw new LuaException(lua.ToString(-1, false));
@@ -133,6 +134,9 @@ namespace LuaInterface
         {
             KLua l = KLua.FromIntPtr(L);
             int id = (int)l.ToInteger(KLua.UpValueIndex(1));
+            // A finalizer may run here while a LuaFunction's arguments are pushed: keep that redirect.
+            LuaState target = callTarget;
+            callTarget = null;
             try
             {
                 int n = functions[id](L);
@@ -147,6 +151,10 @@ namespace LuaInterface
                 l.PushBoolean(false);
                 l.PushString(ErrorText(e));
                 return 2;
+            }
+            finally
+            {
+                callTarget = target;
             }
         }
 
@@ -242,6 +250,12 @@ namespace LuaInterface
             }
             l.PushBuffer(code);
             return 1;
+        }
+
+        static int Log(IntPtr L)
+        {
+            UnityEngine.Debug.Log(KLua.FromIntPtr(L).ToString(1, false));
+            return 0;
         }
 
         /// Lua's import(key): binds the wrapper LuaBinder knows by key ('.' may stand for '_'), once per state.
