@@ -53,6 +53,7 @@ namespace UnityEngine
         public static Touch[] touches { get; set; } = new Touch[0];
         public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.Unknown; } }
 
+        public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static Touch GetTouch(int index) { return touches[index]; }

@@ -194,6 +194,8 @@ namespace UnityEngine
             m_StartTime = Time.time;
             m_Paused = false;
         }
+        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Pause() { m_Paused = true; }
         public void Stop()
         {
