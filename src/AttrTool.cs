@@ -1,6 +1,4 @@
 using System;
-using ExcelData;
-using ExcelData.Define;
 using UnityEngine;
 
 using Object = UnityEngine.Object;
