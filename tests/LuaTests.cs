@@ -29,11 +29,6 @@ namespace Tests
             return mgr;
         }
 
-        static void Import(LuaScriptMgr mgr, Action<IntPtr> register)
-        {
-            register(mgr.lua.L);
-        }
-
         [Fact]
         public void StartRunsTheEntryScriptWhichRequiresFromTheLuaList()
         {
@@ -69,9 +64,8 @@ namespace Tests
         public void ScriptBuildsAndChangesAWrappedProjectObject()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, Zero_ZeroEngine_Lua_LuaUInt64Wrap.Register);
             object[] r = mgr.DoString(@"
-                local U = Zero.ZeroEngine.Lua.LuaUInt64
+                local U = import 'Zero.ZeroEngine.Lua.LuaUInt64'
                 local v = U.New(5, 7)
                 local before = U.Convert2UInt64(v)
                 v.lowValue = 9
@@ -102,9 +96,8 @@ namespace Tests
         public void WrapperErrorsReachLuaPcallWithTheirMessage()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, Zero_ZeroEngine_Lua_LuaUInt64Wrap.Register);
             object[] r = mgr.DoString(@"
-                local U = Zero.ZeroEngine.Lua.LuaUInt64
+                local U = import 'Zero.ZeroEngine.Lua.LuaUInt64'
                 local ok1, e1 = pcall(U.New, 1, 2, 3)
                 local ok2, e2 = pcall(U.New, 'twelve')
                 local ok3, e3 = pcall(function() return U.highValue end)
@@ -131,8 +124,8 @@ namespace Tests
         public void TweenEndsByCallingTheLuaFunctionWithTheSameObject()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, TweenPositionWrap.Register);
             mgr.DoString(@"
+                import 'TweenPosition'
                 function Eat(tp, food, eater)
                     tp.duration = 0.2
                     tp.onDisappear = function(go) Eaten = go; Same = rawequal(go, food) end
@@ -154,8 +147,8 @@ namespace Tests
         public void LuaFunctionSetAsAButtonsOnClickRunsWhenClicked()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, Zero_UI_UButtonWrap.Register);
             mgr.DoString(@"
+                import 'Zero.UI.UButton'
                 function Bind(btn) btn.onClick = function(go) Clicked = go end end
                 function Listen(btn)
                     Count = 0
@@ -174,6 +167,26 @@ namespace Tests
             button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
             Assert.Equal(1.0, mgr.lua["Count"]);
             Assert.Null(mgr.lua["Clicked"]);
+        }
+
+        [Fact]
+        public void LuaFunctionsBecomeTheDelegatesCSharpAsksFor()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString(@"
+                import 'DG.Tweening.DOTween'
+                function Run(button)
+                    X = 0
+                    DG.Tweening.DOTween.To(function() return X end, function(v) X = v end, 10, 0.5)
+                    button.onClick:AddListener(function() Pressed = true end)
+                end");
+            UnityEngine.UI.Button button = new GameObject("b").AddComponent<UnityEngine.UI.Button>();
+            mgr.CallLuaFunction("Run", button);
+            // DelegateFactory's float getter unboxes what the Lua function returns straight to float.
+            Assert.True(PlayerLoop.RunUntil(() => (double)mgr.lua["X"] >= 10, 2f));
+            button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.Equal(true, mgr.lua["Pressed"]);
+            Assert.Empty(errors);
         }
 
         [Fact]
