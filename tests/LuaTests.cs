@@ -74,6 +74,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ARestartedRuntimeStartsCleanAndBindsWrappersAgain()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString("import 'Zero.ZeroEngine.Lua.LuaUInt64' Old = 1");
+            mgr.Destroy();
+            Assert.Null(mgr.CallLuaFunction("Zero.ZeroEngine.Lua.LuaUInt64.New", 1, 2));
+            mgr.Start();
+            Assert.Null(mgr.lua["Old"]);
+            object[] r = mgr.DoString("return import('Zero.ZeroEngine.Lua.LuaUInt64').New(1, 2).lowValue");
+            Assert.Equal(2.0, r[0]);
+        }
+
+        [Fact]
         public void CallLuaFunctionReturnsTheScriptsValuesOrNull()
         {
             LuaScriptMgr mgr = Started();
