@@ -10,15 +10,19 @@ public partial class LuaScriptMgr
     {
         code = LuaFileManager.Instance.getLuaBytes(GamePaths.LuaListPrePath + name);
     }
+}
 
-    /// Clear first: Register adds each delegate type once, and a state can be opened again.
+public partial class LuaScriptMgr
+{
+    /// A new state starts with the delegate factory registered (cleared first: Register adds each type once).
     static partial void RegisterDelegates(IntPtr L)
     {
         DelegateFactory.Clear();
         DelegateFactory.Register(L);
     }
 
-    /// LuaBinder remembers bound keys for the whole process; each state binds its own.
+    /// import(key): LuaBinder's wrapper for the key. LuaBinder remembers keys for the whole process,
+    /// and states (the game's, testLuaBitop's) come and go: each state binds its own.
     static partial void BindWrap(IntPtr L, string key)
     {
         LuaBinder.wrapList.Remove(key);
