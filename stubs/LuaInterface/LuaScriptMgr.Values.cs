@@ -1,7 +1,6 @@
 // Part of the stand-in for uLua's LuaScriptMgr: the Push, Get and Check statics the wrappers call.
 using System;
 using LuaType = KeraLua.LuaType;
-using LuaStatus = KeraLua.LuaStatus;
 using LuaInterface;
 using UnityEngine;
 using KLua = KeraLua.Lua;

@@ -1,5 +1,4 @@
-// Stand-in for uLua's LuaScriptMgr: the game's Lua runtime (start, per-frame calls, calls by name) and the
-// statics the wrappers move values with.
+// Stand-in for uLua's LuaScriptMgr: the game's Lua runtime (start, per-frame calls, calls by name, registration).
 using System;
 using LuaType = KeraLua.LuaType;
 using LuaStatus = KeraLua.LuaStatus;

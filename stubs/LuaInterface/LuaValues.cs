@@ -1,6 +1,5 @@
 // Part of the stand-in for uLua's LuaState: C# values to Lua and back.
 using System;
-using System.Collections;
 using System.Globalization;
 using KeraLua;
 using UnityEngine;
