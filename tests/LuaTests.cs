@@ -8,13 +8,18 @@ namespace Tests
 {
     /// The Lua runtime as the game uses it: scripts reaching project classes through their wrappers,
     /// C# calling scripts by name, errors crossing in both directions.
-    public class LuaTests : SceneTest
+    public class LuaTests : SceneTest, IDisposable
     {
         readonly List<string> errors = new List<string>();
 
         public LuaTests()
         {
             Application.logMessageReceived += OnLog;
+        }
+
+        public void Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
         }
 
         void OnLog(string message, string stack, LogType type)
