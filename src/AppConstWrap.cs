@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for AppConst, which has no public members of its own: scripts get New and GetClassType.
+/// Lua binding for AppConst: New, GetClassType and the server addresses (read-only; every field is static).
 /// </summary>
 public class AppConstWrap
 {
@@ -17,6 +17,9 @@ public class AppConstWrap
         };
         LuaField[] fields = new LuaField[]
         {
+            new LuaField("SocketAddress", get_SocketAddress, null),
+            new LuaField("SocketPort", get_SocketPort, null),
+            new LuaField("LoginUrl", get_LoginUrl, null),
         };
         LuaScriptMgr.RegisterLib(L, "AppConst", typeof(AppConst), methods, fields, typeof(object));
     }
@@ -39,6 +42,27 @@ public class AppConstWrap
     private static int GetClassType(IntPtr L)
     {
         LuaScriptMgr.Push(L, classType);
+        return 1;
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    private static int get_SocketAddress(IntPtr L)
+    {
+        LuaScriptMgr.Push(L, AppConst.SocketAddress);
+        return 1;
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    private static int get_SocketPort(IntPtr L)
+    {
+        LuaScriptMgr.Push(L, AppConst.SocketPort);
+        return 1;
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    private static int get_LoginUrl(IntPtr L)
+    {
+        LuaScriptMgr.Push(L, AppConst.LoginUrl);
         return 1;
     }
 }
