@@ -33,7 +33,7 @@ public class DeviceDepConfigMgr
     /// </summary>
     public void ApplyScreenRotationSetting()
     {
-        if (JavaMrg.getInstance().IsOpenRotationSetting())
+        if (JavaMrg.getInstance() != null && JavaMrg.getInstance().IsOpenRotationSetting())
         {
             Screen.orientation = ScreenOrientation.AutoRotation;
             Screen.autorotateToLandscapeLeft = true;

@@ -14,8 +14,8 @@ namespace UnityPlayer
         {
             GameObject cam = new GameObject("Main Camera", typeof(Camera));
             cam.tag = "MainCamera";
-            Transform canvas = Child(Child(null, "URoot"), "Canvas");
-            canvas.gameObject.AddComponent<Canvas>();
+            // A Canvas makes its transform a RectTransform: the children go under the new one.
+            Transform canvas = Child(Child(null, "URoot"), "Canvas").gameObject.AddComponent<Canvas>().transform;
             Child(canvas, "LowLayer");
             Child(Child(canvas, "logger"), "switch").gameObject.AddComponent<Button>();
             return new GameObject("Main").AddComponent<UMain>();

@@ -60,7 +60,7 @@ namespace MELRAVO.Game.Map
             for (var i = 1; i <= FoodMgr._randomMaterialCount; i++)
             {
                 // When i is 3, this loads the type RandomMaterial1 + 2 and stores it under key 3.
-                _randomMaterialDic.Add(i, PreloadReses.Instance.InstRes<Material>((PreloadResType)(PreloadResType.RandomMaterial1 + i - 1)));
+                _randomMaterialDic[i] = PreloadReses.Instance.InstRes<Material>((PreloadResType)(PreloadResType.RandomMaterial1 + i - 1));
             }
         }
 
