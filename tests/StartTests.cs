@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using MELRAVO.Game.Map;
+using MELRAVO.Game.Prop;
+using MELRAVO.Game.Role.Player;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// The program's start: the player's first scene with UMain, over the shipped StreamingAssets.
+    public class StartTests : SceneTest
+    {
+        readonly List<string> exceptions = new List<string>();
+
+        void OnLog(string message, string stack, LogType type)
+        {
+            if (type == LogType.Exception) exceptions.Add(message + "\n" + stack);
+        }
+
+        static bool AppInited()
+        {
+            LuaScriptMgr mgr = LuaScriptMgr.Instance;
+            return mgr.lua != null && true.Equals(mgr.lua["GameCourse.inited"]);
+        }
+
+        static Slider LoadingBar()
+        {
+            GameObject view = Zero.UI.FirstLoadView.instance.View;
+            return view == null ? null : view.transform.Find("SldLoading").GetComponent<Slider>();
+        }
+
+        /// How many objects a pool hands out before it has to make one (then it returns null).
+        static int Pooled(Func<GameObject> take)
+        {
+            int n = 0;
+            while (take() != null) n++;
+            return n;
+        }
+
+        [Fact]
+        public void StartReachesOnAppInitedWithPoolsPrewarmedAndRunsAgainOnTheCopiedVersionFile()
+        {
+            string saved = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath;
+            string persistent = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
+            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.persistentDataPath = persistent;
+            Application.logMessageReceived += OnLog;
+            // No update server here (the servers are another test's): the version check is off.
+            Global.isCheckUpdate = false;
+            string localVersion = Path.Combine(persistent, "res/GameVersion.txt");
+            try
+            {
+                for (int run = 0; run < 2; run++)
+                {
+                    if (run == 1)
+                    {
+                        PlayerLoop.Reset();
+                        Assert.Null(LuaScriptMgr.Instance.lua);
+                        // The second start finds the copied file and leaves it as it is.
+                        File.WriteAllText(localVersion, "#version,9,0,0\n");
+                    }
+                    UnityPlayer.Player.BuildFirstScene();
+                    Assert.True(PlayerLoop.RunUntil(() => AppInited() && LoadingBar() != null && LoadingBar().value >= 1f, 10f));
+                    Assert.Equal(run == 0 ? "#version,1,0,0\n" : "#version,9,0,0\n", File.ReadAllText(localVersion));
+                    Assert.False(Zero.UI.FirstLoadView.instance.View.activeSelf);
+
+                    Assert.Equal(16, Pooled(() => PlayerObjectPool.Instance.AddPlayer(true)));
+                    Assert.Equal(100, Pooled(() => PlayerObjectPool.Instance.AddPlayer(false)));
+                    Assert.Equal(100, Pooled(BubbleObjectPool.Instance.AddBubble));
+                    Assert.Equal(30, Pooled(GrassObjectPool.Instance.AddGrass));
+                    Assert.Equal(2000, Pooled(FoodObjectPool.Instance.AddRandomFood));
+
+                    // It keeps ticking with the link refused and retried.
+                    PlayerLoop.RunUntil(() => false, 3f);
+                    Assert.Empty(exceptions);
+                }
+                PlayerLoop.Quit();
+                Assert.Null(LuaScriptMgr.Instance.lua);
+                Assert.Empty(exceptions);
+            }
+            finally
+            {
+                Application.logMessageReceived -= OnLog;
+                Global.isCheckUpdate = true;
+                PlayerLoop.Reset();
+                Application.streamingAssetsPath = saved;
+                Application.persistentDataPath = savedPersistent;
+                if (Directory.Exists(persistent)) Directory.Delete(persistent, true);
+            }
+        }
+    }
+}
