@@ -13,11 +13,11 @@ namespace Tests
     /// The program's start: the player's first scene with UMain, over the shipped StreamingAssets.
     public class StartTests : SceneTest
     {
-        readonly List<string> exceptions = new List<string>();
+        readonly List<string> errors = new List<string>();
 
         void OnLog(string message, string stack, LogType type)
         {
-            if (type == LogType.Exception) exceptions.Add(message + "\n" + stack);
+            if (type == LogType.Exception || type == LogType.Error) errors.Add(message + "\n" + stack);
         }
 
         static bool AppInited()
@@ -75,11 +75,11 @@ namespace Tests
 
                     // It keeps ticking with the link refused and retried.
                     PlayerLoop.RunUntil(() => false, 3f);
-                    Assert.Empty(exceptions);
+                    Assert.Empty(errors);
                 }
                 PlayerLoop.Quit();
                 Assert.Null(LuaScriptMgr.Instance.lua);
-                Assert.Empty(exceptions);
+                Assert.Empty(errors);
             }
             finally
             {
