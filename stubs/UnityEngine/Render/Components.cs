@@ -194,6 +194,8 @@ namespace UnityEngine
             m_StartTime = Time.time;
             m_Paused = false;
         }
+        /// A one-shot sound plays beside the clip; nothing is heard, so nothing is kept.
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Pause() { m_Paused = true; }
         public void Stop()
         {
