@@ -104,6 +104,32 @@ namespace DG.Tweening
             return Lerp(getter, setter, duration, (s, t) => s + (endValue - s) * t);
         }
 
+        public static Tweener To(DOGetter<double> getter, DOSetter<double> setter, double endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => s + (endValue - s) * t);
+        }
+
+        // Whole numbers step to the nearest value on the way.
+        public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => (int)Math.Round(s + ((double)endValue - s) * t));
+        }
+
+        public static Tweener To(DOGetter<uint> getter, DOSetter<uint> setter, uint endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => (uint)Math.Round(s + ((double)endValue - s) * t));
+        }
+
+        public static Tweener To(DOGetter<long> getter, DOSetter<long> setter, long endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => (long)Math.Round(s + ((double)endValue - s) * t));
+        }
+
+        public static Tweener To(DOGetter<ulong> getter, DOSetter<ulong> setter, ulong endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => (ulong)Math.Round(s + ((double)endValue - s) * t));
+        }
+
         public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
         {
             return Add(new Tweener(duration, () => { }, t => setter(startValue + (endValue - startValue) * t)));
@@ -127,6 +153,24 @@ namespace DG.Tweening
         public static Tweener To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration)
         {
             return Lerp(getter, setter, duration, (s, t) => s + (endValue - s) * t);
+        }
+
+        public static Tweener To(DOGetter<Rect> getter, DOSetter<Rect> setter, Rect endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => new Rect(s.x + (endValue.x - s.x) * t, s.y + (endValue.y - s.y) * t,
+                s.width + (endValue.width - s.width) * t, s.height + (endValue.height - s.height) * t));
+        }
+
+        /// Each side moves in whole pixels; the setter gets a new RectOffset each step.
+        public static Tweener To(DOGetter<RectOffset> getter, DOSetter<RectOffset> setter, RectOffset endValue, float duration)
+        {
+            return Lerp(getter, setter, duration, (s, t) => new RectOffset(Step(s.left, endValue.left, t), Step(s.right, endValue.right, t),
+                Step(s.top, endValue.top, t), Step(s.bottom, endValue.bottom, t)));
+        }
+
+        static int Step(int from, int to, float t)
+        {
+            return Mathf.RoundToInt(from + (to - from) * t);
         }
 
         /// Turns to the rotation given as Euler angles, the short way.

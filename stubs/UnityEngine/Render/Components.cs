@@ -195,6 +195,7 @@ namespace UnityEngine
             m_Paused = false;
         }
         /// A one-shot sound plays beside the clip; nothing is heard, so nothing is kept.
+        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Pause() { m_Paused = true; }
         public void Stop()
