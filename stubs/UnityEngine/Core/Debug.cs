@@ -18,7 +18,7 @@ namespace UnityEngine
 
         internal static void Write(LogType type, string message, string stackTrace)
         {
-            Console.WriteLine(type == LogType.Log ? message : type + ": " + message);
+            Console.WriteLine(type == LogType.Log ? message : type == LogType.Exception ? type + ": " + message + "\n" + stackTrace : type + ": " + message);
             Application.CallLogCallbacks(message, stackTrace, type);
         }
 

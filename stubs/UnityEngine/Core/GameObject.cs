@@ -124,6 +124,8 @@ namespace UnityEngine
             return c;
         }
 
+        /// The Transform gives way to a RectTransform; the old one is destroyed, as in Unity, so a
+        /// reference to it held from before is stale.
         Component ReplaceTransform()
         {
             RectTransform rt = new RectTransform();
@@ -131,6 +133,7 @@ namespace UnityEngine
             int idx = m_Components.IndexOf(m_Transform);
             m_Components[idx] = rt;
             rt.m_GameObject = this;
+            m_Transform.m_Destroyed = true;
             m_Transform = rt;
             return rt;
         }

@@ -91,6 +91,10 @@ namespace UnityEngine
         public void SetParent(Transform parent) { SetParent(parent, true); }
         public void SetParent(Transform parent, bool worldPositionStays)
         {
+            if (!ReferenceEquals(parent, null) && parent.m_Destroyed)
+            {
+                throw new MissingReferenceException("The object of type 'Transform' has been destroyed but you are still trying to access it.");
+            }
             if (parent == m_Parent) return;
             Vector3 pos = position;
             Quaternion rot = rotation;
