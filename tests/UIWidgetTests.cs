@@ -48,5 +48,41 @@ namespace Tests
             Assert.Equal(45f, model.transform.localEulerAngles.y, 3);
             Assert.Equal(330f, go.transform.localEulerAngles.y, 3);
         }
+
+        static RectTransform Rect(string name, Transform parent, Vector2 anchorMin, Vector2 anchorMax, Vector2 size)
+        {
+            RectTransform rt = new GameObject(name).AddComponent<RectTransform>();
+            rt.SetParent(parent, false);
+            rt.anchorMin = anchorMin;
+            rt.anchorMax = anchorMax;
+            rt.sizeDelta = size;
+            return rt;
+        }
+
+        [Fact]
+        public void GuideMaskCutsItsHoleAtTheArrowAndLetsClicksThroughThere()
+        {
+            Screen.width = 1280;
+            Screen.height = 720;
+            Transform canvas = new GameObject("Canvas").AddComponent<Canvas>().transform;
+            canvas.position = new Vector3(640f, 360f, 0f);
+            Vector2 mid = new Vector2(0.5f, 0.5f);
+            RectTransform arrow = Rect("arrow", canvas, mid, mid, new Vector2(80f, 40f));
+            arrow.anchoredPosition = new Vector2(100f, 50f);
+            RectTransform maskRT = Rect("mask", canvas, Vector2.zero, Vector2.one, Vector2.zero);
+            RectTransform guide = Rect("guide", maskRT, mid, mid, new Vector2(10f, 10f));
+            maskRT.gameObject.SetActive(false);
+            GuideMask mask = maskRT.gameObject.AddComponent<GuideMask>();
+            mask.guideImg = guide;
+            maskRT.gameObject.SetActive(true);
+            mask.arrow = arrow;
+
+            PlayerLoop.RunFrame();
+
+            Assert.Equal(new Vector2(100f, 50f), mask.center);
+            Assert.Equal(new Vector2(140f, 30f), guide.anchoredPosition);
+            Assert.False(mask.IsRaycastLocationValid(new Vector2(740f, 410f), null));
+            Assert.True(mask.IsRaycastLocationValid(new Vector2(700f, 360f), null));
+        }
     }
 }

@@ -40,6 +40,7 @@ namespace UnityEngine
             Coroutines.Resume(false);
             Broadcast("LateUpdate", true);
             Object.DestroyPending();
+            UI.Graphic.Rebuild();
             Coroutines.Resume(true);
         }
 
@@ -104,6 +105,7 @@ namespace UnityEngine
             Lifecycle.s_Behaviours.Clear();
             Coroutines.Clear();
             Object.ClearPending();
+            UI.Graphic.Clear();
             Collider.s_All.Clear();
             Triggers.Clear();
             Time.Reset();

@@ -15,18 +15,43 @@ namespace UnityEngine.UI
         /// The nearest canvas above, this object included.
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
 
+        /// Graphics waiting for the canvas update at the end of the frame.
+        static readonly List<Graphic> s_Dirty = new List<Graphic>();
+
         protected Graphic() { }
+
+        protected override void OnEnable() { SetAllDirty(); }
 
         public virtual void SetAllDirty() { SetVerticesDirty(); }
 
-        /// Rebuilds the vertices at once through OnFillVBO: a quad over the rectangle by default.
+        /// The vertices are rebuilt in the canvas update at the end of the frame.
         public virtual void SetVerticesDirty()
         {
-            List<UIVertex> vbo = new List<UIVertex>();
-            OnFillVBO(vbo);
+            if (!s_Dirty.Contains(this)) s_Dirty.Add(this);
         }
 
-        /// The vertices of the element, filled by OnFillVBO (the pre-5.2 mesh hook).
+        /// The canvas update: each dirty graphic that is active fills its vertices through OnFillVBO.
+        internal static void Rebuild()
+        {
+            Graphic[] dirty = s_Dirty.ToArray();
+            s_Dirty.Clear();
+            foreach (Graphic g in dirty)
+            {
+                if (!g.IsAlive || !g.isActiveAndEnabled) continue;
+                try
+                {
+                    g.OnFillVBO(new List<UIVertex>());
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                }
+            }
+        }
+
+        internal static void Clear() { s_Dirty.Clear(); }
+
+        /// The vertices of the element (the pre-5.2 mesh hook): by default a quad over the rectangle.
         protected virtual void OnFillVBO(List<UIVertex> vbo)
         {
             Rect r = rectTransform != null ? rectTransform.rect : new Rect();
