@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 using Zero.UI;
 using Zero.UI.Event;
@@ -83,6 +84,40 @@ namespace Tests
             Assert.Equal(new Vector2(140f, 30f), guide.anchoredPosition);
             Assert.False(mask.IsRaycastLocationValid(new Vector2(740f, 410f), null));
             Assert.True(mask.IsRaycastLocationValid(new Vector2(700f, 360f), null));
+        }
+
+        [Fact]
+        public void ChatTextWrapsAtTheRectWidthAndGrowsALineAtATime()
+        {
+            GameObject go = new GameObject("chat", typeof(RectTransform));
+            Text text = go.AddComponent<Text>();
+            text.fontSize = 20;
+            RectTransform rt = (RectTransform)go.transform;
+            rt.sizeDelta = new Vector2(100f, 30f);
+            UMultiImageText chat = new UMultiImageText(go);
+            chat.setMsg("x");
+            float lineHeight = rt.sizeDelta.y;
+
+            chat.setMsg("hello world again and again");
+            string[] lines = text.text.Split('\n');
+            Assert.Equal(3, lines.Length);
+            Assert.Equal("hello world again and again", string.Join("", lines));
+            Assert.Equal(3 * lineHeight, rt.sizeDelta.y);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                // Each line stays inside the width, and the next character would not have fitted.
+                text.text = lines[i];
+                Assert.True(text.preferredWidth < 100f);
+                if (i + 1 < lines.Length)
+                {
+                    text.text = lines[i] + lines[i + 1][0];
+                    Assert.True(text.preferredWidth >= 100f);
+                }
+            }
+
+            chat.setMsg("ab#rcd");
+            Assert.Equal("ab\ncd", text.text);
+            Assert.Equal(2 * lineHeight, rt.sizeDelta.y);
         }
     }
 }
