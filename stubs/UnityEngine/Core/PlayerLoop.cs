@@ -17,6 +17,9 @@ namespace UnityEngine
         /// The first frame tells every behaviour that the application has focus and is not paused.
         public static void RunFrame()
         {
+            // A frame takes at least its time on the wall clock while a download is in flight, so
+            // simulated seconds do not run past it.
+            if (!paced && WWW.Downloading) Thread.Sleep((int)(frameSeconds * 1000f));
             Time.Advance(frameSeconds);
             if (Time.frameCount == 1)
             {

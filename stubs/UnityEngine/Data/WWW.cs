@@ -19,6 +19,10 @@ namespace UnityEngine
         Texture2D m_Texture;
         bool m_Disposed;
 
+        /// Downloads not yet done: while there are any, the player loop keeps to the wall clock.
+        static int s_InFlight;
+        internal static bool Downloading { get { return s_InFlight > 0; } }
+
         public WWW(string url) : this(url, null) { }
         public WWW(string url, byte[] postData)
         {
@@ -26,7 +30,15 @@ namespace UnityEngine
             // A local file is read at once, so runs do not depend on thread timing; a download runs
             // in the background.
             if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) Fetch(postData);
-            else ThreadPool.QueueUserWorkItem(_ => Fetch(postData));
+            else
+            {
+                Interlocked.Increment(ref s_InFlight);
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    Fetch(postData);
+                    Interlocked.Decrement(ref s_InFlight);
+                });
+            }
         }
 
         public string url { get { return m_Url; } }
