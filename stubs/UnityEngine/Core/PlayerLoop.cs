@@ -21,6 +21,7 @@ namespace UnityEngine
             // simulated seconds do not run past it.
             if (!paced && WWW.Downloading) Thread.Sleep((int)(frameSeconds * 1000f));
             Time.Advance(frameSeconds);
+            Input.NextFrame();
             if (Time.frameCount == 1)
             {
                 Broadcast("OnApplicationFocus", true);
@@ -112,8 +113,7 @@ namespace UnityEngine
             Collider.s_All.Clear();
             Triggers.Clear();
             Time.Reset();
-            Input.mousePosition = Vector3.zero;
-            Input.touches = new Touch[0];
+            Input.Reset();
             Application.s_QuitRequested = false;
         }
     }

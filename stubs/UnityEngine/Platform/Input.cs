@@ -1,4 +1,6 @@
-// Stand-in for Unity's Input: a device with no keys or buttons pressed; the pointer position and the touches can be set, as a device would.
+// Stand-in for Unity's Input: no device is attached; the pointer position, the touches and key presses can be fed in, as a device would.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public enum KeyCode
@@ -46,15 +48,45 @@ namespace UnityEngine
 
     public sealed class Input
     {
-        public static bool anyKey { get { return false; } }
-        public static bool anyKeyDown { get { return false; } }
+        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+        static readonly List<KeyValuePair<KeyCode, bool>> s_Fed = new List<KeyValuePair<KeyCode, bool>>();
+
+        /// A key goes down (or up) as from a keyboard: it shows from the next frame on, and
+        /// GetKeyDown holds for that one frame.
+        public static void PressKey(KeyCode key) { s_Fed.Add(new KeyValuePair<KeyCode, bool>(key, true)); }
+        public static void ReleaseKey(KeyCode key) { s_Fed.Add(new KeyValuePair<KeyCode, bool>(key, false)); }
+
+        /// Run by the player loop at the start of each frame.
+        internal static void NextFrame()
+        {
+            s_Down.Clear();
+            foreach (KeyValuePair<KeyCode, bool> k in s_Fed)
+            {
+                if (k.Value && s_Held.Add(k.Key)) s_Down.Add(k.Key);
+                if (!k.Value) s_Held.Remove(k.Key);
+            }
+            s_Fed.Clear();
+        }
+
+        internal static void Reset()
+        {
+            s_Held.Clear();
+            s_Down.Clear();
+            s_Fed.Clear();
+            mousePosition = Vector3.zero;
+            touches = new Touch[0];
+        }
+
+        public static bool anyKey { get { return s_Held.Count > 0; } }
+        public static bool anyKeyDown { get { return s_Down.Count > 0; } }
         public static Vector3 mousePosition { get; set; }
         public static int touchCount { get { return touches.Length; } }
         public static Touch[] touches { get; set; } = new Touch[0];
         public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.Unknown; } }
 
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static Touch GetTouch(int index) { return touches[index]; }
     }
