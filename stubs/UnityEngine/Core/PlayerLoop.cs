@@ -80,10 +80,11 @@ namespace UnityEngine
         /// Sends a message (OnApplicationPause, OnApplicationFocus, ...) to every running behaviour.
         public static void Broadcast(string message, object arg)
         {
+            bool update = message.EndsWith("Update", StringComparison.Ordinal);
             foreach (MonoBehaviour mb in Lifecycle.Running())
             {
                 if (!mb.IsAlive || !mb.m_OnEnableCalled) continue;
-                if (message.EndsWith("Update") && !mb.m_Started) continue;
+                if (update && !mb.m_Started) continue;
                 Lifecycle.Call(mb, message, arg);
             }
         }

@@ -74,24 +74,28 @@ namespace UnityEngine
         internal static void Step()
         {
             List<Collider> all = Collider.s_All.FindAll(c => c.Live);
+            HashSet<Collider> movers = new HashSet<Collider>(all.FindAll(Moves));
             Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
-            Dictionary<Collider, Geometry.Shape> shapes = new Dictionary<Collider, Geometry.Shape>();
-            Dictionary<Collider, Bounds> boxes = new Dictionary<Collider, Bounds>();
-            foreach (Collider c in all)
+            if (movers.Count > 0)
             {
-                Geometry.Shape s = c.Shape();
-                shapes[c] = s;
-                boxes[c] = s.Bounds();
-            }
-            foreach (Collider a in all)
-            {
-                if (!Moves(a)) continue;
-                foreach (Collider b in all)
+                Dictionary<Collider, Geometry.Shape> shapes = new Dictionary<Collider, Geometry.Shape>();
+                Dictionary<Collider, Bounds> boxes = new Dictionary<Collider, Bounds>();
+                foreach (Collider c in all)
                 {
-                    if (a == b || (!a.isTrigger && !b.isTrigger) || (Moves(b) && a.GetInstanceID() > b.GetInstanceID())) continue;
-                    if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
-                    if (!boxes[a].Intersects(boxes[b]) || !Geometry.Overlap(shapes[a], shapes[b])) continue;
-                    now[Key(a, b)] = new[] { a, b };
+                    Geometry.Shape s = c.Shape();
+                    shapes[c] = s;
+                    boxes[c] = s.Bounds();
+                }
+                foreach (Collider a in movers)
+                {
+                    Rigidbody body = a.attachedRigidbody;
+                    foreach (Collider b in all)
+                    {
+                        if (a == b || (!a.isTrigger && !b.isTrigger) || (movers.Contains(b) && a.GetInstanceID() > b.GetInstanceID())) continue;
+                        if (!boxes[a].Intersects(boxes[b]) || (body != null && body == b.attachedRigidbody)) continue;
+                        if (!Geometry.Overlap(shapes[a], shapes[b])) continue;
+                        now[Key(a, b)] = new[] { a, b };
+                    }
                 }
             }
             foreach (KeyValuePair<long, Collider[]> kv in now)
