@@ -17,7 +17,11 @@ namespace UnityEngine
         /// The first frame tells every behaviour that the application has focus and is not paused.
         public static void RunFrame()
         {
+            // A frame takes at least its time on the wall clock while a download is in flight, so
+            // simulated seconds do not run past it.
+            if (!paced && WWW.Downloading) Thread.Sleep((int)(frameSeconds * 1000f));
             Time.Advance(frameSeconds);
+            Input.NextFrame();
             if (Time.frameCount == 1)
             {
                 Broadcast("OnApplicationFocus", true);
@@ -40,6 +44,7 @@ namespace UnityEngine
             Coroutines.Resume(false);
             Broadcast("LateUpdate", true);
             Object.DestroyPending();
+            UI.Graphic.Rebuild();
             Coroutines.Resume(true);
         }
 
@@ -75,10 +80,11 @@ namespace UnityEngine
         /// Sends a message (OnApplicationPause, OnApplicationFocus, ...) to every running behaviour.
         public static void Broadcast(string message, object arg)
         {
+            bool update = message.EndsWith("Update", StringComparison.Ordinal);
             foreach (MonoBehaviour mb in Lifecycle.Running())
             {
                 if (!mb.IsAlive || !mb.m_OnEnableCalled) continue;
-                if (message.EndsWith("Update") && !mb.m_Started) continue;
+                if (update && !mb.m_Started) continue;
                 Lifecycle.Call(mb, message, arg);
             }
         }
@@ -104,11 +110,11 @@ namespace UnityEngine
             Lifecycle.s_Behaviours.Clear();
             Coroutines.Clear();
             Object.ClearPending();
+            UI.Graphic.Clear();
             Collider.s_All.Clear();
             Triggers.Clear();
             Time.Reset();
-            Input.mousePosition = Vector3.zero;
-            Input.touches = new Touch[0];
+            Input.Reset();
             Application.s_QuitRequested = false;
         }
     }
