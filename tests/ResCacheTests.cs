@@ -135,6 +135,8 @@ namespace Tests
             {
                 MakeBundle(Application.streamingAssetsPath, p, p);
             }
+            // An earlier start may have left these in the cache.
+            Release(paths.ToArray());
             try
             {
                 int calls = 0;

@@ -30,25 +30,3 @@ public partial class LuaScriptMgr
         d = DelegateFactory.CreateDelegate(t, func);
     }
 }
-
-public partial class LuaScriptMgr
-{
-    /// A new state starts with the delegate factory registered and no wrapper bound yet.
-    static partial void RegisterDelegates(IntPtr L)
-    {
-        DelegateFactory.Clear();
-        DelegateFactory.Register(L);
-        LuaBinder.wrapList.Clear();
-    }
-
-    /// import(key): LuaBinder's wrapper for the key.
-    static partial void BindWrap(IntPtr L, string key)
-    {
-        LuaBinder.Bind(L, key);
-    }
-
-    static partial void CreateDelegate(Type t, LuaFunction func, ref Delegate d)
-    {
-        d = DelegateFactory.CreateDelegate(t, func);
-    }
-}
