@@ -22,7 +22,7 @@ namespace Zero.ZeroEngine.Base
         }
 
         /// <summary>
-        /// 在 groupName 这一组下启动协程
+        /// 启动协程; groupName 是调用方的名字 (资源加载都用 ResManagerConfig.coroutineName)
         /// </summary>
         public Coroutine StartCoroutine(string groupName, IEnumerator routine)
         {
