@@ -8,13 +8,18 @@ namespace Tests
 {
     /// The Lua runtime as the game uses it: scripts reaching project classes through their wrappers,
     /// C# calling scripts by name, errors crossing in both directions.
-    public class LuaTests : SceneTest
+    public class LuaTests : SceneTest, IDisposable
     {
         readonly List<string> errors = new List<string>();
 
         public LuaTests()
         {
             Application.logMessageReceived += OnLog;
+        }
+
+        public void Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
         }
 
         void OnLog(string message, string stack, LogType type)
@@ -71,6 +76,19 @@ namespace Tests
                 v.lowValue = 9
                 return before, v.highValue, v.lowValue, U.Convert2UInt64(v), v:GetType().Name");
             Assert.Equal(new object[] { 5.0 * 4294967296 + 7, 5.0, 9.0, 5.0 * 4294967296 + 9, "LuaUInt64" }, r);
+        }
+
+        [Fact]
+        public void ARestartedRuntimeStartsCleanAndBindsWrappersAgain()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString("import 'Zero.ZeroEngine.Lua.LuaUInt64' Old = 1");
+            mgr.Destroy();
+            Assert.Null(mgr.CallLuaFunction("Zero.ZeroEngine.Lua.LuaUInt64.New", 1, 2));
+            mgr.Start();
+            Assert.Null(mgr.lua["Old"]);
+            object[] r = mgr.DoString("return import('Zero.ZeroEngine.Lua.LuaUInt64').New(1, 2).lowValue");
+            Assert.Equal(2.0, r[0]);
         }
 
         [Fact]
