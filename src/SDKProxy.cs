@@ -1,9 +1,10 @@
 using UnityEngine;
+using NativeSDK;
 using Logger = Zero.ZeroEngine.Base.Logger;
 
 /// <summary>
 /// 平台 SDK 代理: 安卓上调用当前 Activity 的同名方法, SDK 的结果以 UnitySendMessage 发给回调物体
-/// (SDKCallbackManager); 其它平台不调用原生代码, 只记日志并返回默认值
+/// (SDKCallbackManager); 其它平台交给 SDK 的替身 (NativeSdk: 测试帐号登录), 取值返回默认值
 /// </summary>
 public class SDKProxy
 {
@@ -60,7 +61,8 @@ public class SDKProxy
         }
         else
         {
-            Logger.Info("SDKProxy.{0} (no native SDK)", method);
+            Logger.Info("SDKProxy.{0} (SDK stand-in)", method);
+            NativeSdk.Call(method, args);
         }
     }
 
@@ -124,18 +126,8 @@ public class SDKProxy
     public void showAssistant() { Call("showAssistant"); }
     public void closeAssistant() { Call("closeAssistant"); }
 
-    // 退出游戏: 由 SDK 处理; 没有 SDK 时直接退出
-    public void exit()
-    {
-        if (isSDKEnabled())
-        {
-            Call("exit");
-        }
-        else
-        {
-            Application.Quit();
-        }
-    }
+    // 退出游戏: 由 SDK 处理
+    public void exit() { Call("exit"); }
 
     public void toast(string msg) { Call("toast", msg); }
 
