@@ -21,6 +21,12 @@ namespace NativeSDK
                 case "login":
                     SendMessage("callback_login", TestAccount);
                     break;
+                case "switchUser":
+                    SendMessage("callback_switchUser", TestAccount);
+                    break;
+                case "logout":
+                    SendMessage("callback_loginOut", string.Empty);
+                    break;
                 case "showConfirm":
                     // The dialog's first button is pressed.
                     SendMessage("callback_showConfirm", "ok");

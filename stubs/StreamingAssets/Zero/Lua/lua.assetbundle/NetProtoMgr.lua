@@ -17,6 +17,7 @@ function NetProtoMgr.MsgHandler(data)
     NetProtoMgr.lastCmd = data:GetCMD()
     NetProtoMgr.lastBody = data:GetSerialize()
     NetProtoMgr.received = NetProtoMgr.received + 1
+    print('frame ' .. NetProtoMgr.lastCmd .. ' from the game server: ' .. tostring(NetProtoMgr.lastBody))
     LoginControl.OnReceive(NetProtoMgr.lastCmd)
 end
 

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// The start against the servers' stand-ins on free local ports: the web server (python3's file server
+    /// over a folder made by stubs/WebServer/make_web.py) and the game server; the settings point at them.
+    public class ServerTests : SceneTest, IDisposable
+    {
+        static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+
+        readonly string work = Path.Combine(Path.GetTempPath(), "server-test-" + Guid.NewGuid().ToString("N"));
+        readonly string savedData = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath;
+        readonly string savedUpdateUrl = Global.urlList.updateUrl, savedPackageUrl = Global.urlList.updatePacakgeUrl;
+        readonly string savedLoginUrl = AppConst.LoginUrl, savedHost = AppConst.SocketAddress;
+        readonly int savedPort = AppConst.SocketPort;
+        readonly List<string> gameLog = new List<string>();
+        readonly List<string> webLog = new List<string>();
+        readonly List<string> errors = new List<string>();
+        readonly GameServer.Server game;
+        Process web;
+
+        public ServerTests()
+        {
+            Application.streamingAssetsPath = Path.Combine(Repo, "stubs/StreamingAssets");
+            Application.persistentDataPath = Path.Combine(work, "persistent");
+            Application.logMessageReceived += OnLog;
+            Python(Path.Combine(Repo, "stubs/WebServer/make_web.py"), Path.Combine(work, "web")).WaitForExit();
+            game = new GameServer.Server(IPAddress.Loopback, 0, line => { lock (gameLog) gameLog.Add(line); });
+            game.Start();
+            AppConst.SocketAddress = "127.0.0.1";
+            AppConst.SocketPort = game.Port;
+            // The update's own test turns the version check on.
+            Global.isCheckUpdate = false;
+        }
+
+        public void Dispose()
+        {
+            PlayerLoop.Reset();
+            Global.isCheckUpdate = true;
+            game.Stop();
+            if (web != null && !web.HasExited) web.Kill();
+            Application.logMessageReceived -= OnLog;
+            Application.streamingAssetsPath = savedData;
+            Application.persistentDataPath = savedPersistent;
+            Global.urlList.updateUrl = savedUpdateUrl;
+            Global.urlList.updatePacakgeUrl = savedPackageUrl;
+            AppConst.LoginUrl = savedLoginUrl;
+            AppConst.SocketAddress = savedHost;
+            AppConst.SocketPort = savedPort;
+            if (Directory.Exists(work)) Directory.Delete(work, true);
+        }
+
+        void OnLog(string message, string stack, LogType type)
+        {
+            if (type == LogType.Error || type == LogType.Exception) errors.Add(message);
+        }
+
+        static Process Python(params string[] args)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("python3", string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            return Process.Start(info);
+        }
+
+        /// Serves the web folder; the settings point at it. Returns its requests as they come.
+        void StartWebServer()
+        {
+            web = Python("-u", "-m", "http.server", "0", "--bind", "127.0.0.1", "--directory", Path.Combine(work, "web"));
+            web.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (webLog) webLog.Add(e.Data); };
+            web.BeginErrorReadLine();
+            string url = "http://127.0.0.1:" + Regex.Match(web.StandardOutput.ReadLine(), @"port (\d+)").Groups[1].Value;
+            Global.urlList.updateUrl = Global.urlList.updatePacakgeUrl = url + "/update";
+            AppConst.LoginUrl = url + "/login";
+        }
+
+        /// The paths the web server was asked for.
+        List<string> Requests()
+        {
+            lock (webLog) return webLog.Select(l => Regex.Match(l, "\"GET ([^ ]+)").Groups[1].Value).Where(p => p != "").ToList();
+        }
+
+        int Frames(string cmd)
+        {
+            lock (gameLog) return gameLog.Count(l => l.Contains(": frame " + cmd + " "));
+        }
+
+        static object Lua(string name)
+        {
+            return LuaScriptMgr.Instance.lua == null ? null : LuaScriptMgr.Instance.lua[name];
+        }
+
+        static bool AppInited()
+        {
+            return true.Equals(Lua("GameCourse.inited"));
+        }
+
+        static bool HeartbeatAwaited()
+        {
+            return Convert.ToDouble(LuaScriptMgr.Instance.CallLuaFunction("LoginControl.HeartMsgPassTime")[0]) > 0;
+        }
+
+        /// Runs frames until the condition holds; while a real socket's answer is awaited, frames keep to the wall clock.
+        static bool RunUntil(Func<bool> condition, Func<bool> awaited, float seconds)
+        {
+            return PlayerLoop.RunUntil(() =>
+            {
+                if (condition()) return true;
+                if (awaited()) Thread.Sleep((int)(PlayerLoop.frameSeconds * 1000));
+                return false;
+            }, seconds);
+        }
+
+        [Fact]
+        public void LinkAnswersReachLuaHeartbeatsGoOutAndAStoppedServerEndsInFiveReconnects()
+        {
+            StartWebServer();
+            UnityPlayer.Player.BuildFirstScene();
+            // The hello, then the heartbeat and the login; the login's answer comes back compressed (16 bytes and more).
+            Assert.True(RunUntil(() => "1_1".Equals(Lua("NetProtoMgr.lastCmd")), () => true, 20f));
+            Assert.Matches(@"^\d+:test0001,-30$", (string)Lua("NetProtoMgr.lastBody"));
+            Assert.Equal(2.0, Convert.ToDouble(Lua("NetProtoMgr.received")));
+            Assert.True(Launch.isConnected());
+
+            // A heartbeat every 30 seconds, each answered.
+            Assert.True(RunUntil(() => Frames("1_2") >= 3 && "1_2".Equals(Lua("NetProtoMgr.lastCmd")), HeartbeatAwaited, 65f));
+            Assert.Equal(1, Frames("1_1"));
+
+            // The server goes away: the unanswered heartbeat closes the link, five attempts follow, then it stays closed.
+            LuaScriptMgr.Instance.DoString("local connect = LoginControl.StartConnetServer\n"
+                + "LoginControl.StartConnetServer = function() attempts = (attempts or 0) + 1; connect() end");
+            game.Stop();
+            Assert.True(PlayerLoop.RunUntil(() => Launch.isNetAlreadyClose, 90f));
+            PlayerLoop.RunUntil(() => false, 10f);
+            Assert.True(Launch.isNetAlreadyClose);
+            Assert.Equal(5.0, Convert.ToDouble(Lua("attempts")));
+            Assert.Equal(5.0, Convert.ToDouble(Lua("LoginControl.reconnects")));
+        }
+
+        [Fact]
+        public void SignInReachesTheServerListAndUserInfoAndASwitchedUserSignsInAgain()
+        {
+            StartWebServer();
+            Global.uname = Global.account = string.Empty;
+            UnityPlayer.Player.BuildFirstScene();
+            Assert.True(RunUntil(() => Lua("UserCenterModel.userInfo") != null, () => true, 20f));
+            Assert.Equal("Tester", Global.uname);
+            Assert.Equal("test0001", Global.account);
+            Assert.Equal(new[] { "/login/serverlist?platform=&account=test0001", "/login/userinfo?account=test0001" }, Requests());
+            Assert.Equal(File.ReadAllText(Path.Combine(work, "web/login/userinfo")), Lua("UserCenterModel.userInfo"));
+
+            // A switch of user in the SDK signs in the same way again.
+            SDKProxy.instance.switchUser();
+            Assert.True(RunUntil(() => Requests().Count == 4, () => true, 20f));
+            Assert.Equal("/login/serverlist?platform=&account=test0001", Requests()[2]);
+            Assert.Empty(errors);
+        }
+    }
+}
