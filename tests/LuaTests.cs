@@ -8,13 +8,18 @@ namespace Tests
 {
     /// The Lua runtime as the game uses it: scripts reaching project classes through their wrappers,
     /// C# calling scripts by name, errors crossing in both directions.
-    public class LuaTests : SceneTest
+    public class LuaTests : SceneTest, IDisposable
     {
         readonly List<string> errors = new List<string>();
 
         public LuaTests()
         {
             Application.logMessageReceived += OnLog;
+        }
+
+        public void Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
         }
 
         void OnLog(string message, string stack, LogType type)
@@ -27,11 +32,6 @@ namespace Tests
             LuaScriptMgr mgr = LuaScriptMgr.Instance;
             mgr.Start();
             return mgr;
-        }
-
-        static void Import(LuaScriptMgr mgr, Action<IntPtr> register)
-        {
-            register(mgr.lua.L);
         }
 
         [Fact]
@@ -69,14 +69,26 @@ namespace Tests
         public void ScriptBuildsAndChangesAWrappedProjectObject()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, Zero_ZeroEngine_Lua_LuaUInt64Wrap.Register);
             object[] r = mgr.DoString(@"
-                local U = Zero.ZeroEngine.Lua.LuaUInt64
+                local U = import 'Zero.ZeroEngine.Lua.LuaUInt64'
                 local v = U.New(5, 7)
                 local before = U.Convert2UInt64(v)
                 v.lowValue = 9
                 return before, v.highValue, v.lowValue, U.Convert2UInt64(v), v:GetType().Name");
             Assert.Equal(new object[] { 5.0 * 4294967296 + 7, 5.0, 9.0, 5.0 * 4294967296 + 9, "LuaUInt64" }, r);
+        }
+
+        [Fact]
+        public void ARestartedRuntimeStartsCleanAndBindsWrappersAgain()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString("import 'Zero.ZeroEngine.Lua.LuaUInt64' Old = 1");
+            mgr.Destroy();
+            Assert.Null(mgr.CallLuaFunction("Zero.ZeroEngine.Lua.LuaUInt64.New", 1, 2));
+            mgr.Start();
+            Assert.Null(mgr.lua["Old"]);
+            object[] r = mgr.DoString("return import('Zero.ZeroEngine.Lua.LuaUInt64').New(1, 2).lowValue");
+            Assert.Equal(2.0, r[0]);
         }
 
         [Fact]
@@ -102,9 +114,8 @@ namespace Tests
         public void WrapperErrorsReachLuaPcallWithTheirMessage()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, Zero_ZeroEngine_Lua_LuaUInt64Wrap.Register);
             object[] r = mgr.DoString(@"
-                local U = Zero.ZeroEngine.Lua.LuaUInt64
+                local U = import 'Zero.ZeroEngine.Lua.LuaUInt64'
                 local ok1, e1 = pcall(U.New, 1, 2, 3)
                 local ok2, e2 = pcall(U.New, 'twelve')
                 local ok3, e3 = pcall(function() return U.highValue end)
@@ -131,8 +142,8 @@ namespace Tests
         public void TweenEndsByCallingTheLuaFunctionWithTheSameObject()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, TweenPositionWrap.Register);
             mgr.DoString(@"
+                import 'TweenPosition'
                 function Eat(tp, food, eater)
                     tp.duration = 0.2
                     tp.onDisappear = function(go) Eaten = go; Same = rawequal(go, food) end
@@ -154,8 +165,8 @@ namespace Tests
         public void LuaFunctionSetAsAButtonsOnClickRunsWhenClicked()
         {
             LuaScriptMgr mgr = Started();
-            Import(mgr, Zero_UI_UButtonWrap.Register);
             mgr.DoString(@"
+                import 'Zero.UI.UButton'
                 function Bind(btn) btn.onClick = function(go) Clicked = go end end
                 function Listen(btn)
                     Count = 0
@@ -174,6 +185,26 @@ namespace Tests
             button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
             Assert.Equal(1.0, mgr.lua["Count"]);
             Assert.Null(mgr.lua["Clicked"]);
+        }
+
+        [Fact]
+        public void LuaFunctionsBecomeTheDelegatesCSharpAsksFor()
+        {
+            LuaScriptMgr mgr = Started();
+            mgr.DoString(@"
+                import 'DG.Tweening.DOTween'
+                function Run(button)
+                    X = 0
+                    DG.Tweening.DOTween.To(function() return X end, function(v) X = v end, 10, 0.5)
+                    button.onClick:AddListener(function() Pressed = true end)
+                end");
+            UnityEngine.UI.Button button = new GameObject("b").AddComponent<UnityEngine.UI.Button>();
+            mgr.CallLuaFunction("Run", button);
+            // DelegateFactory's float getter unboxes what the Lua function returns straight to float.
+            Assert.True(PlayerLoop.RunUntil(() => (double)mgr.lua["X"] >= 10, 2f));
+            button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.Equal(true, mgr.lua["Pressed"]);
+            Assert.Empty(errors);
         }
 
         [Fact]

@@ -14,17 +14,18 @@ public partial class LuaScriptMgr
 
 public partial class LuaScriptMgr
 {
-    /// A new state starts with the delegate factory registered and no wrapper bound yet.
+    /// A new state starts with the delegate factory registered (cleared first: Register adds each type once).
     static partial void RegisterDelegates(IntPtr L)
     {
         DelegateFactory.Clear();
         DelegateFactory.Register(L);
-        LuaBinder.wrapList.Clear();
     }
 
-    /// import(key): LuaBinder's wrapper for the key.
+    /// import(key): LuaBinder's wrapper for the key. LuaBinder remembers keys for the whole process,
+    /// and states (the game's, testLuaBitop's) come and go: each state binds its own.
     static partial void BindWrap(IntPtr L, string key)
     {
+        LuaBinder.wrapList.Remove(key);
         LuaBinder.Bind(L, key);
     }
 
