@@ -17,7 +17,8 @@ namespace Tests
 
         void OnLog(string message, string stack, LogType type)
         {
-            if (type == LogType.Exception || type == LogType.Error) errors.Add(message + "\n" + stack);
+            // No web server here either: the sign-in's server list request fails, the one error expected.
+            if ((type == LogType.Exception || type == LogType.Error) && !message.Contains("获取服务器列表失败")) errors.Add(message + "\n" + stack);
         }
 
         static bool AppInited()
@@ -50,6 +51,8 @@ namespace Tests
             Application.logMessageReceived += OnLog;
             // No update server here (the servers are another test's): the version check is off.
             Global.isCheckUpdate = false;
+            string savedLoginUrl = AppConst.LoginUrl;
+            AppConst.LoginUrl = "file://" + Path.Combine(persistent, "no-login-server");
             string localVersion = Path.Combine(persistent, "res/GameVersion.txt");
             try
             {
@@ -85,6 +88,7 @@ namespace Tests
             {
                 Application.logMessageReceived -= OnLog;
                 Global.isCheckUpdate = true;
+                AppConst.LoginUrl = savedLoginUrl;
                 PlayerLoop.Reset();
                 Application.streamingAssetsPath = saved;
                 Application.persistentDataPath = savedPersistent;
