@@ -91,7 +91,8 @@ public partial class UMain : MonoBehaviour
 
     void Start()
     {
-        Logger.currentLogLevels = LogLevel.WARNING | LogLevel.ERROR | LogLevel.EXCEPT | LogLevel.CRITICAL;
+        if (!DevConfigMgr.instance.hasLogLevel)
+            Logger.currentLogLevels = LogLevel.WARNING | LogLevel.ERROR | LogLevel.EXCEPT | LogLevel.CRITICAL;
         MainObject = this.gameObject;
         _uiViewLayerGO = GameObject.Find("URoot/Canvas/LowLayer");
         StartCoroutine(HandleGameStart());

@@ -13,7 +13,7 @@ namespace UnityEngine
         /// When set, frames wait for the wall clock, as a real player does.
         public static bool paced;
 
-        /// Runs one frame: Start, FixedUpdate, Update, coroutines, LateUpdate, end of frame.
+        /// Runs one frame: Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, end of frame.
         /// The first frame tells every behaviour that the application has focus and is not paused.
         public static void RunFrame()
         {
@@ -43,6 +43,7 @@ namespace UnityEngine
             Coroutines.RunInvokes();
             Coroutines.Resume(false);
             Broadcast("LateUpdate", true);
+            GUI.Pass();
             Object.DestroyPending();
             UI.Graphic.Rebuild();
             Coroutines.Resume(true);

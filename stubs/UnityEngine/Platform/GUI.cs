@@ -1,4 +1,6 @@
-// Stand-in for Unity's immediate-mode GUI: nothing draws and no events arrive.
+// Stand-in for Unity's immediate-mode GUI: nothing draws; the texts of the last pass are kept, and a click reaches the toggles.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -24,11 +26,35 @@ namespace UnityEngine
         public static Color color { get; set; } = Color.white;
         public static Color contentColor { get; set; } = Color.white;
 
-        public static void Box(Rect position, string text) { }
-        public static void Box(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, string text) { }
-        public static void Label(Rect position, string text, GUIStyle style) { }
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return value; }
+        /// The texts of the boxes, labels and toggles of the last OnGUI pass, in the order drawn.
+        public static readonly List<string> drawn = new List<string>();
+
+        /// The frame's OnGUI pass, run by the player loop after LateUpdate: a MouseDown at the pointer
+        /// when the left button went down this frame, else a Repaint.
+        internal static void Pass()
+        {
+            drawn.Clear();
+            Vector3 p = Input.mousePosition;
+            Event.current = new Event
+            {
+                type = Input.GetKeyDown(KeyCode.Mouse0) ? EventType.MouseDown : EventType.Repaint,
+                mousePosition = new Vector2(p.x, Screen.height - p.y)
+            };
+            PlayerLoop.Broadcast("OnGUI", null);
+        }
+
+        public static void Box(Rect position, string text) { drawn.Add(text); }
+        public static void Box(Rect position, string text, GUIStyle style) { drawn.Add(text); }
+        public static void Label(Rect position, string text) { drawn.Add(text); }
+        public static void Label(Rect position, string text, GUIStyle style) { drawn.Add(text); }
+
+        /// A click inside the toggle flips it.
+        public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
+        {
+            drawn.Add(text);
+            Event e = Event.current;
+            return e != null && e.type == EventType.MouseDown && position.Contains(e.mousePosition) ? !value : value;
+        }
     }
 
     public enum EventType
@@ -47,5 +73,7 @@ namespace UnityEngine
         public EventType type { get; set; }
         public EventType rawType { get { return type; } }
         public KeyCode keyCode { get; set; }
+        /// In GUI coordinates: from the top left of the screen.
+        public Vector2 mousePosition { get; set; }
     }
 }

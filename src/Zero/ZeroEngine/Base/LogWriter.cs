@@ -5,17 +5,20 @@ using UnityEngine;
 namespace Zero.ZeroEngine.Base
 {
     /// <summary>
-    /// 日志写入: 写到 persistentDataPath 下的日志文件, 需要时也写到 Unity 控制台
+    /// 日志写入: 写到 persistentDataPath 下的日志文件, 需要时也写到 Unity 控制台.
+    /// 文件在第一条日志时新建, Release 之后的下一条日志再新建一次
     /// </summary>
     public class LogWriter
     {
         public static string LogFileName = "log.txt";
 
         private StreamWriter _writer;
+        private bool _opened;
         private readonly object _lock = new object();
 
-        public LogWriter()
+        private void Open()
         {
+            _opened = true;
             try
             {
                 Directory.CreateDirectory(Application.persistentDataPath);
@@ -32,6 +35,10 @@ namespace Zero.ZeroEngine.Base
         {
             lock (_lock)
             {
+                if (!_opened)
+                {
+                    Open();
+                }
                 if (_writer != null)
                 {
                     _writer.WriteLine(msg);
@@ -66,6 +73,7 @@ namespace Zero.ZeroEngine.Base
                     _writer.Close();
                     _writer = null;
                 }
+                _opened = false;
             }
         }
     }

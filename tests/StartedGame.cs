@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace Tests
+{
+    /// Tests of jobs that run in the started game: the player's first scene with UMain over the shipped
+    /// StreamingAssets, a fresh persistent folder, no update check (no servers here).
+    public abstract class StartedGameTest : SceneTest, IDisposable
+    {
+        protected readonly string persistent = Path.Combine(Path.GetTempPath(), "jobsa-" + Guid.NewGuid().ToString("N"));
+        readonly string savedData = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath;
+
+        protected StartedGameTest()
+        {
+            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.persistentDataPath = persistent;
+            Directory.CreateDirectory(persistent);
+            Global.isCheckUpdate = false;
+        }
+
+        public virtual void Dispose()
+        {
+            PlayerLoop.Reset();
+            Global.isCheckUpdate = true;
+            Application.streamingAssetsPath = savedData;
+            Application.persistentDataPath = savedPersistent;
+            if (Directory.Exists(persistent)) Directory.Delete(persistent, true);
+        }
+
+        protected static LuaScriptMgr Lua { get { return LuaScriptMgr.Instance; } }
+
+        /// Builds the first scene and runs until Lua's GameCourse.OnAppInited has run.
+        protected static UMain StartGame()
+        {
+            UMain main = UnityPlayer.Player.BuildFirstScene();
+            if (!PlayerLoop.RunUntil(() => Lua.lua != null && true.Equals(Lua.lua["GameCourse.inited"]), 10f))
+            {
+                throw new Exception("the game did not reach GameCourse.OnAppInited");
+            }
+            return main;
+        }
+
+        /// Runs a frame with a left click at a point of the screen, in GUI coordinates (from the top left).
+        protected static void Click(float x, float y)
+        {
+            Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+            Input.PressKey(KeyCode.Mouse0);
+            PlayerLoop.RunFrame();
+            Input.ReleaseKey(KeyCode.Mouse0);
+        }
+    }
+}
