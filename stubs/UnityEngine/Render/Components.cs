@@ -160,10 +160,12 @@ namespace UnityEngine
         Custom = 2
     }
 
-    /// Plays nothing; a clip "plays" for its length of loop time.
+    /// Plays nothing; a clip "plays" for its length of loop time. A position set while stopped or
+    /// paused is where Play starts.
     public sealed class AudioSource : Behaviour
     {
         float m_StartTime = -1f;
+        float m_Position;
         bool m_Paused;
 
         public AudioClip clip { get; set; }
@@ -175,32 +177,40 @@ namespace UnityEngine
         public float maxDistance { get; set; } = 500f;
         public AudioRolloffMode rolloffMode { get; set; }
 
+        bool running { get { return m_StartTime >= 0f && !m_Paused; } }
+
         public float time
         {
-            get { return m_StartTime < 0f ? 0f : Time.time - m_StartTime; }
-            set { m_StartTime = Time.time - value; }
+            get { return running ? Time.time - m_StartTime : m_Position; }
+            set
+            {
+                if (running) m_StartTime = Time.time - value;
+                else m_Position = value;
+            }
         }
         public bool isPlaying
         {
-            get
-            {
-                if (m_StartTime < 0f || m_Paused || clip == null) return false;
-                return loop || Time.time - m_StartTime < clip.length;
-            }
+            get { return running && clip != null && (loop || time < clip.length); }
         }
 
         public void Play()
         {
-            m_StartTime = Time.time;
+            m_StartTime = Time.time - (running ? 0f : m_Position);
             m_Paused = false;
         }
         /// A one-shot sound plays beside the clip; nothing is heard, so nothing is kept.
         public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
-        public void Pause() { m_Paused = true; }
+        public void Pause()
+        {
+            if (!running) return;
+            m_Position = time;
+            m_Paused = true;
+        }
         public void Stop()
         {
             m_StartTime = -1f;
+            m_Position = 0f;
             m_Paused = false;
         }
     }
