@@ -145,6 +145,7 @@ namespace Core.Utils
                         // Without auto end the screen stays at the to value after the duration.
                         if (_gray_autoend)
                         {
+                            _type = POST_FX_OFF;
                             getPostFX().setPostFX(POST_FX_OFF);
                         }
                     }
