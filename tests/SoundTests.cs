@@ -58,6 +58,7 @@ namespace Tests
         public void ASkillSoundPlaysOnceTillEveryThirdClearAndAFullPoolTakesOverItsOldestChannel()
         {
             Sound("combat", "hit");
+            for (int i = 1; i <= 17; i++) Sound("bg", "bg" + i);
             StartGame();
             object[] r = Lua.DoString(@"
                 local S = import('Game.Manager.SoundFxManager').instance
@@ -73,7 +74,7 @@ namespace Tests
                 S.enableSound = false
                 local off = S:doPlayXGSound('hit', nil)
                 S.enableSound = true
-                return first, again, afterTwo, afterThree, music[S.MAX_CHANNEL_COUNT + 1] == music[1], music[2] == music[1], off");
+                return first, again, afterTwo, afterThree, music[S.MAX_CHANNEL_COUNT + 1] == music[1], music[2] == music[1], off, music[1]");
             Assert.Equal("sound_fx0", ((GameObject)r[0]).name);
             Assert.Null(r[1]);
             Assert.Null(r[2]);
@@ -83,6 +84,9 @@ namespace Tests
             Assert.Null(r[6]);
             Assert.True(PlayerLoop.RunUntil(() => ((GameObject)r[0]).GetComponent<AudioSource>().clip != null, 2f));
             Assert.Equal("hit", ((GameObject)r[0]).GetComponent<AudioSource>().clip.name);
+            // The oldest music channel ends up playing the last one asked for.
+            AudioSource oldest = (AudioSource)r[7];
+            Assert.True(PlayerLoop.RunUntil(() => oldest.clip != null && oldest.clip.name == "bg17", 3f));
         }
     }
 }
