@@ -19,6 +19,7 @@ namespace Tests
             Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
             try
             {
+                new GameObject("pump").AddComponent<ResCacheTests.ResPump>();
                 bool loaded = false;
                 PreloadReses.Instance.Preload(() => loaded = true);
                 Assert.True(PlayerLoop.RunUntil(() => loaded, 5f));
