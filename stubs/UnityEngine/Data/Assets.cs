@@ -150,13 +150,11 @@ namespace UnityEngine
             {
                 foreach (Object[] objs in m_Loaded.Values)
                 {
-                    foreach (Object o in objs) DestroyImmediate(o, true);
+                    foreach (Object o in objs) Object.DestroyImmediate(o, true);
                 }
             }
             m_Loaded.Clear();
         }
-
-        static void DestroyImmediate(Object o, bool assets) { Object.DestroyImmediate(o, assets); }
     }
 
     /// A bundle folder "<name>.assetbundle"; its main asset is the one named like the bundle.
