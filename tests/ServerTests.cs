@@ -15,6 +15,9 @@ namespace Tests
     /// over a folder made by stubs/WebServer/make_web.py) and the game server; the settings point at them.
     public class ServerTests : SceneTest, IDisposable
     {
+        // The update's server list and bundles travel as zipped bundle folders, which the Unity stand-in's WWW is yet to read.
+        const string Needs = "needs WWW.assetBundle over a zipped bundle folder (Unity stand-in)";
+
         static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 
         readonly string work = Path.Combine(Path.GetTempPath(), "server-test-" + Guid.NewGuid().ToString("N"));
@@ -166,6 +169,75 @@ namespace Tests
             Assert.True(RunUntil(() => Requests().Count == 4, () => true, 20f));
             Assert.Equal("/login/serverlist?platform=&account=test0001", Requests()[2]);
             Assert.Empty(errors);
+        }
+
+        string Served(string path)
+        {
+            return Path.Combine(work, "web/update", path);
+        }
+
+        static string Md5(string file)
+        {
+            return MD5Hash.Get(File.ReadAllBytes(file));
+        }
+
+        static string LocalVersions()
+        {
+            return File.ReadAllText(FileUtils.resRoot + "/GameVersion.txt");
+        }
+
+        List<string> UpdateRequests()
+        {
+            return Requests().Where(r => r.StartsWith("/update/")).ToList();
+        }
+
+        [Fact(Skip = Needs)]
+        public void UpdateBringsThePackageAndTheChangedFileCheckedUnpackedAndRecordedAndTheNextStartNothing()
+        {
+            StartWebServer();
+            Global.isCheckUpdate = true;
+            string pkg = Served("updatePackage_1_1.zip"), atlas = Served("XG/UI/Atlas/common.assetbundle");
+            UnityPlayer.Player.BuildFirstScene();
+            Assert.True(PlayerLoop.RunUntil(AppInited, 20f));
+            Assert.Equal(new[] { "/update/GameVersion.assetbundle", "/update/updatePackage_1_1.zip?v=" + Md5(pkg),
+                "/update/XG/UI/Atlas/common.assetbundle?v=" + Md5(atlas) }, UpdateRequests());
+
+            // The package is unpacked without its own list, which is recorded with the package; the file is written and recorded.
+            string lua = FileUtils.resRoot + "/Zero/Lua/lua.assetbundle";
+            Assert.False(File.Exists(FileUtils.resRoot + "/updatePackage_1_1.txt"));
+            Assert.Equal(File.ReadAllBytes(atlas), File.ReadAllBytes(FileUtils.resRoot + "/XG/UI/Atlas/common.assetbundle"));
+            string versions = LocalVersions();
+            Assert.Contains("\n#version,1,0,0\n", versions);
+            Assert.Contains(string.Format("#updatePackage_1_1.zip,{0},{1},0", Md5(pkg), new FileInfo(pkg).Length), versions);
+            Assert.Contains(string.Format("XG/UI/Atlas/common.assetbundle,{0},{1},1", Md5(atlas), new FileInfo(atlas).Length), versions);
+            Assert.Contains(string.Format("Zero/Lua/lua.assetbundle,{0},{1},1", Md5(lua), new FileInfo(lua).Length), versions);
+            Assert.Empty(errors);
+
+            // The next start finds everything recorded: only the server's list is fetched.
+            PlayerLoop.Reset();
+            lock (webLog) webLog.Clear();
+            UnityPlayer.Player.BuildFirstScene();
+            Assert.True(PlayerLoop.RunUntil(AppInited, 20f));
+            Assert.Equal(new[] { "/update/GameVersion.assetbundle" }, UpdateRequests());
+            Assert.Equal(versions, LocalVersions());
+            Assert.Empty(errors);
+        }
+
+        [Fact(Skip = Needs)]
+        public void AFileWhoseMd5IsWrongIsTriedFourTimesReportedAndNeitherWrittenNorRecorded()
+        {
+            File.AppendAllText(Served("XG/UI/Atlas/common.assetbundle"), "x");
+            StartWebServer();
+            Global.isCheckUpdate = true;
+            UnityPlayer.Player.BuildFirstScene();
+            Assert.True(PlayerLoop.RunUntil(AppInited, 20f));
+            Assert.Equal(4, UpdateRequests().Count(r => r.StartsWith("/update/XG/UI/Atlas/common.assetbundle?v=")));
+            Assert.Equal(4, errors.Count(e => e.Contains("下载的文件与服务器版本不一致")));
+            Assert.Equal(4, errors.Count);
+            Assert.False(File.Exists(FileUtils.resRoot + "/XG/UI/Atlas/common.assetbundle"));
+            Assert.DoesNotContain("XG/UI/Atlas/common.assetbundle", LocalVersions());
+            // The package went through all the same.
+            Assert.Contains("#updatePackage_1_1.zip,", LocalVersions());
         }
     }
 }
