@@ -153,7 +153,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SignInReachesTheServerListAndUserInfoAndASwitchedUserSignsInAgain()
+        public void SignInReachesTheServerListAndUserInfoASwitchedUserSignsInAgainAndExitEnds()
         {
             StartWebServer();
             Global.uname = Global.account = string.Empty;
@@ -169,6 +169,12 @@ namespace Tests
             Assert.True(RunUntil(() => Requests().Count == 4, () => true, 20f));
             Assert.Equal("/login/serverlist?platform=&account=test0001", Requests()[2]);
             Assert.Empty(errors);
+
+            // Quitting goes through the SDK, which ends the program: the loop runs no further frame.
+            Launch.QuitGame();
+            int frames = Time.frameCount;
+            Assert.False(PlayerLoop.RunUntil(() => false, 5f));
+            Assert.Equal(frames, Time.frameCount);
         }
 
         string Served(string path)
