@@ -72,6 +72,8 @@ namespace MELRAVO.Game.Role.Player
             if (enabledForManualUpdate && !enabled)
                 return;
 
+            UpdateArrowTarget(deltaTime);
+            UpdateRotateTarget(deltaTime);
             UpdateMove(deltaTime);
         }
 

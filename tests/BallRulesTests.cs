@@ -1,0 +1,191 @@
+using System;
+using System.IO;
+using MELRAVO.Game.Map;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// The game started as the player starts it (UMain on the first scene: pools prewarmed, Lua up),
+    /// with a map as a scene holds one: fixed-food markers, food and grass zones, the range box.
+    public abstract class StartedGameTest : SceneTest, IDisposable
+    {
+        readonly string streaming = Application.streamingAssetsPath, persistent = Application.persistentDataPath;
+        readonly string temp = Path.Combine(Path.GetTempPath(), "jobsb-" + Guid.NewGuid().ToString("N"));
+        protected readonly LuaScriptMgr lua;
+
+        protected StartedGameTest()
+        {
+            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.persistentDataPath = temp;
+            Global.isCheckUpdate = false;
+            UnityPlayer.Player.BuildFirstScene();
+            lua = LuaScriptMgr.Instance;
+            Assert.True(PlayerLoop.RunUntil(() => lua.lua != null && true.Equals(lua.lua["GameCourse.inited"]), 10f));
+            // What the balls ask of the server, in order.
+            Lua(@"requests = {}
+                local function record(name) return function(...) requests[#requests + 1] = name .. ' ' .. table.concat({...}, ' ') end end
+                for _, name in ipairs({'ReqCollide', 'ReqEatFood', 'ReqEatBubble', 'ReqEatGrass', 'ReqPushGrass', 'G_RemoveBubble'}) do MapControl[name] = record(name) end
+                function MapControl.ReqUpdateGrassPos(id, pos) requests[#requests + 1] = 'ReqUpdateGrassPos ' .. id .. ' ' .. math.floor(pos.x + 0.5) .. ' ' .. math.floor(pos.z + 0.5) end
+                GameObject = import 'GameObject'
+                MapUtils = import 'XG_Game_Map_MapUtils'");
+        }
+
+        public void Dispose()
+        {
+            // The managers outlive the scene: they let go of this map's foods and grasses.
+            FoodMgr.Instance.ClearFoods();
+            GrassMgr.Instance.ClearGrasses();
+            PlayerLoop.Reset();
+            Global.isCheckUpdate = true;
+            Application.streamingAssetsPath = streaming;
+            Application.persistentDataPath = persistent;
+            if (Directory.Exists(temp)) Directory.Delete(temp, true);
+        }
+
+        protected object[] Lua(string chunk) { return lua.DoString(chunk); }
+
+        protected string[] Requests()
+        {
+            object[] r = Lua("local r = requests requests = {} return table.concat(r, '|')");
+            string all = (string)r[0];
+            return all.Length == 0 ? new string[0] : all.Split('|');
+        }
+
+        protected static GameObject Child(GameObject parent, string name, Vector3 position, Vector3 scale)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent == null ? null : parent.transform, false);
+            go.transform.localPosition = position;
+            go.transform.localScale = scale;
+            return go;
+        }
+
+        /// A 40 x 40 map around the origin: food zones 2 (north-east) and 1 (south-west, listed
+        /// second), one grass zone, and a fixed-food marker of id 500.
+        protected static GameObject Map()
+        {
+            GameObject map = new GameObject("Map");
+            Child(map, "Range", Vector3.zero, new Vector3(40f, 1f, 40f)).AddComponent<BoxCollider>();
+            GameObject zones = Child(map, "FoodZones", Vector3.zero, Vector3.one);
+            Child(zones, "north-east", new Vector3(10f, 0f, 10f), new Vector3(4f, 0f, 2f)).AddComponent<FoodZone>().id = 2;
+            Child(zones, "south-west", new Vector3(-10f, 0f, -10f), new Vector3(4f, 0f, 2f)).AddComponent<FoodZone>().id = 1;
+            Child(Child(map, "GrassZones", Vector3.zero, Vector3.one), "middle", new Vector3(0f, 0f, 10f), new Vector3(6f, 0f, 2f)).AddComponent<GrassZone>();
+            Child(Child(map, "Foods", Vector3.zero, Vector3.one), "marker", new Vector3(5f, 0f, -5f), Vector3.one).AddComponent<Food>().id = 500;
+            return map;
+        }
+
+        protected static void Wait(float seconds)
+        {
+            float end = Time.time + seconds;
+            PlayerLoop.RunUntil(() => Time.time >= end - 1e-4f, seconds + 1f);
+        }
+
+        protected static void AssertNear(Vector3 expected, Vector3 actual, float within = 1e-3f)
+        {
+            Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected.ToString("F3") + ", got " + actual.ToString("F3"));
+        }
+    }
+
+    /// Job 13: the ball rules, driven from Lua through the XG_Game_* wrappers on the pools' balls.
+    public class BallRulesTests : StartedGameTest
+    {
+        public BallRulesTests()
+        {
+            Map();
+            Lua(@"import 'XG_Game_Role_Player_Player'
+                import 'XG_Game_Role_Player_PlayerMotion'
+                import 'XG_Game_Role_FollowMove'
+                PlayerPool = import 'XG_Game_Role_Player_PlayerObjectPool'
+                MapUtils.Instance:HandleAfterMapLoaded(GameObject.Find('Map'))
+                -- A ball from the pool, shown where the server puts it.
+                function Ball(account, role, x, z, mine)
+                    PlayerPool.Instance.OnLoaded = function(go) end
+                    local go = PlayerPool.Instance:AddPlayer(mine)
+                    go:SetActive(true)
+                    local p = go:GetComponent('Player')
+                    p:SetAccountAndRoleID(account, role)
+                    p.followMove:SetTargetPos({x = x, y = 0, z = z})
+                    return p
+                end
+                -- Moved by its own motion (the prediction), not by the server's positions.
+                function Predicted(p, speed)
+                    p.followMove.enabled = false
+                    p.motionCom.enabled = true
+                    p.motionCom:SetRangeObj(p)
+                    p.baseSpeed = speed
+                    return p
+                end");
+        }
+
+        Vector3 Pos(string ball) { return (Vector3)Lua("return " + ball + ".transform.position")[0]; }
+
+        [Fact]
+        public void LuaMovesABallTurnsItAndBrakesItToAStopInsideTheMap()
+        {
+            Lua("me = Predicted(Ball(1, 7, 0, 0, true), 6) me:Move({x = 1, y = 0, z = 0}, 0.5)");
+            Lua("for i = 1, 5 do me:ManualUpdate(0.1) end");
+            AssertNear(new Vector3(1.5f, 0f, 0f), Pos("me"));
+            Assert.Equal(new object[] { 3.0, false }, Lua("return me.curSpeed, me:IsStoped()"));
+
+            // A new direction is taken at once (the arrow follows it).
+            Lua("me:Move({x = 0, y = 0, z = 1}, 1) for i = 1, 5 do me:ManualUpdate(0.1) end");
+            AssertNear(new Vector3(1.5f, 0f, 3f), Pos("me"));
+
+            // Braking slows it linearly to a stop within the inertial time (0.2 s).
+            Lua("me:Brake() for i = 1, 3 do me:ManualUpdate(0.05) end");
+            Assert.Equal(new object[] { true, true }, Lua("return me:IsBraking(), me.curSpeed < 6"));
+            Lua("for i = 1, 3 do me:ManualUpdate(0.05) end");
+            Assert.Equal(new object[] { true }, Lua("return me:IsStoped()"));
+            Vector3 stopped = Pos("me");
+            Assert.InRange(stopped.z, 3.3f, 3.6f);
+            Lua("me:ManualUpdate(0.1)");
+            Assert.Equal(stopped, Pos("me"));
+
+            // The map's edge (z = 20) stops the whole circle (radius 1).
+            Lua("me:Move({x = 0, y = 0, z = 1}, 2) for i = 1, 30 do me:ManualUpdate(0.1) end");
+            AssertNear(new Vector3(1.5f, 0f, 19f), Pos("me"));
+        }
+
+        [Fact]
+        public void ForcedMovesLockOutInputUntilTheirTimeRunsOutAndCallBackOnce()
+        {
+            Lua(@"me = Predicted(Ball(1, 7, 0, 0, true), 4)
+                done = {}
+                me:SplitMove({x = 1, y = 0, z = 0}, 2, 0.3, function(p) done[#done + 1] = 'split ' .. p.roleID end)
+                me:Move({x = 0, y = 0, z = 1}, 1) me:Brake() me:Stop()
+                for i = 1, 4 do me:ManualUpdate(0.1) end
+                me:Move({x = 0, y = 0, z = 1}, 1) me:ManualUpdate(0.1)");
+            // 0.3 s at 8 along x, ignoring the move, brake and stop; then the move north is taken.
+            AssertNear(new Vector3(3.2f, 0f, 0.4f), Pos("me"));
+            Assert.Equal(new object[] { "split 7", 1.0 }, Lua("return done[1], #done"));
+
+            // A collide move has no callback; an eat-grass move calls back when it ends.
+            Lua(@"me:CollideMove({x = -1, y = 0, z = 0}, 1, 0.2) me:Stop() me:ManualUpdate(0.1)
+                me:EatGrassMove({x = 0, y = 0, z = -1}, 1, 0.15, function(p) done[#done + 1] = 'grass' end)
+                me:Move({x = 1, y = 0, z = 0}, 1)
+                for i = 1, 3 do me:ManualUpdate(0.1) end");
+            Assert.Equal(new object[] { "grass", 2.0, false }, Lua("return done[2], #done, me:IsStoped()"));
+            Lua("me:Stop() me:ManualUpdate(0.1)");
+            Assert.Equal(new object[] { true }, Lua("return me:IsStoped()"));
+        }
+
+        [Fact]
+        public void ScalingSetsTheScaleLayersReportsTheChangeAndTweensTheModel()
+        {
+            Lua(@"me = Ball(1, 7, 0, 0, true)
+                changes = {}
+                me.onScaleChanged = function(p, last, new) changes[#changes + 1] = last .. '>' .. new end
+                me:UpdateScale(1.5) me:UpdateScale(2)
+                me.modelLayer:GetComponent('TweenScale'):SetTweenScaleStart(1.5, 2)");
+            Assert.Equal(new object[] { "1.5>1.5", "1.5>2" }, Lua("return changes[1], changes[2]"));
+            Assert.Equal(new object[] { 2.0, 2.0, 2.0, 1.0 }, Lua("return me.arrowLayer.localScale.x, me.dirScaleLayer.localScale.y, me.otherScaleLayer.localScale.z, me.collisionLayer.localScale.x"));
+
+            Wait(0.15f);
+            float half = (float)(double)Lua("return me.modelLayer.localScale.x")[0];
+            Assert.InRange(half, 1.55f, 1.95f);
+            Wait(0.2f);
+            Assert.Equal(new object[] { 2.0 }, Lua("return me.modelLayer.localScale.x"));
+        }
+    }
+}
