@@ -15,8 +15,9 @@ public class TweenPosition : MonoBehaviour
 
     void Start()
     {
-        // Stays idle until SetTweenPosition enables it.
-        enabled = false;
+        // Stays idle until SetTweenPosition enables it; a tween set before Start keeps running.
+        if (startGO == null)
+            enabled = false;
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ namespace Tests
 
         protected string[] Requests()
         {
-            object[] r = Lua("local r = requests requests = {} return table.concat(r, '|')");
+            object[] r = Lua("return table.concat(requests, '|')");
             string all = (string)r[0];
             return all.Length == 0 ? new string[0] : all.Split('|');
         }
@@ -186,6 +186,123 @@ namespace Tests
             Assert.InRange(half, 1.55f, 1.95f);
             Wait(0.2f);
             Assert.Equal(new object[] { 2.0 }, Lua("return me.modelLayer.localScale.x"));
+        }
+
+        string[] Distinct(string prefix)
+        {
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Where(Requests(), r => r.StartsWith(prefix, StringComparison.Ordinal))));
+        }
+
+        [Fact]
+        public void MyBallsAskToCollideAtHalfOverlapAndOwnBallsOnlyOutOfTheirFuseCoolDown()
+        {
+            // Radii 1 and 1 at permeability 50: a hit within 1 of each other, not just touching.
+            Lua("me = Ball(1, 1, 0, 0, true) other = Ball(2, 5, 1.5, 0, false) far = Ball(3, 6, 1.5, 0.5, false)");
+            Wait(0.3f);
+            Assert.Empty(Distinct("ReqCollide"));
+            Lua("other.followMove:SetTargetPos({x = 0.9, y = 0, z = 0})");
+            Wait(0.5f);
+            // Only my balls detect: other balls never ask for each other.
+            Assert.Equal(new[] { "ReqCollide 1 5" }, Distinct("ReqCollide"));
+
+            Lua("a = Ball(1, 2, 0, 6, true) b = Ball(1, 3, 0.8, 6, true) a:StartFuseCD()");
+            Wait(0.2f);
+            Assert.Equal(new[] { "ReqCollide 1 5" }, Distinct("ReqCollide"));
+            Wait(0.2f);
+            Assert.Equal(new[] { "ReqCollide 1 5", "ReqCollide 2 3", "ReqCollide 3 2" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OrderBy(Distinct("ReqCollide"), r => r)));
+        }
+
+        [Fact]
+        public void ABubbleIsEatenAfterItsEatCoolDownByFlyingIntoMyBall()
+        {
+            Lua(@"me = Ball(1, 1, 0, 0, true)
+                BubblePool = import 'XG_Game_Prop_BubbleObjectPool'
+                BubblePool.Instance.OnLoaded = function(go) end
+                bubble = BubblePool.Instance:AddBubble()
+                bubble.transform.position = {x = 1.2, y = 0, z = 0}
+                bubble:SetActive(true)
+                local c = bubble:GetComponent('BubbleController')
+                c:SetBubbleID(31) c.eatCD = 0.5 c:Birth()");
+            Wait(0.4f);
+            Assert.Empty(Requests());
+            Assert.True(PlayerLoop.RunUntil(() => false.Equals(Lua("return bubble.activeSelf")[0]), 1f));
+            Assert.Equal(new[] { "ReqEatBubble 1 31", "G_RemoveBubble 31" }, Distinct(""));
+            Assert.Equal(Vector3.zero, (Vector3)Lua("return bubble.transform.position")[0]);
+        }
+
+        [Fact]
+        public void OnlyMyBigEnoughBallEatsGrassAndOnlyMyBubblesPushIt()
+        {
+            Lua(@"GrassMgr = import 'XG_Game_Map_GrassMgr'
+                GrassMgr.Instance:AddGrass(9, {x = 3, y = 0, z = 0}, 1)
+                GrassMgr.Instance:AddGrass(10, {x = -6, y = 0, z = 0}, 1)
+                small = Ball(1, 1, 3.5, 0, true) big = Ball(2, 2, -5.5, 0, false) big:UpdateScale(2)");
+            Wait(0.3f);
+            Assert.Empty(Distinct("ReqEatGrass"));
+            Lua("small:UpdateScale(1.6)");
+            Wait(0.3f);
+            Assert.Equal(new[] { "ReqEatGrass 1 9" }, Distinct("ReqEatGrass"));
+
+            // The server moves a pushed grass (once per bubble); it slides, stops and says where.
+            Lua(@"small.followMove:SetTargetPos({x = 15, y = 0, z = 15}) big.followMove:SetTargetPos({x = -15, y = 0, z = 15})
+                pushed = {}
+                local push = MapControl.ReqPushGrass
+                function MapControl.ReqPushGrass(grassID, bubbleID)
+                    push(grassID, bubbleID)
+                    if pushed[bubbleID] then return end
+                    pushed[bubbleID] = true
+                    local g = GrassMgr.Instance:GetGrass(grassID)
+                    g:GetComponent('Grass').isEffectStop = true
+                    local m = g:GetComponent('CCMotion')
+                    m.enabledForManualUpdate = false
+                    m:Move({x = 0, y = 0, z = -1}, 0.3)
+                end
+                function Update(dt) GrassMgr.Instance:ManualUpdate(dt) end
+                BubblePool = import 'XG_Game_Prop_BubbleObjectPool'
+                BubblePool.Instance.OnLoaded = function(go) end
+                function Bubble(id, x, mine)
+                    local b = BubblePool.Instance:AddBubble()
+                    b.transform.position = {x = x, y = 0, z = 1.2}
+                    b:SetActive(true)
+                    b:GetComponent('BubbleController'):SetBubbleID(id)
+                    BubbleMgr.myBubbles[id] = mine
+                    return b
+                end
+                mine = Bubble(41, 3, true) theirs = Bubble(42, -6, false)");
+            Wait(1f);
+            Assert.Equal(new[] { "ReqPushGrass 9 41" }, Distinct("ReqPushGrass"));
+            Assert.Equal(new object[] { false, true }, Lua("return mine.activeSelf, theirs.activeSelf"));
+            // 0.3 s at 5, then a brake over 0.2 s: about 2 south.
+            Vector3 stop = (Vector3)Lua("return GrassMgr.Instance:GetGrass(9).transform.position")[0];
+            Assert.InRange(stop.z, -2.1f, -1.9f);
+            Assert.Equal(new[] { "ReqUpdateGrassPos 9 3000 " + Mathf.RoundToInt(stop.z * 1000f) }, Distinct("ReqUpdateGrassPos"));
+            AssertNear(new Vector3(-6f, 0f, 0f), (Vector3)Lua("return GrassMgr.Instance:GetGrass(10).transform.position")[0]);
+        }
+
+        [Fact]
+        public void AServerBallEasesToANearTargetSnapsToAFarOneAndRunsOnWithItsVelocity()
+        {
+            Lua("other = Ball(2, 5, 0, 0, false) other.followMove:SetRangeObj(other) other.followMove:SetTargetPos({x = 3, y = 0, z = 0})");
+            PlayerLoop.RunFrame();
+            // A third of the gap a frame (ratio 10 at 1/30 s) when near, all of it when over 10 away.
+            AssertNear(new Vector3(1f, 0f, 0f), Pos("other"));
+            Lua("other.followMove:SetTargetPos({x = 15, y = 0, z = -2})");
+            PlayerLoop.RunFrame();
+            AssertNear(new Vector3(15f, 0f, -2f), Pos("other"));
+
+            // Pushed on by its velocity, it trails the target, faces and rolls that way, and the
+            // map's edge (x = 20) stops the whole circle.
+            Lua("other.followMove:SetVelocity({x = 3, y = 0, z = 0})");
+            Wait(1f);
+            Assert.InRange(Pos("other").x, 17.7f, 17.9f);
+            AssertNear(Vector3.right, (Vector3)Lua("return other.arrowLayer.forward")[0], 0.01f);
+            AssertNear(Vector3.right, (Vector3)Lua("return other.dirLayer.forward")[0]);
+            Assert.NotEqual(Quaternion.identity, (Quaternion)Lua("return other.modelLayer:GetChild(0).localRotation")[0]);
+            Wait(1f);
+            AssertNear(new Vector3(19f, 0f, -2f), Pos("other"));
+            Lua("other.followMove:Stop() other.followMove:SetTargetPos({x = 0, y = 0, z = 0})");
+            Wait(0.2f);
+            AssertNear(new Vector3(19f, 0f, -2f), Pos("other"));
         }
     }
 }

@@ -148,10 +148,10 @@ namespace MELRAVO.Game.Map
             }
 
             // Only bubbles that the script side reports as belonging to this account push grass.
-            // Its boolean comes back compared as the string "false".
+            // A Lua false comes back as a boolean ("False") or as the string "false".
             object[] result = LuaScriptMgr.Instance.CallLuaFunction("BubbleMgr.IsBubblebelongMyAccount", bubble.BubbleID);
             var isBelongMyAccount = result[0].ToString();
-            if (isBelongMyAccount == "false")
+            if (string.Equals(isBelongMyAccount, "false", System.StringComparison.OrdinalIgnoreCase))
             {
                 return;
             }

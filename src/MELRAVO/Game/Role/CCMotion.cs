@@ -140,6 +140,7 @@ namespace MELRAVO.Game.Role
             _curSpeed = 0;
             _localDir = _curDirGlobal = _rotMotionAxis = Vector3.zero;
             CancelBrake();
+            if (null != OnStop) OnStop(this);
         }
 
         public void ChangeDir(Vector3 localDir)
