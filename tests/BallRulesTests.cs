@@ -8,13 +8,13 @@ namespace Tests
 {
     /// The game started as the player starts it (UMain on the first scene: pools prewarmed, Lua up),
     /// with a map as a scene holds one: fixed-food markers, food and grass zones, the range box.
-    public abstract class StartedGameTest : SceneTest, IDisposable
+    public abstract class StartedMapTest : SceneTest, IDisposable
     {
         readonly string streaming = Application.streamingAssetsPath, persistent = Application.persistentDataPath;
         readonly string temp = Path.Combine(Path.GetTempPath(), "jobsb-" + Guid.NewGuid().ToString("N"));
         protected readonly LuaScriptMgr lua;
 
-        protected StartedGameTest()
+        protected StartedMapTest()
         {
             Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
             Application.persistentDataPath = temp;
@@ -88,7 +88,7 @@ namespace Tests
     }
 
     /// Job 13: the ball rules, driven from Lua through the XG_Game_* wrappers on the pools' balls.
-    public class BallRulesTests : StartedGameTest
+    public class BallRulesTests : StartedMapTest
     {
         public BallRulesTests()
         {
