@@ -32,6 +32,16 @@ namespace Tests
 
             Java("batteryStateChange", "3");
             Assert.Equal(false, Lua.DoString("return import('Core.Utils.PhoneUtil').IsBatteryCharge()")[0]);
+
+            // Off Android the rotation setting reads as off: a change notice locks the screen's turning.
+            Screen.autorotateToLandscapeRight = true;
+            Java("RotateSetChangeCallBack", "1");
+            Assert.False(Screen.autorotateToLandscapeRight);
+
+            NetworkReachability reach = Application.internetReachability;
+            Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+            Assert.Equal("3G", Lua.DoString("local P = import 'Core.Utils.PhoneUtil' P.GetNetWorkType() return P.nm")[0]);
+            Application.internetReachability = reach;
         }
 
         [Fact]

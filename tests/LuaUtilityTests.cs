@@ -25,9 +25,10 @@ namespace Tests
                 F.DeleteFile(path)
                 import('Game.DataManager.SerializerUtils').Serialize('kept', F.root .. '/msg.bin')
                 local N = import 'Base.Utils.NoNameUtil'
+                F.CreateOrWriteTxtFile(F.root .. '/bad.bin', 'not a message')
                 local ok, err = pcall(T.ThrowException, 'from lua')
                 return text, size, md5, import('Zero.Utils.LuaMD5').Instance:GetMD5('abc'), F.IsFileExists(path),
-                    N.loadLocalMsg(F.root .. '/msg.bin'), N.loadLocalMsg(F.root .. '/none.bin'),
+                    N.loadLocalMsg(F.root .. '/msg.bin'), N.loadLocalMsg(F.root .. '/none.bin') or N.loadLocalMsg(F.root .. '/bad.bin'),
                     import('Base.Public.Lang').l('得分{0}$$n{1}', '10', '', '3', nil, nil, nil, nil, nil),
                     T.ToUInt(7), T.StampToDataTime(1583409600), ok, err");
             Assert.Equal("abc", r[0]);
