@@ -6,7 +6,7 @@ namespace Zero.ZeroEngine.Base
 {
     /// <summary>
     /// 日志写入: 写到 persistentDataPath 下的日志文件, 需要时也写到 Unity 控制台.
-    /// 文件在第一条日志时新建, Release 之后的下一条日志再新建一次
+    /// 文件在第一条日志时新建; Release 之后的日志接着写 (那时的 persistentDataPath 下)
     /// </summary>
     public class LogWriter
     {
@@ -14,6 +14,7 @@ namespace Zero.ZeroEngine.Base
 
         private StreamWriter _writer;
         private bool _opened;
+        private bool _released;
         private readonly object _lock = new object();
 
         private void Open()
@@ -22,7 +23,7 @@ namespace Zero.ZeroEngine.Base
             try
             {
                 Directory.CreateDirectory(Application.persistentDataPath);
-                _writer = new StreamWriter(Path.Combine(Application.persistentDataPath, LogFileName), false);
+                _writer = new StreamWriter(Path.Combine(Application.persistentDataPath, LogFileName), _released);
                 _writer.AutoFlush = true;
             }
             catch (Exception e)
@@ -74,6 +75,7 @@ namespace Zero.ZeroEngine.Base
                     _writer = null;
                 }
                 _opened = false;
+                _released = true;
             }
         }
     }
