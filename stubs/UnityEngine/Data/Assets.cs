@@ -1,7 +1,8 @@
-// Stand-in for Unity's TextAsset, AssetBundle and Resources over asset folders: a bundle is a folder "<path>.assetbundle" with one file per asset.
+// Stand-in for Unity's TextAsset, AssetBundle and Resources over asset folders: a bundle is a folder "<path>.assetbundle" with one file per asset, or that folder zipped into a file of the name.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 
 namespace UnityEngine
@@ -29,27 +30,52 @@ namespace UnityEngine
     {
     }
 
-    /// A folder of asset files read on demand; each asset is made once. Text files (.lua, .txt,
+    /// A folder of asset files (on disk, or the entries of a zip) read on demand; each asset is made once. Text files (.lua, .txt,
     /// .bytes, .xml, .json) are TextAssets, .prefab files GameObjects (see Prefab), images a
     /// Texture2D with its Sprite, and other files blank objects of their Unity type.
     internal sealed class AssetFolder
     {
         readonly string m_Root;
+        readonly Dictionary<string, byte[]> m_Zipped;
         readonly Dictionary<string, Object[]> m_Loaded = new Dictionary<string, Object[]>(StringComparer.OrdinalIgnoreCase);
 
         internal AssetFolder(string root) { m_Root = root; }
+
+        /// The entries of a zipped folder, read at once.
+        internal AssetFolder(string name, byte[] zip)
+        {
+            m_Root = name;
+            m_Zipped = new Dictionary<string, byte[]>();
+            using (ZipArchive z = new ZipArchive(new MemoryStream(zip), ZipArchiveMode.Read))
+            {
+                foreach (ZipArchiveEntry e in z.Entries)
+                {
+                    if (e.Name.Length == 0) continue;
+                    MemoryStream ms = new MemoryStream();
+                    using (Stream s = e.Open()) s.CopyTo(ms);
+                    m_Zipped[e.FullName.Replace('\\', '/')] = ms.ToArray();
+                }
+            }
+        }
 
         internal string Root { get { return m_Root; } }
 
         /// The asset files, as paths relative to the folder with '/' separators.
         internal string[] Files()
         {
-            if (!Directory.Exists(m_Root)) return new string[0];
-            string[] files = Directory.GetFiles(m_Root, "*", SearchOption.AllDirectories);
-            for (int i = 0; i < files.Length; i++) files[i] = files[i].Substring(m_Root.Length).TrimStart('/', '\\').Replace('\\', '/');
+            string[] files;
+            if (m_Zipped != null) files = new List<string>(m_Zipped.Keys).ToArray();
+            else
+            {
+                if (!Directory.Exists(m_Root)) return new string[0];
+                files = Directory.GetFiles(m_Root, "*", SearchOption.AllDirectories);
+                for (int i = 0; i < files.Length; i++) files[i] = files[i].Substring(m_Root.Length).TrimStart('/', '\\').Replace('\\', '/');
+            }
             Array.Sort(files, StringComparer.Ordinal);
             return files;
         }
+
+        byte[] Read(string file) { return m_Zipped != null ? m_Zipped[file] : File.ReadAllBytes(Path.Combine(m_Root, file)); }
 
         /// The file of an asset named with or without its extension and folder, or null.
         internal string Find(string name)
@@ -73,6 +99,7 @@ namespace UnityEngine
             Object[] objs;
             if (m_Loaded.TryGetValue(file, out objs)) return objs;
             string full = Path.Combine(m_Root, file);
+            byte[] bytes = Read(file);
             string name = Path.GetFileNameWithoutExtension(file);
             string ext = Path.GetExtension(file).ToLowerInvariant();
             Object main;
@@ -84,15 +111,15 @@ namespace UnityEngine
                 case ".xml":
                 case ".json":
                 case ".csv":
-                    main = new TextAsset(File.ReadAllBytes(full));
+                    main = new TextAsset(bytes);
                     break;
                 case ".prefab":
-                    main = Prefab.Load(File.ReadAllText(full, Encoding.UTF8), full, this);
+                    main = Prefab.Load(TextAsset.Decode(bytes), full, this);
                     break;
                 case ".png":
                 case ".jpg":
                 case ".tga":
-                    Texture2D tex = Images.Read(File.ReadAllBytes(full));
+                    Texture2D tex = Images.Read(bytes);
                     tex.name = name;
                     objs = new Object[] { tex, new Sprite { name = name, texture = tex, rect = new Rect(0f, 0f, tex.width, tex.height) } };
                     m_Loaded[file] = objs;
@@ -167,6 +194,13 @@ namespace UnityEngine
         {
             m_Folder = new AssetFolder(folder);
             name = Path.GetFileNameWithoutExtension(folder.TrimEnd('/', '\\'));
+        }
+
+        /// A zipped bundle folder (a bundle sent as a file); the name comes from its path.
+        internal AssetBundle(string path, byte[] zip)
+        {
+            name = Path.GetFileNameWithoutExtension(path);
+            m_Folder = new AssetFolder(name, zip);
         }
 
         public Object mainAsset { get { return LoadAsset(name, typeof(Object)); } }

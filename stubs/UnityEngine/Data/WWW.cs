@@ -48,13 +48,19 @@ namespace UnityEngine
         public byte[] bytes { get { return m_Done && m_Bytes != null ? m_Bytes : new byte[0]; } }
         public string text { get { return TextAsset.Decode(bytes); } }
 
-        /// The bundle of a "<path>.assetbundle" folder URL, made once; null (with an error logged) otherwise.
+        /// The bundle of a "<path>.assetbundle" folder URL, or of a zipped folder fetched as a file,
+        /// made once; null (with an error logged) otherwise.
         public AssetBundle assetBundle
         {
             get
             {
                 if (!m_Done || m_Disposed) return null;
                 if (m_Bundle == null && m_Folder != null) m_Bundle = new AssetBundle(m_Folder);
+                if (m_Bundle == null && m_Bytes != null && m_Bytes.Length > 4 && m_Bytes[0] == 'P' && m_Bytes[1] == 'K' && m_Bytes[2] == 3 && m_Bytes[3] == 4)
+                {
+                    string path = m_Url.Split('?')[0];
+                    m_Bundle = new AssetBundle(path.Substring(path.LastIndexOf('/') + 1), m_Bytes);
+                }
                 if (m_Bundle == null) Debug.LogError("The AssetBundle '" + m_Url + "' can't be loaded because it is not a bundle folder.");
                 return m_Bundle;
             }
