@@ -33,9 +33,13 @@ namespace Tests
 
         public void Dispose()
         {
-            // The managers outlive the scene: they let go of this map's foods and grasses.
+            // The managers outlive the scene and the Lua state: they let go of this test's objects and functions.
             FoodMgr.Instance.ClearFoods();
             GrassMgr.Instance.ClearGrasses();
+            MELRAVO.Game.Role.Player.PlayerObjectPool.Instance.OnLoaded = null;
+            MELRAVO.Game.Prop.BubbleObjectPool.Instance.OnLoaded = null;
+            GrassObjectPool.Instance.OnLoaded = null;
+            FoodObjectPool.Instance.OnLoaded = null;
             PlayerLoop.Reset();
             Global.isCheckUpdate = true;
             Application.streamingAssetsPath = streaming;
