@@ -28,7 +28,23 @@ namespace Tests
                 for _, name in ipairs({'ReqCollide', 'ReqEatFood', 'ReqEatBubble', 'ReqEatGrass', 'ReqPushGrass', 'G_RemoveBubble'}) do MapControl[name] = record(name) end
                 function MapControl.ReqUpdateGrassPos(id, pos) requests[#requests + 1] = 'ReqUpdateGrassPos ' .. id .. ' ' .. math.floor(pos.x + 0.5) .. ' ' .. math.floor(pos.z + 0.5) end
                 GameObject = import 'GameObject'
-                MapUtils = import 'XG_Game_Map_MapUtils'");
+                MapUtils = import 'XG_Game_Map_MapUtils'
+                FoodMgr = import 'XG_Game_Map_FoodMgr'
+                GrassMgr = import 'XG_Game_Map_GrassMgr'
+                import 'XG_Game_Role_Player_Player'
+                import 'XG_Game_Role_Player_PlayerMotion'
+                import 'XG_Game_Role_FollowMove'
+                PlayerPool = import 'XG_Game_Role_Player_PlayerObjectPool'
+                -- A ball from the pool, shown where the server puts it.
+                function Ball(account, role, x, z, mine)
+                    PlayerPool.Instance.OnLoaded = function(go) end
+                    local go = PlayerPool.Instance:AddPlayer(mine)
+                    go:SetActive(true)
+                    local p = go:GetComponent('Player')
+                    p:SetAccountAndRoleID(account, role)
+                    p.followMove:SetTargetPos({x = x, y = 0, z = z})
+                    return p
+                end");
         }
 
         public void Dispose()
@@ -97,21 +113,7 @@ namespace Tests
         public BallRulesTests()
         {
             Map();
-            Lua(@"import 'XG_Game_Role_Player_Player'
-                import 'XG_Game_Role_Player_PlayerMotion'
-                import 'XG_Game_Role_FollowMove'
-                PlayerPool = import 'XG_Game_Role_Player_PlayerObjectPool'
-                MapUtils.Instance:HandleAfterMapLoaded(GameObject.Find('Map'))
-                -- A ball from the pool, shown where the server puts it.
-                function Ball(account, role, x, z, mine)
-                    PlayerPool.Instance.OnLoaded = function(go) end
-                    local go = PlayerPool.Instance:AddPlayer(mine)
-                    go:SetActive(true)
-                    local p = go:GetComponent('Player')
-                    p:SetAccountAndRoleID(account, role)
-                    p.followMove:SetTargetPos({x = x, y = 0, z = z})
-                    return p
-                end
+            Lua(@"MapUtils.Instance:HandleAfterMapLoaded(GameObject.Find('Map'))
                 -- Moved by its own motion (the prediction), not by the server's positions.
                 function Predicted(p, speed)
                     p.followMove.enabled = false
@@ -237,8 +239,7 @@ namespace Tests
         [Fact]
         public void OnlyMyBigEnoughBallEatsGrassAndOnlyMyBubblesPushIt()
         {
-            Lua(@"GrassMgr = import 'XG_Game_Map_GrassMgr'
-                GrassMgr.Instance:AddGrass(9, {x = 3, y = 0, z = 0}, 1)
+            Lua(@"GrassMgr.Instance:AddGrass(9, {x = 3, y = 0, z = 0}, 1)
                 GrassMgr.Instance:AddGrass(10, {x = -6, y = 0, z = 0}, 1)
                 small = Ball(1, 1, 3.5, 0, true) big = Ball(2, 2, -5.5, 0, false) big:UpdateScale(2)");
             Wait(0.3f);

@@ -95,8 +95,9 @@ namespace MELRAVO.Game.Map
         }
 
         /// <summary>
-        /// Each fixed food is instantiated once and cached. Later calls for the same id only
-        /// reactivate it, and RemoveFood only hides it.
+        /// Each fixed food is instantiated once and cached. Later calls for the same id put it back
+        /// at its marker (an eaten one was pulled into the eater) and reactivate it, and RemoveFood
+        /// only hides it.
         /// </summary>
         public void AddFixedFood(int id)
         {
@@ -131,6 +132,7 @@ namespace MELRAVO.Game.Map
 
                 _fixedFoodDict.Add(id, instFood);
             }
+            instFood.transform.position = food.transform.position;
             instFood.gameObject.SetActive(true);
         }
 
