@@ -8,7 +8,7 @@ namespace Tests
 {
     /// Job 14: a loaded map's zones and markers, and the foods and grasses Lua adds, removes and
     /// clears by id (MapUtils, FoodMgr, GrassMgr and their zones, on the pools' objects).
-    public class MapSpawnTests : StartedGameTest
+    public class MapSpawnTests : StartedMapTest
     {
         readonly List<string> errors = new List<string>();
 
