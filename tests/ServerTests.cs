@@ -15,8 +15,6 @@ namespace Tests
     /// over a folder made by stubs/WebServer/make_web.py) and the game server; the settings point at them.
     public class ServerTests : SceneTest, IDisposable
     {
-        // The update's server list and bundles travel as zipped bundle folders, which the Unity stand-in's WWW is yet to read.
-        const string Needs = "needs WWW.assetBundle over a zipped bundle folder (Unity stand-in)";
 
         static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 
@@ -197,7 +195,7 @@ namespace Tests
             return Requests().Where(r => r.StartsWith("/update/")).ToList();
         }
 
-        [Fact(Skip = Needs)]
+        [Fact]
         public void UpdateBringsThePackageAndTheChangedFileCheckedUnpackedAndRecordedAndTheNextStartNothing()
         {
             StartWebServer();
@@ -229,7 +227,7 @@ namespace Tests
             Assert.Empty(errors);
         }
 
-        [Fact(Skip = Needs)]
+        [Fact]
         public void AFileWhoseMd5IsWrongIsTriedFourTimesReportedAndNeitherWrittenNorRecorded()
         {
             File.AppendAllText(Served("XG/UI/Atlas/common.assetbundle"), "x");
