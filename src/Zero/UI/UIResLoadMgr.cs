@@ -77,11 +77,10 @@ namespace Zero.UI {
                     Zero.UI.UIResLoadMgr.CacheInfo data = result.param as Zero.UI.UIResLoadMgr.CacheInfo;
                     CacheLoadInfo loadInfo;
                     // Several loads of the same url can be pending together. The first to finish
-                    // becomes the cached entry; each later one only adds a reference to that
-                    // cached item.
+                    // becomes the cached entry; each later one's result already holds the
+                    // reference of its copy.
                     if ( cachedResDict.TryGetValue(url, out loadInfo) )
                     {
-                        loadInfo.loadItem.item.AddRef();
                     }
                     else
                     {

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Zero.ZeroEngine.Base;
+
+namespace Tests
+{
+    /// Job 5 from Lua: UIResLoadMgr's shared copies of interface prefabs, USpriteMgr's atlases, UTextureMgr's model cameras.
+    public class UIResTests : SceneTest, IDisposable
+    {
+        /// Pumps the resource queue each frame, as UMain.Update does.
+        class Pump : MonoBehaviour
+        {
+            void Update()
+            {
+                TimeHelper.Update();
+                ResManager.Instance.Update();
+            }
+        }
+
+        readonly string root = Path.Combine(Path.GetTempPath(), "UIResTests" + Guid.NewGuid().ToString("N"));
+        readonly string saved = Application.streamingAssetsPath;
+        readonly List<string> errors = new List<string>();
+        readonly LuaScriptMgr mgr = LuaScriptMgr.Instance;
+
+        public UIResTests()
+        {
+            Application.streamingAssetsPath = root;
+            Application.logMessageReceived += OnLog;
+            new GameObject("pump").AddComponent<Pump>();
+            mgr.Start();
+        }
+
+        public void Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
+            Application.streamingAssetsPath = saved;
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        void OnLog(string message, string stack, LogType type)
+        {
+            if (type == LogType.Error || type == LogType.Exception) errors.Add(message);
+        }
+
+        void Bundle(string path, params string[] files)
+        {
+            string dir = Path.Combine(root, path + ".assetbundle");
+            Directory.CreateDirectory(dir);
+            for (int i = 0; i < files.Length; i += 2)
+            {
+                File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1]);
+            }
+        }
+
+        /// An atlas list bundle: a sprite per name and the atlas's material.
+        void Atlas(string path, params string[] sprites)
+        {
+            string name = Path.GetFileName(path);
+            List<string> files = new List<string>();
+            List<string> list = new List<string>();
+            foreach (string s in sprites)
+            {
+                files.Add(s + ".png");
+                files.Add("");
+                list.Add("$" + s + ":Sprite");
+            }
+            files.Add(name + "_mat.mat");
+            files.Add("");
+            list.Add("$" + name + "_mat");
+            files.Add(name + ".prefab");
+            files.Add(name + "\n  + Plugins.Components.AssetList\n    list: [" + string.Join(", ", list) + "]\n");
+            Bundle(path, files.ToArray());
+        }
+
+        object Global(string name) { return mgr.lua[name]; }
+
+        [Fact]
+        public void CopiesShareOneLoadAndOneReferenceEachUntilDestroyed()
+        {
+            Bundle("UIResTest/Panel", "Panel.prefab", "Panel\n  Title\n    + Text\n");
+            Bundle("UIResTest/Other", "Other.prefab", "Other\n");
+            mgr.DoString(@"
+                M = import('Zero.UI.UIResLoadMgr').Instance
+                copies = {}
+                function got(go) copies[#copies + 1] = go end
+                cancelled = M:LoadUIGameObject('UIResTest/Other', function(go) other = go end)
+                M:CancelLoadUIGameObject('UIResTest/Other', cancelled)
+                M:LoadUIGameObject('UIResTest/Panel', got)
+                M:LoadUIGameObject('UIResTest/Panel', got)");
+            Assert.True(PlayerLoop.RunUntil(() => (double)mgr.DoString("return #copies")[0] == 2, 2f));
+            for (int i = 0; i < 10; i++) PlayerLoop.RunFrame();
+            Assert.Null(Global("other"));
+
+            // A cached prefab is copied at once, with nothing left to cancel.
+            object[] r = mgr.DoString("return M:LoadUIGameObject('UIResTest/Panel', got), #copies, copies[1] ~= copies[3]");
+            Assert.Equal(new object[] { null, 3.0, true }, r);
+            GameObject copy = (GameObject)mgr.DoString("return copies[3]")[0];
+            Assert.Equal("Panel(Clone)", copy.name);
+            Assert.NotNull(copy.transform.Find("Title").GetComponent<Text>());
+
+            // Each destroyed copy lets go of its reference; with none left the next one is loaded again.
+            r = mgr.DoString(@"
+                for _, go in ipairs(copies) do M:DestoryGameObject('UIResTest/Panel', go) end
+                local pending = M:LoadUIGameObject('UIResTest/Panel', got)
+                return pending ~= nil, #copies");
+            Assert.Equal(new object[] { true, 4.0 }, r);
+            Assert.True(copy == null);
+
+            // ReleaseAllRes lets go of the cached prefabs; a copy never destroyed is a leak.
+            mgr.DoString("M:LoadUIGameObject('UIResTest/Panel', got) M:ReleaseAllRes()");
+            Assert.Contains(errors, e => e.Contains("加载的资源存在泄漏UIResTest/Panel"));
+            errors.Clear();
+            r = mgr.DoString("return M:LoadUIGameObject('UIResTest/Panel', got) ~= nil, #copies");
+            Assert.Equal(new object[] { true, 6.0 }, r);
+            mgr.DoString("M:ReleaseAllRes()");
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void AtlasesLoadOnceAndWaitingImagesGetTheirSprite()
+        {
+            Atlas("UIResTest/Atlas/icons", "star", "moon");
+            Atlas("UIResTest/Atlas/faces", "smile");
+            Atlas("Zero/UI/Atlas/late", "bell");
+            Image first = new GameObject("first").AddComponent<Image>();
+            Image second = new GameObject("second").AddComponent<Image>();
+            try
+            {
+                mgr.DoString(@"
+                    S = import('Zero.UI.USpriteMgr').Instance
+                    S:Init({'UIResTest/Atlas/icons'}, {'UIResTest/Atlas/faces'}, function(ok, p) loads = (loads or 0) + 1 end)");
+                Assert.True(PlayerLoop.RunUntil(() => Global("loads") != null, 2f));
+                for (int i = 0; i < 5; i++) PlayerLoop.RunFrame();
+                object[] r = mgr.DoString(@"
+                    return loads, S:GetSprite('icons', 'moon'), S:GetSprite('faces', 'smile'), S:GetMat('icons'),
+                        S:GetSprite('icons', 'sun'), S:GetSprite('none', 'star')");
+                Assert.Equal(1.0, r[0]);
+                Assert.Equal("moon", Assert.IsType<Sprite>(r[1]).name);
+                Assert.Equal("smile", Assert.IsType<Sprite>(r[2]).name);
+                Assert.Equal("icons_mat", Assert.IsType<Material>(r[3]).name);
+                Assert.Null(r[4]);
+                Assert.Null(r[5]);
+
+                // An image of an atlas not loaded shows the default until its atlas arrives.
+                Zero.UI.USpriteMgr.Instance.SetImageSprite("late", "bell", first, "icons", "star");
+                Zero.UI.USpriteMgr.Instance.SetImageSprite("late", "bell", second, "icons", "moon");
+                Assert.Equal("star", first.sprite.name);
+                Assert.Equal("icons_mat", first.material.name);
+                Assert.True(PlayerLoop.RunUntil(() => second.sprite.name == "bell", 2f));
+                Assert.Equal("bell", first.sprite.name);
+                Assert.Equal("late_mat", second.material.name);
+                Assert.Empty(errors);
+
+                Zero.UI.USpriteMgr.Instance.SetImageSprite("late", "gong", first, "icons", "star");
+                Assert.Equal("bell", first.sprite.name);
+                Assert.Contains(errors, e => e.Contains("late图集里gong不存在"));
+            }
+            finally
+            {
+                Zero.UI.USpriteMgr.Instance.Destroy();
+            }
+        }
+
+        [Fact]
+        public void EachModelCameraRendersItsOwnPlaceToItsOwnTexture()
+        {
+            object[] r = mgr.DoString(@"
+                local T = import('Zero.UI.UTextureMgr').Instance
+                local C = import('Zero.UI.UTextureCamera')
+                C.SetMode(0)
+                local a = T:getUTextureCamera()
+                C.SetMode(1)
+                local b = T:getUTextureCamera()
+                local raw = import('GameObject').New('raw'):AddComponent(import('UnityEngine.UI.RawImage').GetClassType())
+                b:setTexture(raw)
+                b:SetActive(false)
+                local first, again = T:destroyCamera(a), T:destroyCamera(a)
+                local out = {a.cameraObj, b.cameraObj, raw, b:IsActive(), first, again}
+                T:destroy()
+                return table.unpack(out)");
+            GameObject a = (GameObject)r[0], b = (GameObject)r[1];
+            Camera camA = a.GetComponent<Camera>(), camB = b.GetComponent<Camera>();
+            Assert.Equal(100f, b.transform.position.x - a.transform.position.x, 3);
+            Assert.Equal(256, camA.targetTexture.width);
+            Assert.Equal(512, camB.targetTexture.width);
+            Assert.Same(camB.targetTexture, ((RawImage)r[2]).texture);
+            int uiModel = LayerMask.NameToLayer("UIModel");
+            Assert.Equal(1 << uiModel, camB.cullingMask);
+            Assert.Equal(uiModel, b.transform.parent.gameObject.layer);
+            Assert.Equal(new object[] { false, true, false }, new[] { r[3], r[4], r[5] });
+            PlayerLoop.RunFrame();
+            Assert.True(a == null);
+            Assert.True(b == null);
+        }
+    }
+}
