@@ -66,8 +66,7 @@ namespace Zero.UI
             base.OnPointerEnter(eventData);
             if (enabled)
             {
-                // Unlike the other handlers, enter does not call Start, so hoverGo can still be
-                // null on the first hover when it was not assigned.
+                if (!mStarted) Start();
                 if (hoverGo != null)
                 {
                     hoverGo.SetActive(true);

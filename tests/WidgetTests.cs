@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using Zero.UI;
+using Zero.ZeroEngine.Base;
+
+namespace Tests
+{
+    /// Job 18: the widgets that scripts and scenes put on interface objects.
+    public class WidgetTests : SceneTest, IDisposable
+    {
+        /// Ticks the clocks and the resource queue each frame, as UMain.Update does.
+        class Pump : MonoBehaviour
+        {
+            void Update()
+            {
+                TimeHelper.Update();
+                ResManager.Instance.Update();
+            }
+        }
+
+        readonly LuaScriptMgr mgr = LuaScriptMgr.Instance;
+        readonly List<string> log = new List<string>();
+
+        public WidgetTests()
+        {
+            Application.logMessageReceived += OnLog;
+            mgr.Start();
+        }
+
+        public virtual void Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
+        }
+
+        void OnLog(string message, string stack, LogType type)
+        {
+            log.Add(message);
+        }
+
+        static PointerEventData Pointer() { return new PointerEventData(null); }
+
+        static GameObject Child(GameObject parent, string name, bool active)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            go.SetActive(active);
+            return go;
+        }
+
+        [Fact]
+        public void ScriptButtonsShrinkWhilePressedAndLightTheirChildren()
+        {
+            GameObject go = new GameObject("btn");
+            go.transform.localScale = new Vector3(2f, 2f, 2f);
+            GameObject high = Child(go, "highLight", false), hover = Child(go, "hoverLight", false);
+            object[] r = mgr.DoString(@"
+                local go = import('GameObject').Find('btn')
+                local S, L = import('Zero.UI.UButtonScale'), import('Zero.UI.UButtonSprite')
+                return S.Get(go), S.Get(go), L.Get(go)");
+            UButtonScale scale = (UButtonScale)r[0];
+            Assert.Same(scale, r[1]);
+            UButtonSprite sprite = (UButtonSprite)r[2];
+
+            // The pointer may come over the button in the frame the script adds it.
+            sprite.OnPointerEnter(Pointer());
+            Assert.True(hover.activeSelf);
+            sprite.OnPointerExit(Pointer());
+            Assert.False(hover.activeSelf);
+
+            scale.OnPointerDown(Pointer());
+            sprite.OnPointerDown(Pointer());
+            Assert.True(high.activeSelf);
+            PlayerLoop.RunUntil(() => Time.time >= 0.2f, 1f);
+            Assert.Equal(new Vector3(1.6f, 1.6f, 1.6f), go.transform.localScale);
+            scale.OnPointerUp(Pointer());
+            sprite.OnPointerUp(Pointer());
+            Assert.Equal(new Vector3(2f, 2f, 2f), go.transform.localScale);
+            Assert.False(high.activeSelf);
+
+            // Let go halfway: the shrinking stops at once.
+            scale.OnPointerDown(Pointer());
+            PlayerLoop.RunFrame();
+            Assert.True(go.transform.localScale.x < 2f);
+            scale.OnPointerUp(Pointer());
+            PlayerLoop.RunUntil(() => Time.time >= 0.6f, 1f);
+            Assert.Equal(new Vector3(2f, 2f, 2f), go.transform.localScale);
+        }
+
+        [Fact]
+        public void PointerEnterAndExitRunTheScriptsCallbackOrSayItIsMissing()
+        {
+            GameObject go = new GameObject("hover");
+            mgr.DoString(@"
+                local go = import('GameObject').Find('hover')
+                local enter = go:AddComponent(import('PointerEnterEvent').GetClassType())
+                go:AddComponent(import('PointerExitEvent').GetClassType())
+                enter.OnPointerEnterCallback = function() Entered = (Entered or 0) + 1 end");
+            ((IPointerEnterHandler)go.GetComponent<PointerEnterEvent>()).OnPointerEnter(Pointer());
+            ((IPointerExitHandler)go.GetComponent<PointerExitEvent>()).OnPointerExit(Pointer());
+
+            Assert.Equal(1.0, mgr.lua["Entered"]);
+            Assert.Contains("hover上的触发事件未添加", log);
+        }
+
+        [Fact]
+        public void SceneOverlayFillsTheScreenAndLetsClicksThrough()
+        {
+            int w = Screen.width, h = Screen.height;
+            try
+            {
+                Screen.width = 800;
+                Screen.height = 600;
+                GameObject go = new GameObject("overlay", typeof(RectTransform));
+                go.AddComponent<ModifyTransform>();
+                IgnoreClick ignore = go.AddComponent<IgnoreClick>();
+                Base.Public.HudView hud = go.AddComponent<Base.Public.HudView>();
+                PlayerLoop.RunFrame();
+                RectTransform rt = (RectTransform)go.transform;
+                Assert.Equal(new Vector2(800f, 600f), rt.sizeDelta);
+                Assert.Same(hud, Base.Public.HudView.Instance);
+                Assert.False(ignore.IsRaycastLocationValid(new Vector2(400f, 300f), null));
+
+                // The screen turns: the overlay follows the next frame.
+                rt.sizeDelta = Vector2.zero;
+                PlayerLoop.RunFrame();
+                Assert.Equal(Vector2.zero, rt.sizeDelta);
+                Screen.width = 600;
+                Screen.height = 800;
+                PlayerLoop.RunFrame();
+                Assert.Equal(new Vector2(600f, 800f), rt.sizeDelta);
+            }
+            finally
+            {
+                Screen.width = w;
+                Screen.height = h;
+            }
+        }
+
+        /// A PNG header: enough for the image's size.
+        static byte[] Png(int w, int h)
+        {
+            byte[] b = new byte[24];
+            new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }.CopyTo(b, 0);
+            b[19] = (byte)w;
+            b[23] = (byte)h;
+            return b;
+        }
+
+        [Fact]
+        public void FaceCodeInAScriptMessageShowsItsFramesInTurn()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "WidgetTests" + Guid.NewGuid().ToString("N"));
+            string saved = Application.streamingAssetsPath;
+            string atlas = Path.Combine(root, "WidgetTest/Icon_FaceIcon.assetbundle");
+            Directory.CreateDirectory(atlas);
+            File.WriteAllBytes(Path.Combine(atlas, "0010001.png"), Png(24, 24));
+            File.WriteAllBytes(Path.Combine(atlas, "0010002.png"), Png(24, 24));
+            File.WriteAllText(Path.Combine(atlas, "Icon_FaceIcon_mat.mat"), "");
+            File.WriteAllText(Path.Combine(atlas, "Icon_FaceIcon.prefab"),
+                "Icon_FaceIcon\n  + Plugins.Components.AssetList\n    list: [$0010001:Sprite, $0010002:Sprite, $Icon_FaceIcon_mat]\n");
+            Application.streamingAssetsPath = root;
+            try
+            {
+                new GameObject("pump").AddComponent<Pump>();
+                bool loaded = false;
+                USpriteMgr.Instance.Init(new string[0], new[] { "WidgetTest/Icon_FaceIcon" }, (ok, p) => loaded = ok);
+                Assert.True(PlayerLoop.RunUntil(() => loaded, 2f));
+
+                GameObject chat = new GameObject("chat", typeof(RectTransform), typeof(Text), typeof(LayoutElement));
+                ((RectTransform)chat.transform).sizeDelta = new Vector2(300f, 30f);
+                chat.GetComponent<Text>().fontSize = 20;
+                object[] r = mgr.DoString(@"
+                    local B = import('Zero.UI.UMultiImageBehavior')
+                    local chat = import('GameObject').Find('chat'):AddComponent(B.GetClassType())
+                    chat:Init()
+                    chat:setMsg('hello #001 world')
+                    chat:setLayoutElement()
+                    return chat.preferredWidth, chat.preferredHeight");
+                LayoutElement layout = chat.GetComponent<LayoutElement>();
+                Assert.Equal(new object[] { (double)layout.preferredWidth, (double)layout.preferredHeight }, r);
+                Assert.True(layout.preferredWidth > 0f && layout.preferredHeight > 0f);
+                Image face = chat.transform.Find("img001").GetComponent<Image>();
+                Assert.Equal("Icon_FaceIcon_mat", face.material.name);
+                Assert.DoesNotContain("#001", chat.GetComponent<Text>().text);
+
+                // The behaviour's frame tick turns the face's frames, one each quarter second of real time.
+                Assert.Equal("0010001", face.sprite.name);
+                for (int i = 0; i < 20 && face.sprite.name == "0010001"; i++)
+                {
+                    Thread.Sleep(50);
+                    PlayerLoop.RunFrame();
+                }
+                Assert.Equal("0010002", face.sprite.name);
+                PlayerLoop.RunFrame();
+                Assert.Equal("0010002", face.sprite.name);
+                Thread.Sleep(300);
+                PlayerLoop.RunFrame();
+                Assert.Equal("0010001", face.sprite.name);
+
+                // Without loop the face stops on its first frame after one turn.
+                Image single = new GameObject("single").AddComponent<Image>();
+                mgr.DoString(@"
+                    anim = import('Zero.UI.UIImageAnimation').New(import('GameObject').Find('single'):GetComponent('Image'), '001')
+                    anim.loop = false");
+                List<string> frames = new List<string>();
+                for (int i = 0; i < 4; i++)
+                {
+                    TimeHelper.Update();
+                    mgr.DoString("anim:Update()");
+                    frames.Add(single.sprite.name);
+                    Thread.Sleep(300);
+                }
+                Assert.Equal(new[] { "0010002", "0010001", "0010001", "0010001" }, frames);
+            }
+            finally
+            {
+                USpriteMgr.Instance.Destroy();
+                Application.streamingAssetsPath = saved;
+                Directory.Delete(root, true);
+            }
+        }
+    }
+}
