@@ -3,12 +3,14 @@
 # (updates and sign-in) and the game server on local ports, runs the player twice over one persistent
 # folder (the first start updates, the second finds nothing to download), then stops the servers.
 # During the first run the game server is stopped and started again, to show the reconnects.
-# Usage: stubs/run.sh [SECONDS]   (settings: WEB_PORT, GAME_PORT, STOP_AT, RESTART_AT in seconds of the run)
+# Usage: stubs/run.sh [SECONDS]   the first start's length (90 s); settings: WEB_PORT, GAME_PORT (free ports by
+# default), STOP_AT and RESTART_AT (10 and 60 s into the first start).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 seconds=${1:-90}
-web_port=${WEB_PORT:-8080}
-game_port=${GAME_PORT:-8081}
+free_port() { python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])'; }
+web_port=${WEB_PORT:-$(free_port)}
+game_port=${GAME_PORT:-$(free_port)}
 stop_at=${STOP_AT:-10}
 restart_at=${RESTART_AT:-60}
 work=$(mktemp -d)
