@@ -15,7 +15,6 @@ namespace Tests
     /// over a folder made by stubs/WebServer/make_web.py) and the game server; the settings point at them.
     public class ServerTests : SceneTest, IDisposable
     {
-
         static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 
         readonly string work = Path.Combine(Path.GetTempPath(), "server-test-" + Guid.NewGuid().ToString("N"));
@@ -39,6 +38,7 @@ namespace Tests
             game.Start();
             AppConst.SocketAddress = "127.0.0.1";
             AppConst.SocketPort = game.Port;
+            StartWebServer();
             // The update's own test turns the version check on.
             Global.isCheckUpdate = false;
         }
@@ -76,7 +76,7 @@ namespace Tests
             return Process.Start(info);
         }
 
-        /// Serves the web folder; the settings point at it. Returns its requests as they come.
+        /// Serves the web folder and points the settings at it; its log lines (the requests) are kept.
         void StartWebServer()
         {
             web = Python("-u", "-m", "http.server", "0", "--bind", "127.0.0.1", "--directory", Path.Combine(work, "web"));
@@ -127,7 +127,6 @@ namespace Tests
         [Fact]
         public void LinkAnswersReachLuaHeartbeatsGoOutAndAStoppedServerEndsInFiveReconnects()
         {
-            StartWebServer();
             UnityPlayer.Player.BuildFirstScene();
             // The hello, then the heartbeat and the login; the login's answer comes back compressed (16 bytes and more).
             Assert.True(RunUntil(() => "1_1".Equals(Lua("NetProtoMgr.lastCmd")), () => true, 20f));
@@ -153,7 +152,6 @@ namespace Tests
         [Fact]
         public void SignInReachesTheServerListAndUserInfoASwitchedUserSignsInAgainAndExitEnds()
         {
-            StartWebServer();
             Global.uname = Global.account = string.Empty;
             UnityPlayer.Player.BuildFirstScene();
             Assert.True(RunUntil(() => Lua("UserCenterModel.userInfo") != null, () => true, 20f));
@@ -198,7 +196,6 @@ namespace Tests
         [Fact]
         public void UpdateBringsThePackageAndTheChangedFileCheckedUnpackedAndRecordedAndTheNextStartNothing()
         {
-            StartWebServer();
             Global.isCheckUpdate = true;
             string pkg = Served("updatePackage_1_1.zip"), atlas = Served("XG/UI/Atlas/common.assetbundle");
             UnityPlayer.Player.BuildFirstScene();
@@ -231,7 +228,6 @@ namespace Tests
         public void AFileWhoseMd5IsWrongIsTriedFourTimesReportedAndNeitherWrittenNorRecorded()
         {
             File.AppendAllText(Served("XG/UI/Atlas/common.assetbundle"), "x");
-            StartWebServer();
             Global.isCheckUpdate = true;
             UnityPlayer.Player.BuildFirstScene();
             Assert.True(PlayerLoop.RunUntil(AppInited, 20f));
