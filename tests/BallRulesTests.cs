@@ -10,7 +10,7 @@ namespace Tests
     /// with a map as a scene holds one: fixed-food markers, food and grass zones, the range box.
     public abstract class StartedMapTest : SceneTest, IDisposable
     {
-        readonly string streaming = Application.streamingAssetsPath, persistent = Application.persistentDataPath;
+        readonly string streaming = Application.streamingAssetsPath, persistent = Application.persistentDataPath, login = AppConst.LoginUrl;
         readonly string temp = Path.Combine(Path.GetTempPath(), "jobsb-" + Guid.NewGuid().ToString("N"));
         protected readonly LuaScriptMgr lua;
 
@@ -18,7 +18,9 @@ namespace Tests
         {
             Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
             Application.persistentDataPath = temp;
+            // No servers here: no update check, and the sign-in's server list is a file that isn't there.
             Global.isCheckUpdate = false;
+            AppConst.LoginUrl = "file://" + Path.Combine(temp, "no-login-server");
             UnityPlayer.Player.BuildFirstScene();
             lua = LuaScriptMgr.Instance;
             Assert.True(PlayerLoop.RunUntil(() => lua.lua != null && true.Equals(lua.lua["GameCourse.inited"]), 10f));
@@ -58,6 +60,7 @@ namespace Tests
             FoodObjectPool.Instance.OnLoaded = null;
             PlayerLoop.Reset();
             Global.isCheckUpdate = true;
+            AppConst.LoginUrl = login;
             Application.streamingAssetsPath = streaming;
             Application.persistentDataPath = persistent;
             if (Directory.Exists(temp)) Directory.Delete(temp, true);

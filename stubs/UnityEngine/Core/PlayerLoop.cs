@@ -1,5 +1,6 @@
 // Part of the Unity stand-in: the player loop that Unity's player runs. The player program and the tests drive it.
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Threading;
 
@@ -31,7 +32,9 @@ namespace UnityEngine
             {
                 if (mb.m_Started || !mb.IsAlive || !mb.m_OnEnableCalled) continue;
                 mb.m_Started = true;
-                Lifecycle.Call(mb, "Start");
+                // A Start that is a coroutine runs as one.
+                IEnumerator routine = Lifecycle.Call(mb, "Start") as IEnumerator;
+                if (routine != null) mb.StartCoroutine(routine);
             }
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time)
             {

@@ -87,7 +87,8 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return false; }
+        /// The mouse buttons are the keys Mouse0, Mouse1, Mouse2.
+        public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static Touch GetTouch(int index) { return touches[index]; }
     }
 }

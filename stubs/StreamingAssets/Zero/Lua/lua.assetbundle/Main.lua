@@ -8,6 +8,7 @@ require 'MapControl'
 require 'BubbleMgr'
 require 'RoleShelter'
 require 'MainPlayerInputHandlerNew'
+require 'Manual'
 
 -- Memory used by Lua, in KB (the FPS panel shows it).
 function GetLuaMemory()
