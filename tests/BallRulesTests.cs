@@ -1,115 +1,11 @@
 using System;
-using System.IO;
+using System.Linq;
 using MELRAVO.Game.Map;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-    /// The game started as the player starts it (UMain on the first scene: pools prewarmed, Lua up),
-    /// with a map as a scene holds one: fixed-food markers, food and grass zones, the range box.
-    public abstract class StartedMapTest : SceneTest, IDisposable
-    {
-        readonly string streaming = Application.streamingAssetsPath, persistent = Application.persistentDataPath, login = AppConst.LoginUrl;
-        readonly string temp = Path.Combine(Path.GetTempPath(), "jobsb-" + Guid.NewGuid().ToString("N"));
-        protected readonly LuaScriptMgr lua;
-
-        protected StartedMapTest()
-        {
-            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
-            Application.persistentDataPath = temp;
-            // No servers here: no update check, and the sign-in's server list is a file that isn't there.
-            Global.isCheckUpdate = false;
-            AppConst.LoginUrl = "file://" + Path.Combine(temp, "no-login-server");
-            UnityPlayer.Player.BuildFirstScene();
-            lua = LuaScriptMgr.Instance;
-            Assert.True(PlayerLoop.RunUntil(() => lua.lua != null && true.Equals(lua.lua["GameCourse.inited"]), 10f));
-            // What the balls ask of the server, in order.
-            Lua(@"requests = {}
-                local function record(name) return function(...) requests[#requests + 1] = name .. ' ' .. table.concat({...}, ' ') end end
-                for _, name in ipairs({'ReqCollide', 'ReqEatFood', 'ReqEatBubble', 'ReqEatGrass', 'ReqPushGrass', 'G_RemoveBubble'}) do MapControl[name] = record(name) end
-                function MapControl.ReqUpdateGrassPos(id, pos) requests[#requests + 1] = 'ReqUpdateGrassPos ' .. id .. ' ' .. math.floor(pos.x + 0.5) .. ' ' .. math.floor(pos.z + 0.5) end
-                GameObject = import 'GameObject'
-                MapUtils = import 'XG_Game_Map_MapUtils'
-                FoodMgr = import 'XG_Game_Map_FoodMgr'
-                GrassMgr = import 'XG_Game_Map_GrassMgr'
-                import 'XG_Game_Role_Player_Player'
-                import 'XG_Game_Role_Player_PlayerMotion'
-                import 'XG_Game_Role_FollowMove'
-                PlayerPool = import 'XG_Game_Role_Player_PlayerObjectPool'
-                -- A ball from the pool, shown where the server puts it.
-                function Ball(account, role, x, z, mine)
-                    PlayerPool.Instance.OnLoaded = function(go) end
-                    local go = PlayerPool.Instance:AddPlayer(mine)
-                    go:SetActive(true)
-                    local p = go:GetComponent('Player')
-                    p:SetAccountAndRoleID(account, role)
-                    p.followMove:SetTargetPos({x = x, y = 0, z = z})
-                    return p
-                end");
-        }
-
-        public void Dispose()
-        {
-            // The managers outlive the scene and the Lua state: they let go of this test's objects and functions.
-            FoodMgr.Instance.ClearFoods();
-            GrassMgr.Instance.ClearGrasses();
-            MELRAVO.Game.Role.Player.PlayerObjectPool.Instance.OnLoaded = null;
-            MELRAVO.Game.Prop.BubbleObjectPool.Instance.OnLoaded = null;
-            GrassObjectPool.Instance.OnLoaded = null;
-            FoodObjectPool.Instance.OnLoaded = null;
-            PlayerLoop.Reset();
-            Global.isCheckUpdate = true;
-            AppConst.LoginUrl = login;
-            Application.streamingAssetsPath = streaming;
-            Application.persistentDataPath = persistent;
-            if (Directory.Exists(temp)) Directory.Delete(temp, true);
-        }
-
-        protected object[] Lua(string chunk) { return lua.DoString(chunk); }
-
-        protected string[] Requests()
-        {
-            object[] r = Lua("return table.concat(requests, '|')");
-            string all = (string)r[0];
-            return all.Length == 0 ? new string[0] : all.Split('|');
-        }
-
-        protected static GameObject Child(GameObject parent, string name, Vector3 position, Vector3 scale)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent == null ? null : parent.transform, false);
-            go.transform.localPosition = position;
-            go.transform.localScale = scale;
-            return go;
-        }
-
-        /// A 40 x 40 map around the origin: food zones 2 (north-east) and 1 (south-west, listed
-        /// second), one grass zone, and a fixed-food marker of id 500.
-        protected static GameObject Map()
-        {
-            GameObject map = new GameObject("Map");
-            Child(map, "Range", Vector3.zero, new Vector3(40f, 1f, 40f)).AddComponent<BoxCollider>();
-            GameObject zones = Child(map, "FoodZones", Vector3.zero, Vector3.one);
-            Child(zones, "north-east", new Vector3(10f, 0f, 10f), new Vector3(4f, 0f, 2f)).AddComponent<FoodZone>().id = 2;
-            Child(zones, "south-west", new Vector3(-10f, 0f, -10f), new Vector3(4f, 0f, 2f)).AddComponent<FoodZone>().id = 1;
-            Child(Child(map, "GrassZones", Vector3.zero, Vector3.one), "middle", new Vector3(0f, 0f, 10f), new Vector3(6f, 0f, 2f)).AddComponent<GrassZone>();
-            Child(Child(map, "Foods", Vector3.zero, Vector3.one), "marker", new Vector3(5f, 0f, -5f), Vector3.one).AddComponent<Food>().id = 500;
-            return map;
-        }
-
-        protected static void Wait(float seconds)
-        {
-            float end = Time.time + seconds;
-            PlayerLoop.RunUntil(() => Time.time >= end - 1e-4f, seconds + 1f);
-        }
-
-        protected static void AssertNear(Vector3 expected, Vector3 actual, float within = 1e-3f)
-        {
-            Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected.ToString("F3") + ", got " + actual.ToString("F3"));
-        }
-    }
-
     /// Job 13: the ball rules, driven from Lua through the XG_Game_* wrappers on the pools' balls.
     public class BallRulesTests : StartedMapTest
     {
@@ -197,9 +93,10 @@ namespace Tests
             Assert.Equal(new object[] { 2.0 }, Lua("return me.modelLayer.localScale.x"));
         }
 
+        /// The different requests asked so far that start so, in order of their text.
         string[] Distinct(string prefix)
         {
-            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Where(Requests(), r => r.StartsWith(prefix, StringComparison.Ordinal))));
+            return Requests().Where(r => r.StartsWith(prefix, StringComparison.Ordinal)).Distinct().OrderBy(r => r, StringComparer.Ordinal).ToArray();
         }
 
         [Fact]
@@ -218,7 +115,7 @@ namespace Tests
             Wait(0.2f);
             Assert.Equal(new[] { "ReqCollide 1 5" }, Distinct("ReqCollide"));
             Wait(0.2f);
-            Assert.Equal(new[] { "ReqCollide 1 5", "ReqCollide 2 3", "ReqCollide 3 2" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OrderBy(Distinct("ReqCollide"), r => r)));
+            Assert.Equal(new[] { "ReqCollide 1 5", "ReqCollide 2 3", "ReqCollide 3 2" }, Distinct("ReqCollide"));
         }
 
         [Fact]
@@ -235,7 +132,7 @@ namespace Tests
             Wait(0.4f);
             Assert.Empty(Requests());
             Assert.True(PlayerLoop.RunUntil(() => false.Equals(Lua("return bubble.activeSelf")[0]), 1f));
-            Assert.Equal(new[] { "ReqEatBubble 1 31", "G_RemoveBubble 31" }, Distinct(""));
+            Assert.Equal(new[] { "G_RemoveBubble 31", "ReqEatBubble 1 31" }, Distinct(""));
             Assert.Equal(Vector3.zero, (Vector3)Lua("return bubble.transform.position")[0]);
         }
 
