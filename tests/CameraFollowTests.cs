@@ -45,6 +45,23 @@ namespace Tests
             AssertNear(new Vector3(9f, 300f, 9f), cam.transform.position);
         }
 
+        [Fact]
+        public void FacingARoleTurnsTowardItAndBlendsDistanceAndAngleByHowFarItIs()
+        {
+            GameObject role = new GameObject("role");
+            role.transform.position = new Vector3(13f, 0f, 0f);
+            Hero = Vector3.zero;
+            cam.faceRole = role.transform;
+            PlayerLoop.RunFrame();
+            // Half way from 6 to 20: half way from the near set (20, 50) to the far one (8, 10).
+            Assert.Equal(new object[] { 14.0, 30.0, 90.0 }, Lua("return cam.distance, cam.angle, math.floor(cam.horAngle + 0.5)"));
+            Assert.Equal(Quaternion.identity, SmoothFollowManager.hero_followObject.transform.rotation);
+
+            role.transform.position = new Vector3(0f, 0f, -30f);
+            PlayerLoop.RunFrame();
+            Assert.Equal(new object[] { 8.0, 10.0, 180.0 }, Lua("return cam.distance, cam.angle, math.floor(cam.horAngle + 0.5)"));
+        }
+
         float Wobble(float seconds)
         {
             Vector3 rest = cam.transform.position;
