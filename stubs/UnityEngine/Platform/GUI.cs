@@ -29,12 +29,19 @@ namespace UnityEngine
         /// The texts of the boxes, labels and toggles of the last OnGUI pass, in the order drawn.
         public static readonly List<string> drawn = new List<string>();
 
-        /// The frame's OnGUI pass, run by the player loop after LateUpdate: a MouseDown at the pointer
-        /// when the left button went down this frame, else a Repaint.
+        /// The frame's OnGUI pass, run by the player loop after LateUpdate: a KeyDown for each key
+        /// that went down this frame, then a MouseDown at the pointer when the left button went down
+        /// this frame, else a Repaint.
         internal static void Pass()
         {
-            drawn.Clear();
             Vector3 p = Input.mousePosition;
+            foreach (KeyCode key in Input.s_Down)
+            {
+                if (key >= KeyCode.Mouse0) continue;
+                Event.current = new Event { type = EventType.KeyDown, keyCode = key, mousePosition = new Vector2(p.x, Screen.height - p.y) };
+                PlayerLoop.Broadcast("OnGUI", null);
+            }
+            drawn.Clear();
             Event.current = new Event
             {
                 type = Input.GetKeyDown(KeyCode.Mouse0) ? EventType.MouseDown : EventType.Repaint,

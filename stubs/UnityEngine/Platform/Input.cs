@@ -49,7 +49,7 @@ namespace UnityEngine
     public sealed class Input
     {
         static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         static readonly List<KeyValuePair<KeyCode, bool>> s_Fed = new List<KeyValuePair<KeyCode, bool>>();
 
         /// A key goes down (or up) as from a keyboard: it shows from the next frame on, and
