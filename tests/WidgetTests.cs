@@ -7,6 +7,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using Zero.UI;
+using Zero.UI.Event;
 using Zero.ZeroEngine.Base;
 
 namespace Tests
@@ -153,7 +154,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FaceCodeInAScriptMessageShowsItsFramesInTurn()
+        public void ScriptMessageFaceTurnsItsFramesAndItsLinkCallsTheScriptBack()
         {
             string root = Path.Combine(Path.GetTempPath(), "WidgetTests" + Guid.NewGuid().ToString("N"));
             string saved = Application.streamingAssetsPath;
@@ -179,7 +180,8 @@ namespace Tests
                     local B = import('Zero.UI.UMultiImageBehavior')
                     local chat = import('GameObject').Find('chat'):AddComponent(B.GetClassType())
                     chat:Init()
-                    chat:setMsg('hello #001 world')
+                    chat:AddLinkCallback(function(data, go) Linked = data.shop .. ' ' .. go.name end)
+                    chat:setMsg('hello #001 see <a>the shop</a>', {{shop = 'north'}})
                     chat:setLayoutElement()
                     return chat.preferredWidth, chat.preferredHeight");
                 LayoutElement layout = chat.GetComponent<LayoutElement>();
@@ -188,6 +190,9 @@ namespace Tests
                 Image face = chat.transform.Find("img001").GetComponent<Image>();
                 Assert.Equal("Icon_FaceIcon_mat", face.material.name);
                 Assert.DoesNotContain("#001", chat.GetComponent<Text>().text);
+                Assert.Contains("[the shop]", chat.GetComponent<Text>().text);
+                chat.transform.Find("link_0").GetComponent<UEventListener>().OnPointerClick(Pointer());
+                Assert.Equal("north link_0", mgr.lua["Linked"]);
 
                 // The behaviour's frame tick turns the face's frames, one each quarter second of real time.
                 Assert.Equal("0010001", face.sprite.name);
