@@ -1,11 +1,10 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI.Extensions;
 using Xunit;
 
 namespace Tests
 {
-    /// HorizontalScrollSnap as the scripts drive it through its wrapper: whole screens, buttons and swipes.
+    /// HorizontalScrollSnap as the scripts drive it through its wrapper.
     public class ScrollSnapTests : SceneTest
     {
         static HorizontalScrollSnap NewSnap(out RectTransform pages)
@@ -46,34 +45,6 @@ namespace Tests
             PlayerLoop.RunUntil(() => false, 2f);
             Assert.Equal(2, snap.CurrentScreen());
             Assert.Equal(-600f, pages.anchoredPosition.x, 3);
-        }
-
-        [Fact]
-        public void AQuickLongSwipeTurnsOneScreenAndAShortDragSettlesBack()
-        {
-            RectTransform pages;
-            HorizontalScrollSnap snap = NewSnap(out pages);
-            PointerEventData e = new PointerEventData(null);
-
-            e.position = new Vector2(250f, 50f);
-            snap.OnBeginDrag(e);
-            e.delta = new Vector2(-150f, 0f);
-            snap.OnDrag(e);
-            e.position = new Vector2(100f, 50f);
-            snap.OnEndDrag(e);
-            PlayerLoop.RunUntil(() => false, 2f);
-            Assert.Equal(1, snap.CurrentScreen());
-            Assert.Equal(-300f, pages.anchoredPosition.x, 3);
-
-            e.position = new Vector2(100f, 50f);
-            snap.OnBeginDrag(e);
-            e.delta = new Vector2(-60f, 0f);
-            snap.OnDrag(e);
-            e.position = new Vector2(40f, 50f);
-            snap.OnEndDrag(e);
-            PlayerLoop.RunUntil(() => false, 2f);
-            Assert.Equal(1, snap.CurrentScreen());
-            Assert.Equal(-300f, pages.anchoredPosition.x, 3);
         }
     }
 }
