@@ -64,7 +64,7 @@ namespace Tests
         {
             File.WriteAllText(Path.Combine(persistent, "dev"), "{\"isShowFPS\": true}");
             StartGame();
-            Lua.DoString("function LuaGC() GcRuns = (GcRuns or 0) + 1 end");
+            lua.DoString("function LuaGC() GcRuns = (GcRuns or 0) + 1 end");
             PlayerLoop.RunFrame();
             Assert.True(Drawn("FPS"));
             Assert.False(Drawn("UseMem"));
@@ -78,12 +78,12 @@ namespace Tests
             // A ticked toggle acts in the next pass, then stays hidden for a second.
             Click(225, 70);
             PlayerLoop.RunFrame();
-            Assert.Equal(1.0, Lua.lua["GcRuns"]);
+            Assert.Equal(1.0, lua.lua["GcRuns"]);
             Assert.False(Drawn("LuaGC"));
             float hidden = Time.unscaledTime;
             Assert.True(PlayerLoop.RunUntil(() => Drawn("LuaGC"), 2f));
             Assert.InRange(Time.unscaledTime - hidden, 0.9f, 1.1f);
-            Assert.Equal(1.0, Lua.lua["GcRuns"]);
+            Assert.Equal(1.0, lua.lua["GcRuns"]);
         }
     }
 }

@@ -25,13 +25,13 @@ namespace Tests
             Java("batteryChange", "57");
             Java("batteryStateChange", "2");
             Java("setWifiInfo", "home:72:-55");
-            object[] r = Lua.DoString(@"
+            object[] r = lua.DoString(@"
                 local P = import 'Core.Utils.PhoneUtil'
                 return P.GetBattery(), P.IsBatteryCharge(), P.WifiName, P.WifiSpeed, P.GetPhoneWifiValue(), P.GetUsedMem(), P.restartGame(100)");
             Assert.Equal(new object[] { 57.0, true, "home", 72.0, 4.0, "0", -1.0 }, r);
 
             Java("batteryStateChange", "3");
-            Assert.Equal(false, Lua.DoString("return import('Core.Utils.PhoneUtil').IsBatteryCharge()")[0]);
+            Assert.Equal(false, lua.DoString("return import('Core.Utils.PhoneUtil').IsBatteryCharge()")[0]);
 
             // Off Android the rotation setting reads as off: a change notice locks the screen's turning.
             Screen.autorotateToLandscapeRight = true;
@@ -40,7 +40,7 @@ namespace Tests
 
             NetworkReachability reach = Application.internetReachability;
             Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
-            Assert.Equal("3G", Lua.DoString("local P = import 'Core.Utils.PhoneUtil' P.GetNetWorkType() return P.nm")[0]);
+            Assert.Equal("3G", lua.DoString("local P = import 'Core.Utils.PhoneUtil' P.GetNetWorkType() return P.nm")[0]);
             Application.internetReachability = reach;
         }
 
@@ -49,20 +49,20 @@ namespace Tests
         {
             StartGame();
             camera = GameObject.Find("Main Camera");
-            Lua.DoString("import('Core.Utils.PhoneUtil').StartTalk(function(text) Heard = text; Calls = (Calls or 0) + 1 end)");
+            lua.DoString("import('Core.Utils.PhoneUtil').StartTalk(function(text) Heard = text; Calls = (Calls or 0) + 1 end)");
             Java("ShowMessage", "你好");
             Java("ShowMessage", "世界");
             Java("endTalk", string.Empty);
-            Assert.Equal("你好世界", Lua.lua["Heard"]);
+            Assert.Equal("你好世界", lua.lua["Heard"]);
 
             // Without a new start the next end only drops the text.
             Java("ShowMessage", "再见");
             Java("endTalk", string.Empty);
-            Assert.Equal(1.0, Lua.lua["Calls"]);
-            Lua.DoString("import('Core.Utils.PhoneUtil').StartTalk(function(text) Heard = text end)");
+            Assert.Equal(1.0, lua.lua["Calls"]);
+            lua.DoString("import('Core.Utils.PhoneUtil').StartTalk(function(text) Heard = text end)");
             Java("ShowMessage", "好");
             Java("endTalk", string.Empty);
-            Assert.Equal("好", Lua.lua["Heard"]);
+            Assert.Equal("好", lua.lua["Heard"]);
         }
 
         [Fact]

@@ -24,7 +24,7 @@ namespace Tests
 
         static object Handler(string field)
         {
-            return Lua.DoString("return MainPlayerInputHandlerNew." + field)[0];
+            return lua.DoString("return MainPlayerInputHandlerNew." + field)[0];
         }
 
         [Fact]
@@ -33,14 +33,14 @@ namespace Tests
             StartGame();
             CustomJoyStick stick = GameObject.Find("URoot/Canvas/LowLayer").GetComponentInChildren<CustomJoyStick>(true);
             Assert.False(stick.gameObject.activeSelf);
-            Lua.DoString("import('XG.Game.Control.MainPlayerInput').Instance.enabled = true");
+            lua.DoString("import('XG.Game.Control.MainPlayerInput').Instance.enabled = true");
             Assert.True(stick.gameObject.activeSelf);
 
             stick.OnPointerDown(Pointer(300f, 200f, false));
             Assert.Equal(true, Handler("pressed"));
             // bg is 200 wide: the stick's radius is 130.
             stick.OnDrag(Pointer(300f, 265f, true));
-            Assert.Equal(new object[] { 0.0, 0.5 }, Lua.DoString("local d = MainPlayerInputHandlerNew.dir return d.x, d.z"));
+            Assert.Equal(new object[] { 0.0, 0.5 }, lua.DoString("local d = MainPlayerInputHandlerNew.dir return d.x, d.z"));
             stick.OnPointerUp(Pointer(300f, 265f, true));
             Assert.Equal(false, Handler("pressed"));
             Assert.Null(Handler("dir"));

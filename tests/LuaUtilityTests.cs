@@ -16,7 +16,7 @@ namespace Tests
             Assert.Equal(Time.time, TimeHelper.curTime);
             Assert.Equal(Time.deltaTime, TimeHelper.curDeltaTime);
 
-            object[] r = Lua.DoString(@"
+            object[] r = lua.DoString(@"
                 local F = import 'FileUtils'
                 local T = import 'Zero.ZeroEngine.Lua.ToolForLua'
                 local path = F.root .. '/notes/a.txt'
@@ -59,13 +59,13 @@ namespace Tests
             Bundle("XG/Xml/namefilters_zh", "管理员、GM");
             Bundle("XG/Xml/whitename_filter", "小明");
             StartGame();
-            Lua.DoString(@"
+            lua.DoString(@"
                 W = import 'Base.Public.FilterWordManager'
                 W.LoadComplete = function() Loaded = (Loaded or 0) + 1 end
                 BeforeLists = W.ContainsFilterCh('a#b')
                 W.LoadWorld()");
-            Assert.True(PlayerLoop.RunUntil(() => Lua.lua["Loaded"] != null, 2f));
-            object[] r = Lua.DoString(@"
+            Assert.True(PlayerLoop.RunUntil(() => lua.lua["Loaded"] != null, 2f));
+            object[] r = lua.DoString(@"
                 local NAME, CHAT = 1, 2
                 return Loaded, BeforeLists, W.ContainsFilterCh('ab'),
                     W.ContainWord('你坏蛋真笨', CHAT), W.ContainWord('你坏蛋真笨', NAME), W.FilterContent('GM管理员甲', NAME),
@@ -81,15 +81,15 @@ namespace Tests
             hidden.transform.SetParent(root.transform, false);
             hidden.AddComponent<Zero.UI.UButton>();
             hidden.SetActive(false);
-            Lua.Start();
-            Lua.DoString(@"
+            lua.Start();
+            lua.DoString(@"
                 local T = import 'Zero.ZeroEngine.Lua.ToolForLua'
                 function Find(root)
                     local all = T.GetComponentsInChildren('Zero.UI.UButton', root, true)
                     local active = T.GetComponentsInChildren('Zero.UI.UButton', root, false)
                     return #all, all[1], #active, T.ToGameObject(root) == root
                 end");
-            object[] r = Lua.CallLuaFunction("Find", root);
+            object[] r = lua.CallLuaFunction("Find", root);
             Assert.Equal(new object[] { 1.0, hidden.GetComponent<Zero.UI.UButton>(), 0.0, true }, r);
         }
     }

@@ -38,17 +38,17 @@ namespace Tests
         {
             StartGame();
             KeyBoardManager.instance.Init();
-            Lua.DoString("Leftover = 1\nfunction GameCourse.Clear() print('cleared ' .. tostring(Leftover)) end");
+            lua.DoString("Leftover = 1\nfunction GameCourse.Clear() print('cleared ' .. tostring(Leftover)) end");
 
             // Escape only reports itself.
             Press(KeyCode.Escape);
             Assert.Contains(log, m => m.Contains("KeyCode.Escape pressed"));
-            Assert.Equal(1.0, Lua.lua["Leftover"]);
+            Assert.Equal(1.0, lua.lua["Leftover"]);
 
             log.Clear();
             Press(KeyCode.F5);
-            Assert.Null(Lua.lua["Leftover"]);
-            Assert.Equal(true, Lua.lua["GameCourse.inited"]);
+            Assert.Null(lua.lua["Leftover"]);
+            Assert.Equal(true, lua.lua["GameCourse.inited"]);
             Assert.Equal(new[] { "cleared 1", "GameCourse.OnAppInited" }, log.FindAll(m => m.StartsWith("cleared") || m == "GameCourse.OnAppInited"));
         }
     }

@@ -25,7 +25,7 @@ namespace Tests
             GameObject camera = GameObject.Find("Main Camera");
             Assert.NotNull(camera.GetComponent<AudioListener>());
 
-            Lua.DoString("Sound = import('Game.Manager.SoundFxManager').instance\nSound:changeSceneBG('town')");
+            lua.DoString("Sound = import('Game.Manager.SoundFxManager').instance\nSound:changeSceneBG('town')");
             AudioSource normal = camera.transform.Find("music0").GetComponent<AudioSource>();
             Assert.True(PlayerLoop.RunUntil(() => normal.isPlaying, 2f));
             Assert.Equal("town_A", normal.clip.name);
@@ -37,7 +37,7 @@ namespace Tests
 
             // Battle music starts where the scene music is and takes over in three seconds.
             float at = normal.time;
-            Lua.DoString("Sound:switchBGState(true)");
+            lua.DoString("Sound:switchBGState(true)");
             AudioSource battle = camera.transform.Find("music1").GetComponent<AudioSource>();
             Assert.True(PlayerLoop.RunUntil(() => battle.isPlaying, 2f));
             Assert.Equal("town_B", battle.clip.name);
@@ -48,7 +48,7 @@ namespace Tests
             Assert.False(normal.isPlaying);
 
             // The same scene again changes nothing.
-            Lua.DoString("Sound:changeSceneBG('town')");
+            lua.DoString("Sound:changeSceneBG('town')");
             PlayerLoop.RunUntil(() => false, 1f);
             Assert.Equal(2, camera.GetComponentsInChildren<AudioSource>().Length);
             Assert.True(battle.isPlaying);
@@ -60,7 +60,7 @@ namespace Tests
             Sound("combat", "hit");
             for (int i = 1; i <= 17; i++) Sound("bg", "bg" + i);
             StartGame();
-            object[] r = Lua.DoString(@"
+            object[] r = lua.DoString(@"
                 local S = import('Game.Manager.SoundFxManager').instance
                 S.counter = 0
                 local first = S:doPlaySkillSoundIndeed('hit', nil)

@@ -9,32 +9,40 @@ namespace Tests
     public abstract class StartedGameTest : SceneTest, IDisposable
     {
         protected readonly string persistent = Path.Combine(Path.GetTempPath(), "jobsa-" + Guid.NewGuid().ToString("N"));
-        readonly string savedData = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath;
+        readonly string savedData = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath, savedLogin = AppConst.LoginUrl;
 
         protected StartedGameTest()
         {
             Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
             Application.persistentDataPath = persistent;
             Directory.CreateDirectory(persistent);
+            // No servers here: no update check, and the sign-in's server list is a file that isn't there.
             Global.isCheckUpdate = false;
+            AppConst.LoginUrl = "file://" + Path.Combine(persistent, "no-login-server");
         }
 
         public virtual void Dispose()
         {
+            // The pools outlive the scene and the Lua state: they let go of this test's Lua functions.
+            MELRAVO.Game.Role.Player.PlayerObjectPool.Instance.OnLoaded = null;
+            MELRAVO.Game.Prop.BubbleObjectPool.Instance.OnLoaded = null;
+            MELRAVO.Game.Map.GrassObjectPool.Instance.OnLoaded = null;
+            MELRAVO.Game.Map.FoodObjectPool.Instance.OnLoaded = null;
             PlayerLoop.Reset();
             Global.isCheckUpdate = true;
+            AppConst.LoginUrl = savedLogin;
             Application.streamingAssetsPath = savedData;
             Application.persistentDataPath = savedPersistent;
             if (Directory.Exists(persistent)) Directory.Delete(persistent, true);
         }
 
-        protected static LuaScriptMgr Lua { get { return LuaScriptMgr.Instance; } }
+        protected static LuaScriptMgr lua { get { return LuaScriptMgr.Instance; } }
 
         /// Builds the first scene and runs until Lua's GameCourse.OnAppInited has run.
         protected static UMain StartGame()
         {
             UMain main = UnityPlayer.Player.BuildFirstScene();
-            if (!PlayerLoop.RunUntil(() => Lua.lua != null && true.Equals(Lua.lua["GameCourse.inited"]), 10f))
+            if (!PlayerLoop.RunUntil(() => lua.lua != null && true.Equals(lua.lua["GameCourse.inited"]), 10f))
             {
                 throw new Exception("the game did not reach GameCourse.OnAppInited");
             }

@@ -8,22 +8,11 @@ namespace Tests
 {
     /// The game started as the player starts it (UMain on the first scene: pools prewarmed, Lua up),
     /// with a map as a scene holds one: fixed-food markers, food and grass zones, the range box.
-    public abstract class StartedMapTest : SceneTest, IDisposable
+    public abstract class StartedMapTest : StartedGameTest
     {
-        readonly string streaming = Application.streamingAssetsPath, persistent = Application.persistentDataPath, login = AppConst.LoginUrl;
-        readonly string temp = Path.Combine(Path.GetTempPath(), "jobsb-" + Guid.NewGuid().ToString("N"));
-        protected readonly LuaScriptMgr lua;
-
         protected StartedMapTest()
         {
-            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
-            Application.persistentDataPath = temp;
-            // No servers here: no update check, and the sign-in's server list is a file that isn't there.
-            Global.isCheckUpdate = false;
-            AppConst.LoginUrl = "file://" + Path.Combine(temp, "no-login-server");
-            UnityPlayer.Player.BuildFirstScene();
-            lua = LuaScriptMgr.Instance;
-            Assert.True(PlayerLoop.RunUntil(() => lua.lua != null && true.Equals(lua.lua["GameCourse.inited"]), 10f));
+            StartGame();
             // What the balls ask of the server, in order.
             Lua(@"requests = {}
                 local function record(name) return function(...) requests[#requests + 1] = name .. ' ' .. table.concat({...}, ' ') end end
@@ -49,21 +38,12 @@ namespace Tests
                 end");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            // The managers outlive the scene and the Lua state: they let go of this test's objects and functions.
+            // The managers outlive the scene: they let go of this map's foods and grasses.
             FoodMgr.Instance.ClearFoods();
             GrassMgr.Instance.ClearGrasses();
-            MELRAVO.Game.Role.Player.PlayerObjectPool.Instance.OnLoaded = null;
-            MELRAVO.Game.Prop.BubbleObjectPool.Instance.OnLoaded = null;
-            GrassObjectPool.Instance.OnLoaded = null;
-            FoodObjectPool.Instance.OnLoaded = null;
-            PlayerLoop.Reset();
-            Global.isCheckUpdate = true;
-            AppConst.LoginUrl = login;
-            Application.streamingAssetsPath = streaming;
-            Application.persistentDataPath = persistent;
-            if (Directory.Exists(temp)) Directory.Delete(temp, true);
+            base.Dispose();
         }
 
         protected object[] Lua(string chunk) { return lua.DoString(chunk); }
