@@ -3,6 +3,7 @@ using System.Text;
 using Pathfinding;
 using UnityEngine;
 using Xunit;
+using static Tests.StartedMapTest;
 using Zero.ZeroEngine.Game;
 
 namespace Tests
@@ -19,11 +20,6 @@ namespace Tests
             m.Init();
             m.SetGraphData(Encoding.UTF8.GetBytes(Map));
             return m;
-        }
-
-        static void AssertNear(Vector3 expected, Vector3 actual)
-        {
-            Assert.True(Vector3.Distance(expected, actual) < 1e-4f, "expected " + expected + ", got " + actual);
         }
 
         [Fact]
@@ -51,9 +47,9 @@ namespace Tests
         {
             AStarPathManager m = LoadMap();
             Assert.False(m.IsWalkable(Vector3.zero));
-            AssertNear(new Vector3(-0.7f, 0f, 0f), m.FindDest(new Vector3(3f, 0f, 0f), new Vector3(-1.2f, 0f, 0f), 3f));
+            AssertNear(new Vector3(-0.7f, 0f, 0f), m.FindDest(new Vector3(3f, 0f, 0f), new Vector3(-1.2f, 0f, 0f), 3f), 1e-4f);
             // A clear way: the full range from the target toward the source.
-            AssertNear(new Vector3(0f, 0f, -2f), m.FindDest(new Vector3(-3f, 0f, -2f), new Vector3(2f, 0f, -2f), 2f));
+            AssertNear(new Vector3(0f, 0f, -2f), m.FindDest(new Vector3(-3f, 0f, -2f), new Vector3(2f, 0f, -2f), 2f), 1e-4f);
             Assert.NotEqual(Vector3.zero, m.GetWalkablePos(Vector3.zero));
             Assert.True(m.IsWalkable(m.GetWalkablePos(Vector3.zero)));
         }

@@ -82,7 +82,7 @@ namespace Tests
                 changes = {}
                 me.onScaleChanged = function(p, last, new) changes[#changes + 1] = last .. '>' .. new end
                 me:UpdateScale(1.5) me:UpdateScale(2)
-                me.modelLayer:GetComponent('TweenScale'):SetTweenScaleStart(1.5, 2)");
+                me.modelLayer.gameObject:GetComponent('TweenScale'):SetTweenScaleStart(1.5, 2)");
             Assert.Equal(new object[] { "1.5>1.5", "1.5>2" }, Lua("return changes[1], changes[2]"));
             Assert.Equal(new object[] { 2.0, 2.0, 2.0, 1.0 }, Lua("return me.arrowLayer.localScale.x, me.dirScaleLayer.localScale.y, me.otherScaleLayer.localScale.z, me.collisionLayer.localScale.x"));
 

@@ -2,17 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.StartedMapTest;
 
 namespace Tests
 {
     /// Job 23: the cameras and tools a scene attaches.
     public class CameraToolTests : SceneTest
     {
-        static void AssertNear(Vector3 expected, Vector3 actual, float tolerance)
-        {
-            Assert.True((expected - actual).magnitude < tolerance, "expected " + expected + ", got " + actual);
-        }
-
         [Fact]
         public void OrbitCameraLooksAtItsPointFromItsAnglesWhileEnabled()
         {

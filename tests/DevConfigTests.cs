@@ -49,7 +49,7 @@ namespace Tests
             Logger.Debug("dev debug line");
             PlayerLoop.RunFrame();
             Assert.False(Drawn("dev window line"));
-            Button button = logger.GetComponentInChildren<Button>();
+            Button button = logger.GetComponentInChildren<Button>(false);
             button.onClick.Invoke();
             PlayerLoop.RunFrame();
             Assert.True(Drawn("dev window line"));

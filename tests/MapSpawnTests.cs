@@ -64,7 +64,7 @@ namespace Tests
             // by id, so the ids land where they did.
             UnityEngine.Object.DestroyImmediate(map);
             GameObject again = Map();
-            again.transform.Find("FoodZones/north-east").SetAsLastSibling();
+            again.transform.Find("FoodZones/south-west").SetAsFirstSibling();
             Lua("MapUtils.Instance:HandleAfterMapLoaded(GameObject.Find('Map'))");
             Assert.Null(FoodMgr.Instance.GetFood(41));
             Lua("FoodMgr.Instance:AddRandomFoods(1, 40)");

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text;
 using UnityEngine;
 using Xunit;
+using static Tests.StartedMapTest;
 using Zero.Game;
 using Zero.Game.Role;
 using Zero.Game.Skill;
@@ -90,17 +91,6 @@ namespace Tests
             return rr;
         }
 
-        static void Wait(float seconds)
-        {
-            float end = Time.time + seconds;
-            PlayerLoop.RunUntil(() => Time.time >= end, seconds + 1f);
-        }
-
-        static void AssertNear(Vector3 expected, Vector3 actual, float within = 1e-3f)
-        {
-            Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected.ToString("F4") + ", got " + actual.ToString("F4"));
-        }
-
         static LuaScriptMgr Lua()
         {
             LuaScriptMgr mgr = LuaScriptMgr.Instance;
@@ -134,7 +124,7 @@ namespace Tests
 
             Assert.True(PlayerLoop.RunUntil(() => rr._isLoad, 2f));
             Assert.Equal(new object[] { 1.0, 7.0 }, mgr.DoString("return #loaded, loaded[1]"));
-            GameObject model = rr.gameObject.GetComponentInChildren<Animator>().gameObject;
+            GameObject model = rr.gameObject.GetComponentInChildren<Animator>(false).gameObject;
             Assert.Equal("Hero(Clone)", model.name);
             Assert.Equal("HeroAnim1", model.GetComponent<Animator>().runtimeAnimatorController.name);
             // Measured from the body: half its width, its height.
@@ -177,7 +167,7 @@ namespace Tests
         public void AnimStatesKeepToTheControllerSetAndFireOnce()
         {
             RoleRender rr = LoadedRole(7, ACType.City);
-            Animator anim = rr.gameObject.GetComponentInChildren<Animator>();
+            Animator anim = rr.gameObject.GetComponentInChildren<Animator>(false);
             // An attack is not in the town set.
             rr.playAnimDirect(RoleAnimState.attack_1);
             PlayerLoop.RunFrame();
@@ -259,7 +249,7 @@ namespace Tests
 
             Wait(0.4f);
             AssertNear(Vector3.zero, rr.Pos);
-            Assert.True(PlayerLoop.RunUntil(() => ended, 3f), "pos " + rr.Pos.ToString("F4") + " walking " + ctrl.walking + string.Join("|", errors));
+            Assert.True(PlayerLoop.RunUntil(() => ended, 3f), "pos z " + rr.Pos.z + " walking " + ctrl.walking + string.Join("|", errors));
             Assert.True(ctrl.isMovable);
             Assert.False(ctrl.walking);
             Assert.InRange(rr.Pos.z, 3.45f, 3.65f);
@@ -280,7 +270,7 @@ namespace Tests
             Tick(false);
 
             Wait(0.15f);
-            Assert.True(rr.Pos.y > 0.5f, "pos " + rr.Pos.ToString("F4"));
+            Assert.True(rr.Pos.y > 0.5f, "pos y " + rr.Pos.y);
             Assert.True(PlayerLoop.RunUntil(() => ended, 1f));
             AssertNear(landing, rr.Pos);
         }

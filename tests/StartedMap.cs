@@ -78,15 +78,16 @@ namespace Tests
             return map;
         }
 
-        protected static void Wait(float seconds)
+        internal static void Wait(float seconds)
         {
             float end = Time.time + seconds;
             PlayerLoop.RunUntil(() => Time.time >= end - 1e-4f, seconds + 1f);
         }
 
-        protected static void AssertNear(Vector3 expected, Vector3 actual, float within = 1e-3f)
+        internal static void AssertNear(Vector3 expected, Vector3 actual, float within = 1e-3f)
         {
-            Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected.ToString("F3") + ", got " + actual.ToString("F3"));
+            Assert.True(Vector3.Distance(expected, actual) < within, string.Format("expected ({0:F4}, {1:F4}, {2:F4}), got ({3:F4}, {4:F4}, {5:F4})",
+                expected.x, expected.y, expected.z, actual.x, actual.y, actual.z));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Tests
             go.AddComponent<MeshRenderer>().sharedMaterial = shared;
             TweenColor tween = go.AddComponent<TweenColor>();
             tween.startColor = Color.red;
-            tween.targetColor = Color.blue;
+            tween.targetColor = new Color(0f, 0f, 1f);
             tween.SetValue(0.5f);
 
             // Alpha goes from 0 to the ratio and back each second (PingPong of time * 2).

@@ -28,7 +28,7 @@ namespace Tests
             listener.OnPointerDown(new PointerEventData(null));
             listener.OnPointerClick(new PointerEventData(null));
 
-            Assert.Single(go.GetComponents<UEventListener>());
+            Assert.Single(go.GetComponents(typeof(UEventListener)));
             Assert.Equal(new[] { "down btn", "click btn" }, seen);
         }
 
@@ -70,7 +70,7 @@ namespace Tests
             Vector2 mid = new Vector2(0.5f, 0.5f);
             RectTransform arrow = Rect("arrow", canvas, mid, mid, new Vector2(80f, 40f));
             arrow.anchoredPosition = new Vector2(100f, 50f);
-            RectTransform maskRT = Rect("mask", canvas, Vector2.zero, Vector2.one, Vector2.zero);
+            RectTransform maskRT = Rect("mask", canvas, Vector2.zero, new Vector2(1f, 1f), Vector2.zero);
             RectTransform guide = Rect("guide", maskRT, mid, mid, new Vector2(10f, 10f));
             maskRT.gameObject.SetActive(false);
             GuideMask mask = maskRT.gameObject.AddComponent<GuideMask>();
