@@ -50,11 +50,9 @@ namespace DG.Tweening
 
     public enum AxisConstraint
     {
-        None = 0,
         X = 2,
         Y = 4,
-        Z = 8,
-        W = 16
+        Z = 8
     }
 
     public enum RotateMode
@@ -102,32 +100,6 @@ namespace DG.Tweening
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
             return Lerp(getter, setter, duration, (s, t) => s + (endValue - s) * t);
-        }
-
-        public static Tweener To(DOGetter<double> getter, DOSetter<double> setter, double endValue, float duration)
-        {
-            return Lerp(getter, setter, duration, (s, t) => s + (endValue - s) * t);
-        }
-
-        // Whole numbers step to the nearest value on the way.
-        public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
-        {
-            return Lerp(getter, setter, duration, (s, t) => (int)Math.Round(s + ((double)endValue - s) * t));
-        }
-
-        public static Tweener To(DOGetter<uint> getter, DOSetter<uint> setter, uint endValue, float duration)
-        {
-            return Lerp(getter, setter, duration, (s, t) => (uint)Math.Round(s + ((double)endValue - s) * t));
-        }
-
-        public static Tweener To(DOGetter<long> getter, DOSetter<long> setter, long endValue, float duration)
-        {
-            return Lerp(getter, setter, duration, (s, t) => (long)Math.Round(s + ((double)endValue - s) * t));
-        }
-
-        public static Tweener To(DOGetter<ulong> getter, DOSetter<ulong> setter, ulong endValue, float duration)
-        {
-            return Lerp(getter, setter, duration, (s, t) => (ulong)Math.Round(s + ((double)endValue - s) * t));
         }
 
         public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)

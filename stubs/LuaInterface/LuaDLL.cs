@@ -9,16 +9,8 @@ namespace LuaInterface
     /// The Lua value types, numbered as Lua numbers them.
     public enum LuaTypes
     {
-        LUA_TNONE = -1,
-        LUA_TNIL = 0,
-        LUA_TBOOLEAN = 1,
-        LUA_TLIGHTUSERDATA = 2,
-        LUA_TNUMBER = 3,
-        LUA_TSTRING = 4,
         LUA_TTABLE = 5,
         LUA_TFUNCTION = 6,
-        LUA_TUSERDATA = 7,
-        LUA_TTHREAD = 8,
     }
 
     /// Marks a method that native code calls back (needed under ahead-of-time compilation; here a marker).

@@ -135,12 +135,6 @@ namespace LuaInterface
     {
         internal LuaTable(LuaState owner, int reference) : base(owner, reference) { }
 
-        public object this[string key]
-        {
-            get { return Get(key); }
-            set { Set(key, value); }
-        }
-
         public object this[int key]
         {
             get { return Get(key); }

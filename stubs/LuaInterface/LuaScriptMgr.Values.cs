@@ -26,8 +26,6 @@ public partial class LuaScriptMgr
     public static void Push(IntPtr L, uint n) { Thread(L).PushInteger(n); }
     public static void Push(IntPtr L, long n) { Thread(L).PushInteger(n); }
     public static void Push(IntPtr L, ulong n) { LuaState.PushNumber(Thread(L), n); }
-    public static void Push(IntPtr L, short n) { Thread(L).PushInteger(n); }
-    public static void Push(IntPtr L, ushort n) { Thread(L).PushInteger(n); }
     public static void Push(IntPtr L, byte n) { Thread(L).PushInteger(n); }
     public static void Push(IntPtr L, sbyte n) { Thread(L).PushInteger(n); }
     public static void Push(IntPtr L, char c) { Thread(L).PushInteger(c); }
@@ -44,7 +42,6 @@ public partial class LuaScriptMgr
     public static void Push(IntPtr L, Enum e) { PushVarObject(L, e); }
     public static void Push(IntPtr L, Delegate d) { PushVarObject(L, d); }
     public static void Push(IntPtr L, LuaTable t) { PushVarObject(L, t); }
-    public static void Push(IntPtr L, object o) { PushVarObject(L, o); }
 
     public static void PushObject(IntPtr L, object o) { PushVarObject(L, o); }
     public static void PushValue(IntPtr L, object o) { PushVarObject(L, o); }

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI.Extensions
 {
-    public class HorizontalScrollSnap : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
+    public class HorizontalScrollSnap : MonoBehaviour, IDragHandler
     {
         /// Held for the scripts (its dots are theirs to light).
         public GameObject Pagination;

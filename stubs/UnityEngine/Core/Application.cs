@@ -6,14 +6,8 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16
+        LinuxPlayer = 13
     }
 
     public sealed class Application
@@ -28,18 +22,10 @@ namespace UnityEngine
         public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityPlayer", "persistent");
         public static string streamingAssetsPath { get; set; } = Path.Combine(Environment.CurrentDirectory, "StreamingAssets");
         public static string dataPath { get; set; } = Environment.CurrentDirectory;
-        public static string temporaryCachePath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityPlayer", "cache");
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; } = -1;
         public static string version { get; set; } = "1.0";
-        public static string unityVersion { get { return "5.3.0"; } }
         public static string bundleIdentifier { get; set; } = "com.game.ball";
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
 
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
@@ -55,21 +41,11 @@ namespace UnityEngine
         }
 
         public static void RegisterLogCallback(LogCallback handler) { s_LogCallback = handler; }
-        public static void RegisterLogCallbackThreaded(LogCallback handler) { s_LogCallback = handler; }
 
         internal static void CallLogCallbacks(string message, string stackTrace, LogType type)
         {
             if (s_LogCallback != null) s_LogCallback(message, stackTrace, type);
             if (logMessageReceived != null) logMessageReceived(message, stackTrace, type);
         }
-    }
-
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        Unknown = 42,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41
     }
 }

@@ -1,4 +1,4 @@
-// Part of the Unity stand-in: coroutines and Invoke, resumed by the player loop.
+// Part of the Unity stand-in: coroutines, resumed by the player loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_Owner;
-        internal string m_Name;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         internal object m_Wait;
         internal float m_ResumeTime;
@@ -30,41 +29,17 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
-    /// A yield that waits while keepWaiting is true.
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public virtual void Reset() { }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; internal set; }
         public virtual float progress { get; internal set; }
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; }
     }
 
     internal static class Coroutines
     {
         static readonly List<Coroutine> s_Running = new List<Coroutine>();
 
-        class Invocation
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float at;
-            public float repeat;
-        }
-        static readonly List<Invocation> s_Invokes = new List<Invocation>();
-
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!owner.gameObject.activeInHierarchy)
@@ -72,7 +47,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { m_Owner = owner, m_Name = name };
+            Coroutine c = new Coroutine { m_Owner = owner };
             c.m_Stack.Push(routine);
             s_Running.Add(c);
             Step(c);
@@ -154,24 +129,6 @@ namespace UnityEngine
             }
         }
 
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine c in s_Running.ToArray())
-            {
-                if (c.m_Owner == owner && c.m_Stack.Contains(routine)) Finish(c);
-            }
-        }
-        internal static void Stop(MonoBehaviour owner, Coroutine routine)
-        {
-            if (routine != null && routine.m_Owner == owner) Finish(routine);
-        }
-        internal static void Stop(MonoBehaviour owner, string name)
-        {
-            foreach (Coroutine c in s_Running.ToArray())
-            {
-                if (c.m_Owner == owner && c.m_Name == name) Finish(c);
-            }
-        }
         internal static void StopAll(MonoBehaviour owner)
         {
             foreach (Coroutine c in s_Running.ToArray())
@@ -180,38 +137,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-        {
-            s_Invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
-        }
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            s_Invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return s_Invokes.Exists(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
-        }
-        internal static void RunInvokes()
-        {
-            foreach (Invocation i in s_Invokes.ToArray())
-            {
-                if (!i.owner.IsAlive)
-                {
-                    s_Invokes.Remove(i);
-                    continue;
-                }
-                if (Time.time < i.at) continue;
-                if (i.repeat > 0f) i.at += i.repeat;
-                else s_Invokes.Remove(i);
-                Lifecycle.Call(i.owner, i.method);
-            }
-        }
-
         internal static void Clear()
         {
             s_Running.Clear();
-            s_Invokes.Clear();
         }
     }
 }

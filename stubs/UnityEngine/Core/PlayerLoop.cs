@@ -43,7 +43,6 @@ namespace UnityEngine
                 Triggers.Step();
             }
             Broadcast("Update", true);
-            Coroutines.RunInvokes();
             Coroutines.Resume(false);
             Broadcast("LateUpdate", true);
             GUI.Pass();

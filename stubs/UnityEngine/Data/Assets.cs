@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         byte[] m_Bytes;
 
-        public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
         public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
@@ -203,9 +202,6 @@ namespace UnityEngine
             m_Folder = new AssetFolder(name, zip);
         }
 
-        public Object mainAsset { get { return LoadAsset(name, typeof(Object)); } }
-
-        public bool Contains(string name) { return m_Folder.Find(name) != null; }
         public string[] GetAllAssetNames()
         {
             string[] files = m_Folder.Files();
@@ -214,7 +210,6 @@ namespace UnityEngine
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type)
         {
             if (m_Unloaded) return null;

@@ -16,7 +16,6 @@ namespace UnityEngine
         string m_Error;
         string m_Folder;
         AssetBundle m_Bundle;
-        Texture2D m_Texture;
         bool m_Disposed;
 
         /// Downloads not yet done: while there are any, the player loop keeps to the wall clock.
@@ -63,15 +62,6 @@ namespace UnityEngine
                 }
                 if (m_Bundle == null) Debug.LogError("The AssetBundle '" + m_Url + "' can't be loaded because it is not a bundle folder.");
                 return m_Bundle;
-            }
-        }
-
-        public Texture2D texture
-        {
-            get
-            {
-                if (m_Texture == null) m_Texture = Images.Read(bytes);
-                return m_Texture;
             }
         }
 

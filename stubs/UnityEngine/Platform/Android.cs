@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { throw NoVm(); }
         internal AndroidJavaObject() { }
 
         internal static Exception NoVm() { return new Exception("JNI: no Java VM (not running on Android)"); }

@@ -38,12 +38,8 @@ namespace UnityEngine
     public enum DeviceOrientation
     {
         Unknown = 0,
-        Portrait = 1,
-        PortraitUpsideDown = 2,
         LandscapeLeft = 3,
-        LandscapeRight = 4,
-        FaceUp = 5,
-        FaceDown = 6
+        LandscapeRight = 4
     }
 
     public sealed class Input
@@ -89,6 +85,5 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
         /// The mouse buttons are the keys Mouse0, Mouse1, Mouse2.
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-        public static Touch GetTouch(int index) { return touches[index]; }
     }
 }

@@ -26,16 +26,8 @@ namespace UnityEngine
         Dictionary<string, object> m_Props = new Dictionary<string, object>();
 
         public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source)
-        {
-            shader = source.shader;
-            m_Props = new Dictionary<string, object>(source.m_Props);
-            name = source.name;
-        }
 
         public Shader shader { get; set; }
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
         T Get<T>(string name)
         {
@@ -46,11 +38,8 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { m_Props[name] = value; }
         public Color GetColor(string name) { return m_Props.ContainsKey(name) ? Get<Color>(name) : Color.white; }
         public void SetFloat(string name, float value) { m_Props[name] = value; }
-        public float GetFloat(string name) { return Get<float>(name); }
         public void SetVector(string name, Vector4 value) { m_Props[name] = value; }
-        public Vector4 GetVector(string name) { return Get<Vector4>(name); }
         public void SetTexture(string name, Texture value) { m_Props[name] = value; }
-        public Texture GetTexture(string name) { return Get<Texture>(name); }
 
         internal override Object CloneAsset()
         {
@@ -69,17 +58,12 @@ namespace UnityEngine
 
     public enum FilterMode
     {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
+        Bilinear = 1
     }
 
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     /// A texture of pixels kept in memory.
@@ -95,7 +79,6 @@ namespace UnityEngine
             m_Pixels = new Color32[width * height];
         }
 
-        public Color32[] GetPixels32() { return GetPixels32(0); }
         /// Level n of the mip chain: each pixel the mean of a 2^n square of the full texture.
         public Color32[] GetPixels32(int miplevel)
         {
@@ -161,7 +144,6 @@ namespace UnityEngine
     public enum RenderTextureFormat
     {
         ARGB32 = 0,
-        Depth = 1,
         Default = 7
     }
 

@@ -14,8 +14,6 @@ namespace UnityEngine
         Material[] m_Materials = new Material[0];
         [NonSerialized] bool m_Instanced;
 
-        public bool enabled { get; set; } = true;
-
         /// The world box of the object's mesh (a unit cube without one).
         public Bounds bounds
         {
@@ -155,9 +153,7 @@ namespace UnityEngine
 
     public enum AudioRolloffMode
     {
-        Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
+        Linear = 1
     }
 
     /// Plays nothing; a clip "plays" for its length of loop time. A position set while stopped or
@@ -199,7 +195,6 @@ namespace UnityEngine
             m_Paused = false;
         }
         /// A one-shot sound plays beside the clip; nothing is heard, so nothing is kept.
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Pause()
         {
@@ -217,15 +212,11 @@ namespace UnityEngine
 
     public sealed class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public enum AnimatorCullingMode
     {
-        AlwaysAnimate = 0,
-        CullUpdateTransforms = 1,
-        CullCompletely = 2
+        AlwaysAnimate = 0
     }
 
     public struct AnimatorStateInfo
@@ -262,23 +253,11 @@ namespace UnityEngine
         }
 
         public void SetFloat(string name, float value) { m_Params[StringToHash(name)] = value; }
-        public void SetFloat(int id, float value) { m_Params[id] = value; }
         public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
-        public float GetFloat(int id) { return Get<float>(id); }
         public void SetInteger(string name, int value) { m_Params[StringToHash(name)] = value; }
-        public void SetInteger(int id, int value) { m_Params[id] = value; }
         public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
-        public int GetInteger(int id) { return Get<int>(id); }
         public void SetBool(string name, bool value) { m_Params[StringToHash(name)] = value; }
-        public void SetBool(int id, bool value) { m_Params[id] = value; }
-        public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
-        public bool GetBool(int id) { return Get<bool>(id); }
 
-        public void Play(string stateName) { Play(StringToHash(stateName), -1, 0f); }
-        public void Play(string stateName, int layer) { Play(StringToHash(stateName), layer, 0f); }
-        public void Play(string stateName, int layer, float normalizedTime) { Play(StringToHash(stateName), layer, normalizedTime); }
-        public void Play(int stateNameHash) { Play(stateNameHash, -1, 0f); }
-        public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, 0f); }
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             m_State.m_Hash = stateNameHash;
@@ -289,8 +268,6 @@ namespace UnityEngine
 
     public sealed class Animation : Behaviour
     {
-        public bool Play() { return true; }
-        public bool Play(string animation) { return true; }
     }
 
     /// Emits nothing. It plays from creation (play on awake) and is alive while it loops or
@@ -304,17 +281,10 @@ namespace UnityEngine
         public float duration { get; set; } = 5f;
         public bool isPlaying { get { return m_Start >= 0f && (loop || Time.time - m_Start < duration); } }
 
-        public void Play() { Play(true); }
         public void Play(bool withChildren)
         {
             foreach (ParticleSystem ps in Systems(withChildren)) ps.m_Start = Time.time;
         }
-        public void Stop() { Stop(true); }
-        public void Stop(bool withChildren)
-        {
-            foreach (ParticleSystem ps in Systems(withChildren)) ps.m_Start = -1f;
-        }
-        public bool IsAlive() { return IsAlive(true); }
         public bool IsAlive(bool withChildren)
         {
             foreach (ParticleSystem ps in Systems(withChildren))

@@ -48,14 +48,7 @@ namespace UnityEngine
     public enum TextAnchor
     {
         UpperLeft = 0,
-        UpperCenter = 1,
-        UpperRight = 2,
-        MiddleLeft = 3,
-        MiddleCenter = 4,
-        MiddleRight = 5,
-        LowerLeft = 6,
-        LowerCenter = 7,
-        LowerRight = 8
+        LowerLeft = 6
     }
 
     public enum HorizontalWrapMode
@@ -66,7 +59,6 @@ namespace UnityEngine
 
     public enum VerticalWrapMode
     {
-        Truncate = 0,
         Overflow = 1
     }
 
@@ -98,7 +90,6 @@ namespace UnityEngine
         public IList<UICharInfo> characters { get { return m_Chars; } }
         public IList<UILineInfo> lines { get { return m_Lines; } }
         public IList<UIVertex> verts { get { return m_Verts; } }
-        public int lineCount { get { return m_Lines.Count; } }
 
         static float Advance(char c, int fontSize)
         {
