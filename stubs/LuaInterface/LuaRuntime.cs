@@ -52,6 +52,26 @@ local function chainof(ids)
     return c
 end
 
+-- A member the type or its bases list: true and a method or a getter's value, or false.
+local function listed(chain, obj, k)
+    for i = 1, #chain do
+        local c = chain[i]
+        local v = rawget(c.m, k)
+        if v ~= nil then return true, v end
+        v = c.g[k]
+        if v ~= nil then return true, v(obj, k) end
+    end
+    return false
+end
+
+-- The setter the type or its bases list for a member, if any.
+local function setter(chain, k)
+    for i = 1, #chain do
+        local s = chain[i].s[k]
+        if s ~= nil then return s end
+    end
+end
+
 local ops = {__add = 'op_Addition', __sub = 'op_Subtraction', __mul = 'op_Multiply', __div = 'op_Division'}
 
 -- Metatable of the objects of one C# type: its own members, then its bases', then reflection.
@@ -59,14 +79,9 @@ function R.meta(ids)
     local chain, cache = chainof(ids), {}
     local mt = {__gc = h.gc, __tostring = tostr, __eq = eq, __call = rcall}
     mt.__index = function(self, k)
-        for i = 1, #chain do
-            local c = chain[i]
-            local v = rawget(c.m, k)
-            if v ~= nil then return v end
-            v = c.g[k]
-            if v ~= nil then return v(self, k) end
-        end
-        local v = cache[k]
+        local found, v = listed(chain, self, k)
+        if found then return v end
+        v = cache[k]
         if v ~= nil then return v end
         local keep
         v, keep = rget(self, k)
@@ -74,10 +89,8 @@ function R.meta(ids)
         return v
     end
     mt.__newindex = function(self, k, v)
-        for i = 1, #chain do
-            local s = chain[i].s[k]
-            if s ~= nil then return s(self, k, v) end
-        end
+        local s = setter(chain, k)
+        if s ~= nil then return s(self, k, v) end
         rset(self, k, v)
     end
     for op, name in pairs(ops) do
@@ -109,22 +122,16 @@ function R.lib(name, ids)
     local chain = chainof(ids)
     setmetatable(t, {
         __index = function(tt, k)
-            for i = 1, #chain do
-                local c = chain[i]
-                local v = rawget(c.m, k)
-                if v ~= nil then return v end
-                v = c.g[k]
-                if v ~= nil then return v(tt, k) end
-            end
-            local v, keep = rsget(id, k)
+            local found, v = listed(chain, tt, k)
+            if found then return v end
+            local keep
+            v, keep = rsget(id, k)
             if keep then rawset(tt, k, v) end
             return v
         end,
         __newindex = function(tt, k, v)
-            for i = 1, #chain do
-                local s = chain[i].s[k]
-                if s ~= nil then return s(tt, k, v) end
-            end
+            local s = setter(chain, k)
+            if s ~= nil then return s(tt, k, v) end
             if not rsset(id, k, v) then rawset(tt, k, v) end
         end,
     })
