@@ -11,16 +11,6 @@ namespace Tests
     /// Job 5 from Lua: UIResLoadMgr's shared copies of interface prefabs, USpriteMgr's atlases, UTextureMgr's model cameras.
     public class UIResTests : SceneTest, IDisposable
     {
-        /// Pumps the resource queue each frame, as UMain.Update does.
-        class Pump : MonoBehaviour
-        {
-            void Update()
-            {
-                TimeHelper.Update();
-                ResManager.Instance.Update();
-            }
-        }
-
         readonly string root = Path.Combine(Path.GetTempPath(), "UIResTests" + Guid.NewGuid().ToString("N"));
         readonly string saved = Application.streamingAssetsPath;
         readonly List<string> errors = new List<string>();
@@ -30,7 +20,7 @@ namespace Tests
         {
             Application.streamingAssetsPath = root;
             Application.logMessageReceived += OnLog;
-            new GameObject("pump").AddComponent<Pump>();
+            new GameObject("pump").AddComponent<ResCacheTests.ResPump>();
             mgr.Start();
         }
 

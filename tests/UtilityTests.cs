@@ -9,6 +9,7 @@ using Game.Public;
 using Game.Utils;
 using UnityEngine;
 using Xunit;
+using static Tests.StartedMapTest;
 using Zero.Game.Utils;
 
 namespace Tests
@@ -16,11 +17,6 @@ namespace Tests
     /// Job 21: the other utilities, as their callers would use them.
     public class UtilityTests : SceneTest
     {
-        static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.True((expected - actual).magnitude < 1e-3f, expected + " != " + actual);
-        }
-
         [Fact]
         public void ShadowRigFollowsTheFirstHeroWithACameraOnTheMainRoleLayer()
         {
@@ -37,9 +33,9 @@ namespace Tests
             Assert.Same(first.cameraTexture, camera.targetTexture);
             Assert.Equal(512, camera.targetTexture.width);
             Assert.Null(second.cameraTexture);
-            Near(new Vector3(-5.03f, 10.75f, -5f), camera.transform.position);
+            AssertNear(new Vector3(-5.03f, 10.75f, -5f), camera.transform.position);
             GameObject plane = GameObject.Find("Shadow/shadowplane");
-            Near(new Vector3(-3.2f, 1f, 2.83f), plane.transform.position);
+            AssertNear(new Vector3(-3.2f, 1f, 2.83f), plane.transform.position);
             Assert.False(plane.GetComponent<MeshCollider>().enabled);
         }
 
@@ -55,8 +51,8 @@ namespace Tests
             GameObject ground = GameObject.CreatePrimitive(PrimitiveType.Cube);
             ground.layer = LayerMask.NameToLayer("Ground1");
             ground.transform.position = new Vector3(1.5f, 2.5f, 2f);
-            Near(new Vector3(1.5f, 3f, 2f), SceneUtils.ConvertPosToTerrianVec3FromServer(550, 550));
-            Near(new Vector3(5f, 0f, 2f), SceneUtils.ConvertPosToTerrianVec3(5f, 2f));
+            AssertNear(new Vector3(1.5f, 3f, 2f), SceneUtils.ConvertPosToTerrianVec3FromServer(550, 550));
+            AssertNear(new Vector3(5f, 0f, 2f), SceneUtils.ConvertPosToTerrianVec3(5f, 2f));
             Assert.Equal("Scene_2", SceneUtils.GetSliceGOName("Scene", 2));
 
             // A box ahead along 90 degrees (+x), 2 wide and 5 long, bodies 0.5 in radius.
@@ -65,10 +61,10 @@ namespace Tests
             Assert.False(MathUtils.isInBoxCheck(new Vector3(-0.5f, 0, 0), Vector3.zero, 90f, 2f, 5f, 0.5f, true));
             Assert.True(MathUtils.isInBoxCheck(new Vector3(-0.5f, 0, 0), Vector3.zero, 90f, 2f, 5f, 0.5f, false));
 
-            Near(new Vector3(-1, 3, -2), TransformUtils.rotateByDir(new Vector3(1, 3, 2), Vector3.back));
-            Near(new Vector3(1, 0, 0), TransformUtils.rotateByDir(Vector3.forward, Vector3.right));
-            Near(new Vector3(0, 0, -1), TransformUtils.rotateByAngle(90f, Vector3.right, Vector3.up));
-            Near(new Vector3(-1, 0, 0), TransformUtils.rotateByAngle(180f, Vector3.right, Vector3.forward));
+            AssertNear(new Vector3(-1, 3, -2), TransformUtils.rotateByDir(new Vector3(1, 3, 2), Vector3.back));
+            AssertNear(new Vector3(1, 0, 0), TransformUtils.rotateByDir(Vector3.forward, Vector3.right));
+            AssertNear(new Vector3(0, 0, -1), TransformUtils.rotateByAngle(90f, Vector3.right, Vector3.up));
+            AssertNear(new Vector3(-1, 0, 0), TransformUtils.rotateByAngle(180f, Vector3.right, Vector3.forward));
 
             Assert.True(BoundsHelper.MeshObjInBox(new Bounds(new Vector3(2, 3, 2), Vector3.one), ground));
             Assert.False(BoundsHelper.MeshObjInBox(new Bounds(new Vector3(9, 3, 2), Vector3.one), ground));

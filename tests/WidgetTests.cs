@@ -15,16 +15,6 @@ namespace Tests
     /// Job 18: the widgets that scripts and scenes put on interface objects.
     public class WidgetTests : SceneTest, IDisposable
     {
-        /// Ticks the clocks and the resource queue each frame, as UMain.Update does.
-        class Pump : MonoBehaviour
-        {
-            void Update()
-            {
-                TimeHelper.Update();
-                ResManager.Instance.Update();
-            }
-        }
-
         readonly LuaScriptMgr mgr = LuaScriptMgr.Instance;
         readonly List<string> log = new List<string>();
 
@@ -168,7 +158,7 @@ namespace Tests
             Application.streamingAssetsPath = root;
             try
             {
-                new GameObject("pump").AddComponent<Pump>();
+                new GameObject("pump").AddComponent<ResCacheTests.ResPump>();
                 bool loaded = false;
                 USpriteMgr.Instance.Init(new string[0], new[] { "WidgetTest/Icon_FaceIcon" }, (ok, p) => loaded = ok);
                 Assert.True(PlayerLoop.RunUntil(() => loaded, 2f));
