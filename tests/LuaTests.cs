@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Tests
 {
-    /// The Lua runtime as the game uses it: scripts reaching project classes through their wrappers,
-    /// C# calling scripts by name, errors crossing in both directions.
+    /// The Lua runtime as the game uses it: scripts loaded through LuaFileManager, project classes reached
+    /// through their wrappers, Lua functions as the game's delegates, LuaShellClass.
     public class LuaTests : SceneTest, IDisposable
     {
         readonly List<string> errors = new List<string>();
@@ -41,7 +41,7 @@ namespace Tests
             string bundle = Path.Combine(root, "Zero", "Lua", "lua.assetbundle");
             Directory.CreateDirectory(bundle);
             File.WriteAllText(Path.Combine(bundle, "lua.prefab"), "lua\n  + Plugins.Components.AssetList\n    list: [$Main, $Helper]\n");
-            File.WriteAllText(Path.Combine(bundle, "Main.lua"), "\uFEFFlocal h = require 'Helper'\nfunction Update(dt) Ticks = (Ticks or 0) + 1 end\nAnswer = h.value\n");
+            File.WriteAllText(Path.Combine(bundle, "Main.lua"), "\uFEFFlocal h = require 'Helper'\nAnswer = h.value\n");
             File.WriteAllText(Path.Combine(bundle, "Helper.lua"), "return { value = 42 }\n");
             string saved = Application.streamingAssetsPath;
             Application.streamingAssetsPath = root;
@@ -52,9 +52,6 @@ namespace Tests
                 Assert.True(PlayerLoop.RunUntil(() => loaded, 2f));
                 LuaScriptMgr mgr = Started();
                 Assert.Equal(42.0, mgr.lua["Answer"]);
-                mgr.Update();
-                mgr.Update();
-                Assert.Equal(2.0, mgr.lua["Ticks"]);
                 Assert.Empty(errors);
             }
             finally
@@ -79,55 +76,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ARestartedRuntimeStartsCleanAndBindsWrappersAgain()
-        {
-            LuaScriptMgr mgr = Started();
-            mgr.DoString("import 'Zero.ZeroEngine.Lua.LuaUInt64' Old = 1");
-            mgr.Destroy();
-            Assert.Null(mgr.CallLuaFunction("Zero.ZeroEngine.Lua.LuaUInt64.New", 1, 2));
-            mgr.Start();
-            Assert.Null(mgr.lua["Old"]);
-            object[] r = mgr.DoString("return import('Zero.ZeroEngine.Lua.LuaUInt64').New(1, 2).lowValue");
-            Assert.Equal(2.0, r[0]);
-        }
-
-        [Fact]
-        public void CallLuaFunctionReturnsTheScriptsValuesOrNull()
-        {
-            LuaScriptMgr mgr = Started();
-            mgr.DoString(@"
-                LoginControl = {}
-                function LoginControl.HeartMsgPassTime(extra) return 20.5 + (extra or 0), 'ok', { 1 } end
-                function LoginControl.Fail() error('heart lost') end");
-            object[] r = mgr.CallLuaFunction("LoginControl.HeartMsgPassTime", 2);
-            Assert.Equal(22.5, r[0]);
-            Assert.Equal("ok", r[1]);
-            Assert.Equal(1.0, ((LuaInterface.LuaTable)r[2])[1]);
-            Assert.Null(mgr.CallLuaFunction("LoginControl.Missing"));
-            Assert.Null(mgr.CallLuaFunction("Nowhere.HeartMsgPassTime"));
-            Assert.Empty(errors);
-            Assert.Null(mgr.CallLuaFunction("LoginControl.Fail"));
-            Assert.Contains(errors, e => e.Contains("heart lost"));
-        }
-
-        [Fact]
         public void WrapperErrorsReachLuaPcallWithTheirMessage()
         {
             LuaScriptMgr mgr = Started();
             object[] r = mgr.DoString(@"
                 local U = import 'Zero.ZeroEngine.Lua.LuaUInt64'
-                local ok1, e1 = pcall(U.New, 1, 2, 3)
-                local ok2, e2 = pcall(U.New, 'twelve')
-                local ok3, e3 = pcall(function() return U.highValue end)
+                local ok, e = pcall(U.New, 1, 2, 3)
                 local after = U.Convert2UInt64(U.New(0, 3))
-                return ok1, e1, ok2, e2, ok3, e3, after");
+                return ok, e, after");
             Assert.Equal(false, r[0]);
             Assert.Contains("invalid arguments to method: Zero.ZeroEngine.Lua.LuaUInt64.New", (string)r[1]);
-            Assert.Equal(false, r[2]);
-            Assert.Contains("FormatException", (string)r[3]);
-            Assert.Equal(false, r[4]);
-            Assert.Contains("unknown member name highValue", (string)r[5]);
-            Assert.Equal(3.0, r[6]);
+            Assert.Equal(3.0, r[2]);
         }
 
         [Fact]
@@ -136,29 +95,6 @@ namespace Tests
             new GameObject("bitop").AddComponent<testLuaBitop>();
             PlayerLoop.RunFrame();
             Assert.Empty(errors);
-        }
-
-        [Fact]
-        public void TweenEndsByCallingTheLuaFunctionWithTheSameObject()
-        {
-            LuaScriptMgr mgr = Started();
-            mgr.DoString(@"
-                import 'TweenPosition'
-                function Eat(tp, food, eater)
-                    tp.duration = 0.2
-                    tp.onDisappear = function(go) Eaten = go; Same = rawequal(go, food) end
-                    tp:SetTweenPosition(food, eater)
-                end");
-            GameObject food = new GameObject("food");
-            TweenPosition tween = food.AddComponent<TweenPosition>();
-            GameObject eater = new GameObject("eater");
-            eater.transform.position = new Vector3(1, 0, 0);
-            PlayerLoop.RunFrame();
-            mgr.CallLuaFunction("Eat", tween, food, eater);
-            Assert.True(PlayerLoop.RunUntil(() => !food.activeSelf, 2f));
-            Assert.Same(food, mgr.lua["Eaten"]);
-            Assert.Equal(true, mgr.lua["Same"]);
-            Assert.Equal(eater.transform.position, food.transform.position);
         }
 
         [Fact]

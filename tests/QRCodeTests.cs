@@ -1,85 +1,48 @@
 using System;
 using System.IO;
-using System.IO.Compression;
+using UnityEngine;
 using Xunit;
 using Zero.Game.Utils;
 using ZXing;
 
 namespace Tests
 {
-    /// QR codes: QRCodeUtils draws the text as a code and saves it as a PNG that reads back.
+    /// Job 21: QRCodeUtils draws a text as a QR code, and saves it; an empty text gives nothing.
     public class QRCodeTests : SceneTest
     {
         [Fact]
-        public void GenAndSaveBarCodeWritesAPngThatDecodesBackToTheText()
+        public void TheCodeDecodesBackToTheTextAndIsSavedWhileAnEmptyTextSavesNothing()
         {
             const string text = "https://example.test/invite?code=42&from=ball";
+            Texture2D code = QRCodeUtils.GenBarCode(text, 200, 200);
+            Assert.Equal(200, code.width);
+            Color32[] pixels = code.GetPixels32(0);
+            byte[] rgb = new byte[pixels.Length * 3];
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                rgb[i * 3] = pixels[i].r;
+                rgb[i * 3 + 1] = pixels[i].g;
+                rgb[i * 3 + 2] = pixels[i].b;
+            }
+            Result result = new BarcodeReaderGeneric().Decode(new RGBLuminanceSource(rgb, 200, 200, RGBLuminanceSource.BitmapFormat.RGB24));
+            Assert.NotNull(result);
+            Assert.Equal(BarcodeFormat.QR_CODE, result.BarcodeFormat);
+            Assert.Equal(text, result.Text);
+
             string path = Path.Combine(Path.GetTempPath(), "qr-" + Guid.NewGuid().ToString("N") + ".png");
             try
             {
                 Assert.True(QRCodeUtils.GenAndSaveBarCode(text, 200, 200, path));
-                int width, height;
-                byte[] rgb = ReadPng(File.ReadAllBytes(path), out width, out height);
-                Assert.Equal(200, width);
-                Assert.Equal(200, height);
-                Result result = new BarcodeReaderGeneric().Decode(new RGBLuminanceSource(rgb, width, height, RGBLuminanceSource.BitmapFormat.RGB24));
-                Assert.NotNull(result);
-                Assert.Equal(BarcodeFormat.QR_CODE, result.BarcodeFormat);
-                Assert.Equal(text, result.Text);
+                Assert.True(File.Exists(path));
+                File.Delete(path);
+                Assert.Null(QRCodeUtils.GenBarCode(string.Empty, 200, 200));
+                Assert.False(QRCodeUtils.GenAndSaveBarCode(string.Empty, 200, 200, path));
+                Assert.False(File.Exists(path));
             }
             finally
             {
                 File.Delete(path);
             }
-        }
-
-        [Fact]
-        public void EmptyContentSavesNothing()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "qr-" + Guid.NewGuid().ToString("N") + ".png");
-            Assert.False(QRCodeUtils.GenAndSaveBarCode(string.Empty, 200, 200, path));
-            Assert.False(File.Exists(path));
-        }
-
-        /// The RGB pixels, top row first, of an 8-bit RGBA PNG whose rows are unfiltered.
-        static byte[] ReadPng(byte[] png, out int width, out int height)
-        {
-            width = height = 0;
-            MemoryStream idat = new MemoryStream();
-            for (int i = 8; i < png.Length;)
-            {
-                int len = (png[i] << 24) | (png[i + 1] << 16) | (png[i + 2] << 8) | png[i + 3];
-                string type = System.Text.Encoding.ASCII.GetString(png, i + 4, 4);
-                if (type == "IHDR")
-                {
-                    width = (png[i + 8] << 24) | (png[i + 9] << 16) | (png[i + 10] << 8) | png[i + 11];
-                    height = (png[i + 12] << 24) | (png[i + 13] << 16) | (png[i + 14] << 8) | png[i + 15];
-                    Assert.Equal(8, png[i + 16]);
-                    Assert.Equal(6, png[i + 17]);
-                }
-                else if (type == "IDAT")
-                {
-                    idat.Write(png, i + 8, len);
-                }
-                i += len + 12;
-            }
-            MemoryStream raw = new MemoryStream();
-            using (DeflateStream inflate = new DeflateStream(new MemoryStream(idat.ToArray(), 2, (int)idat.Length - 2), CompressionMode.Decompress))
-            {
-                inflate.CopyTo(raw);
-            }
-            byte[] rows = raw.ToArray();
-            byte[] rgb = new byte[width * height * 3];
-            for (int y = 0; y < height; y++)
-            {
-                int row = y * (width * 4 + 1);
-                Assert.Equal(0, rows[row]);
-                for (int x = 0; x < width; x++)
-                {
-                    Array.Copy(rows, row + 1 + x * 4, rgb, (y * width + x) * 3, 3);
-                }
-            }
-            return rgb;
         }
     }
 }

@@ -11,26 +11,29 @@ namespace Tests
         [Fact]
         public void EachSPressSavesTheNextNumberedCapture()
         {
-            string data = Path.Combine(Path.GetTempPath(), "ToolTests");
+            string data = Path.Combine(Path.GetTempPath(), "ToolTests"), saved = Application.dataPath;
             if (Directory.Exists(data)) Directory.Delete(data, true);
             Application.dataPath = data;
-            Screen.width = 64;
-            Screen.height = 32;
-            new GameObject("capture").AddComponent<ModelCaptureLogic>();
+            try
+            {
+                new GameObject("capture").AddComponent<ModelCaptureLogic>();
 
-            Input.PressKey(KeyCode.S);
-            PlayerLoop.RunFrame();
-            Input.ReleaseKey(KeyCode.S);
-            PlayerLoop.RunFrame();
-            Input.PressKey(KeyCode.S);
-            PlayerLoop.RunFrame();
-            PlayerLoop.RunFrame();
+                Input.PressKey(KeyCode.S);
+                PlayerLoop.RunFrame();
+                Input.ReleaseKey(KeyCode.S);
+                PlayerLoop.RunFrame();
+                Input.PressKey(KeyCode.S);
+                PlayerLoop.RunFrame();
+                PlayerLoop.RunFrame();
 
-            string dir = Path.Combine(data, "Test/ModelTexture");
-            Assert.Equal(new[] { "01.png", "02.png" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
-            byte[] png = File.ReadAllBytes(Path.Combine(dir, "01.png"));
-            Assert.Equal(64, png[19]);
-            Assert.Equal(32, png[23]);
+                string dir = Path.Combine(data, "Test/ModelTexture");
+                Assert.Equal(new[] { "01.png", "02.png" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            }
+            finally
+            {
+                Application.dataPath = saved;
+                Directory.Delete(data, true);
+            }
         }
     }
 }

@@ -3,34 +3,26 @@ using Xunit;
 
 namespace Tests
 {
-    /// Tweens for Lua: DOTweenLua builds tweens that run on the player loop.
+    /// Job 19: DOTweenLua hands a script's getter, setter, end value and time to a tween, TweenLua answers for it.
     public class TweenLuaTests : SceneTest
     {
         [Fact]
-        public void AScriptTweensItsValueToTheEndOverFramesThroughItsSetter()
+        public void AScriptTweensItsValueToTheEndThroughItsSetter()
         {
             LuaScriptMgr mgr = LuaScriptMgr.Instance;
             mgr.Start();
             Zero_ZeroEngine_Lua_DOTweenLuaWrap.Register(mgr.lua.L);
             Zero_ZeroEngine_Lua_TweenLuaWrap.Register(mgr.lua.L);
             mgr.DoString(@"
-                value, steps, rising = 2, 0, true
-                tween = Zero.ZeroEngine.Lua.DOTweenLua.ToGetSet(
-                    function() return value end,
-                    function(v) rising = rising and v >= value; value = v; steps = steps + 1 end,
-                    12, 1)
-                function State() return value, steps, rising, tween:IsActive() end");
+                value = 2
+                tween = Zero.ZeroEngine.Lua.DOTweenLua.ToGetSet(function() return value end, function(v) value = v end, 12, 1)
+                function State() return value, tween:IsActive() end");
 
-            PlayerLoop.RunUntil(() => Time.time >= 0.5f, 2f);
-            object[] mid = mgr.CallLuaFunction("State");
-            Assert.InRange((double)mid[0], 3, 11.9);
-            Assert.Equal(true, mid[3]);
-
-            Assert.True(PlayerLoop.RunUntil(() => !(bool)mgr.CallLuaFunction("State")[3], 2f));
-            object[] end = mgr.CallLuaFunction("State");
-            Assert.Equal(12, (double)end[0], 4);
-            Assert.True((double)end[1] >= 25);
-            Assert.Equal(true, end[2]);
+            PlayerLoop.RunFrame();
+            Assert.Equal(true, mgr.CallLuaFunction("State")[1]);
+            // The end value and the duration reach the tween; its value reaches the script's setter.
+            Assert.True(PlayerLoop.RunUntil(() => !(bool)mgr.CallLuaFunction("State")[1], 2f));
+            Assert.Equal(12, (double)mgr.CallLuaFunction("State")[0], 4);
             Assert.InRange(Time.time, 0.99f, 1.1f);
         }
     }

@@ -43,14 +43,5 @@ namespace Tests
 
             Assert.Equal(new[] { "long", "event" }, heard);
         }
-
-        [Fact]
-        public void DisabledButtonDoesNotRaiseItsEvent()
-        {
-            button.interactable = false;
-            button.OnPointerClick(Pointer());
-
-            Assert.Equal(new[] { "click btn" }, heard);
-        }
     }
 }

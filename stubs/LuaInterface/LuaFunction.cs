@@ -135,33 +135,6 @@ namespace LuaInterface
     {
         internal LuaTable(LuaState owner, int reference) : base(owner, reference) { }
 
-        public object this[int key]
-        {
-            get { return Get(key); }
-            set { Set(key, value); }
-        }
-
-        object Get(object key)
-        {
-            KLua l;
-            if (!Push(out l)) return null;
-            owner.PushVar(l, key);
-            l.RawGet(-2);
-            object o = owner.ToVar(l, -1);
-            l.Pop(2);
-            return o;
-        }
-
-        void Set(object key, object value)
-        {
-            KLua l;
-            if (!Push(out l)) return;
-            owner.PushVar(l, key);
-            owner.PushVar(l, value);
-            l.RawSet(-3);
-            l.Pop(1);
-        }
-
         /// The array part (1..n) with each value converted to T.
         public T[] ToArray<T>()
         {
