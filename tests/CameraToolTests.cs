@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -133,6 +135,38 @@ namespace Tests
             hero.transform.position = Vector3.zero;
             PlayerLoop.RunFrame();
             AssertNear(new Vector3(50f, 7.0711f, 42.9289f), cam.transform.position, 0.01f);
+        }
+    }
+
+    /// Job 23: the capture tool saves a numbered screenshot for each S key press.
+    public class ToolTests : SceneTest
+    {
+        [Fact]
+        public void EachSPressSavesTheNextNumberedCapture()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "ToolTests"), saved = Application.dataPath;
+            if (Directory.Exists(data)) Directory.Delete(data, true);
+            Application.dataPath = data;
+            try
+            {
+                new GameObject("capture").AddComponent<ModelCaptureLogic>();
+
+                Input.PressKey(KeyCode.S);
+                PlayerLoop.RunFrame();
+                Input.ReleaseKey(KeyCode.S);
+                PlayerLoop.RunFrame();
+                Input.PressKey(KeyCode.S);
+                PlayerLoop.RunFrame();
+                PlayerLoop.RunFrame();
+
+                string dir = Path.Combine(data, "Test/ModelTexture");
+                Assert.Equal(new[] { "01.png", "02.png" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            }
+            finally
+            {
+                Application.dataPath = saved;
+                Directory.Delete(data, true);
+            }
         }
     }
 }

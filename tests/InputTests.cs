@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using MELRAVO.Game.Control;
 using UnityEngine;
@@ -61,6 +62,63 @@ namespace Tests
             Input.ReleaseKey(KeyCode.W);
             PlayerLoop.RunFrame();
             Assert.True((double)Handler("keyboardAt") < Time.unscaledTime);
+        }
+    }
+
+    /// Job 10: the on-screen joystick turns pointer drags into a move direction.
+    public class JoystickTests : SceneTest
+    {
+        readonly CustomJoyStick stick;
+        readonly List<Vector3> drags = new List<Vector3>();
+        int clicks;
+
+        public JoystickTests()
+        {
+            GameObject root = new GameObject("JoyStick", typeof(RectTransform), typeof(CanvasGroup));
+            root.SetActive(false);
+            GameObject bg = new GameObject("bg", typeof(RectTransform));
+            bg.transform.SetParent(root.transform, false);
+            ((RectTransform)bg.transform).sizeDelta = new Vector2(200f, 160f);
+            new GameObject("thumb", typeof(RectTransform)).transform.SetParent(bg.transform, false);
+            stick = root.AddComponent<CustomJoyStick>();
+            root.SetActive(true);
+            stick.onDrag += dir => drags.Add(dir);
+            stick.onClick += ped => clicks++;
+        }
+
+        static PointerEventData Pointer(int id, float x, float y, bool dragging)
+        {
+            Input.mousePosition = new Vector3(x, y, 0f);
+            return new PointerEventData(null) { pointerId = id, position = new Vector2(x, y), dragging = dragging };
+        }
+
+        [Fact]
+        public void DragFromThePressPointGivesADirectionClampedToTheRadius()
+        {
+            stick.OnPointerDown(Pointer(1, 300f, 200f, false));
+            Assert.Equal(1f, stick.GetComponent<CanvasGroup>().alpha);
+
+            // The radius is half the larger side of bg plus 30: 130.
+            stick.OnDrag(Pointer(1, 365f, 200f, true));
+            stick.OnDrag(Pointer(1, 300f, 600f, true));
+            stick.OnPointerUp(Pointer(1, 300f, 600f, true));
+
+            Assert.Equal(new[] { new Vector3(0.5f, 0f, 0f), new Vector3(0f, 0f, 1f) }, drags);
+            Assert.Equal(0, clicks);
+            Assert.Equal(0f, stick.GetComponent<CanvasGroup>().alpha);
+        }
+
+        [Fact]
+        public void ASecondFingerIsIgnoredAndAReleaseWithoutDragIsAClick()
+        {
+            stick.OnPointerDown(Pointer(1, 300f, 200f, false));
+            stick.OnDrag(Pointer(2, 400f, 200f, true));
+            stick.OnPointerUp(Pointer(2, 400f, 200f, false));
+            Assert.Empty(drags);
+            Assert.Equal(0, clicks);
+
+            stick.OnPointerUp(Pointer(1, 300f, 200f, false));
+            Assert.Equal(1, clicks);
         }
     }
 }

@@ -1,7 +1,11 @@
+using System;
 using System.IO;
+using Base.Public.Language;
 using UnityEngine;
 using Xunit;
+using Zero.Utils;
 using Zero.ZeroEngine.Base;
+using Zero.ZeroEngine.Game;
 
 namespace Tests
 {
@@ -91,6 +95,112 @@ namespace Tests
                 end");
             object[] r = lua.CallLuaFunction("Find", root);
             Assert.Equal(new object[] { 1.0, hidden.GetComponent<Zero.UI.UButton>(), 0.0, true }, r);
+        }
+    }
+
+    /// Text and file utilities as Lua and the game use them: StringUtil through its wrapper, the
+    /// cache file over FileUtils, random names from the XML bundle.
+    public class TextUtilTests : SceneTest, IDisposable
+    {
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "own5_text_" + Guid.NewGuid().ToString("N"));
+
+        public TextUtilTests()
+        {
+            Application.persistentDataPath = Path.Combine(_root, "persistent");
+            Application.streamingAssetsPath = Path.Combine(_root, "StreamingAssets");
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_root))
+            {
+                Directory.Delete(_root, true);
+            }
+        }
+
+        [Fact]
+        public void StringUtilParsesConfigStringsAndNamesFromLua()
+        {
+            LuaScriptMgr mgr = LuaScriptMgr.Instance;
+            mgr.Start();
+            object[] r = mgr.DoString(@"
+                local S = import 'Base.Utils.StringUtil'
+                local lo, hi = S.GetAttrRange('3-8', 0, 0)
+                return S.formatCurrency(1234567), S.GetValueInt('atk:25'), lo, hi, S.GetAttrRange('-2', 0, 0),
+                    S.GetCharLength('ab中文'), S.IsChinese('中文'), S.IsChinese('中a', 1), S.isNum('12a'),
+                    S.GetFormatString('#Y金#n#r'), S.ChangeColorString('[ff0000]x[-]')");
+            Assert.Equal(new object[] { "1,234,567", 25.0, 3.0, 8.0, -2.0, 6.0, true, false, false,
+                "<color='#FFFF00'>金</color>\n", "<color=#ff0000>x</color>" }, r);
+        }
+
+        [Fact]
+        public void CacheFileKeepsTheAccountUntilItsVersionChanges()
+        {
+            CacheFile first = new CacheFile();
+            first.InitCacheFile();
+            Assert.Equal(string.Empty, first.GetCacheAccount());
+            Assert.True(first.SetCacheAccount("player1"));
+
+            CacheFile next = new CacheFile();
+            next.InitCacheFile();
+            Assert.Equal("player1", next.GetCacheAccount());
+
+            File.WriteAllText(FileUtils.root + "/CacheFileIII", "{\"Version\":\"0\",\"Account\":\"old\"}");
+            CacheFile other = new CacheFile();
+            other.InitCacheFile();
+            Assert.Equal(string.Empty, other.GetCacheAccount());
+        }
+
+        [Fact]
+        public void RandomNamesAreBuiltFromTheXmlLists()
+        {
+            string bundle = Path.Combine(Application.streamingAssetsPath, "Zero", "Xml", "RandomName.assetbundle");
+            Directory.CreateDirectory(bundle);
+            File.WriteAllText(Path.Combine(bundle, "RandomName.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n"
+                + "<root><special>老</special><man><single>张</single><double>三丰</double></man>\n"
+                + "<women><single>\n李\n</single><double>清照</double></women></root>");
+            bool loaded = false;
+            RandomNameManager.LoadComplete = () => loaded = true;
+            RandomNameManager.LoadRandomName();
+            Assert.True(PlayerLoop.RunUntil(() => loaded, 2));
+            Assert.Equal("老张三丰", RandomNameManager.getRandomName(true));
+            Assert.Equal("老李清照", RandomNameManager.getRandomName(false));
+        }
+    }
+
+    public class TimeTests : SceneTest
+    {
+        [Fact]
+        public void ServerTimeRunsOnFromTheLastValueWithTheClientClock()
+        {
+            ServerTime st = new ServerTime();
+            st.curServerTime = 1000;
+            st.curServerRunTime = 500;
+            PlayerLoop.RunUntil(() => Time.unscaledTime >= 2.5f, 10f);
+            Assert.Equal(1000u + 3u, st.curServerTime);
+            Assert.InRange(st.curServerRunTime, 500u + 2500u, 500u + 2540u);
+        }
+
+        [Fact]
+        public void TimeUtilsFormatsStampsInTheGameZone()
+        {
+            // 2020-01-01 00:00:00 UTC is 08:00 in the game's fixed UTC+8 zone.
+            uint stamp = 1577836800;
+            Assert.Equal("2020/01/01 08:00:00", TimeUtils.GetTimeYyyymmddHhmmss(stamp));
+            Assert.Equal(800, TimeUtils.GetTimeHHmmInt(stamp));
+            Assert.Equal(3, TimeUtils.GetDayOfWeek(stamp));
+            Assert.Equal("02:05", TimeUtils.GetTimeMS(3725));
+            Assert.Equal("1小时02分钟05秒", TimeUtils.GetTimeHMS(3725));
+        }
+
+        [Fact]
+        public void LeaveTimeCountsFromTheServerClock()
+        {
+            TimeUtils.serverTime.curServerTime = 10000;
+            Assert.Equal(150u, TimeUtils.getLeaveTime(9850));
+            Assert.Equal("2分钟前", TimeUtils.getLeaveTimeMsg(9850));
+            Assert.Equal("刚刚", TimeUtils.getLeaveTimeMsg(9990));
+            Assert.Equal(0u, TimeUtils.getLeaveTime(20000));
         }
     }
 }
