@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using SimpleJson;
 using MELRAVO;
 using System;
 using Plugins.Utils;

@@ -1,7 +1,8 @@
 namespace MELRAVO.Game
 {
     /// <summary>
-    /// 预加载资源的类型 (PreloadReses 按类型存取); RandomMaterial1..5 要连续, FoodMgr 按序号取
+    /// 预加载资源的类型 (PreloadReses 按类型存取); RandomMaterial1..5 要连续,
+    /// FoodMgr 从 FoodMaterial1 (即 RandomMaterial1) 起按序号取
     /// </summary>
     public enum PreloadResType
     {
@@ -15,6 +16,7 @@ namespace MELRAVO.Game
         RandomMaterial3,
         RandomMaterial4,
         RandomMaterial5,
-        Grass
+        Grass,
+        FoodMaterial1 = RandomMaterial1
     }
 }

@@ -17,7 +17,7 @@ namespace MELRAVO.Game.Map
     {
         /// <summary>
         /// Random foods pick from materials 1..5, loaded in Init from five consecutive preload
-        /// types starting at RandomMaterial1.
+        /// types starting at FoodMaterial1.
         /// </summary>
         const int _randomMaterialCount = 5;
         public static readonly string FoodZonesRootName = "FoodZones";
@@ -59,8 +59,8 @@ namespace MELRAVO.Game.Map
             //加载随机食物的材质
             for (var i = 1; i <= FoodMgr._randomMaterialCount; i++)
             {
-                // When i is 3, this loads the type RandomMaterial1 + 2 and stores it under key 3.
-                _randomMaterialDic[i] = PreloadReses.Instance.InstRes<Material>((PreloadResType)(PreloadResType.RandomMaterial1 + i - 1));
+                // When i is 3, this loads the type FoodMaterial1 + 2 and stores it under key 3.
+                _randomMaterialDic[i] = PreloadReses.Instance.InstRes<Material>((PreloadResType)(PreloadResType.FoodMaterial1 + i - 1));
             }
         }
 
