@@ -9,11 +9,13 @@ namespace Base.Net
 	{
 		public static string byteToHexStr (byte[] bytes)
 		{
-			if (bytes == null) {
+			if (bytes == null)
+			{
 				return string.Empty;
 			}
 			StringBuilder sb = new StringBuilder (bytes.Length * 2);
-			for (int i = 0; i < bytes.Length; i++) {
+			for (int i = 0; i < bytes.Length; i++)
+			{
 				sb.Append (bytes [i].ToString ("X2"));
 			}
 			return sb.ToString ();

@@ -9,7 +9,8 @@ namespace Base.Net
 	{
 		public static string bytes2String (byte[] bytes)
 		{
-			if (bytes == null) {
+			if (bytes == null)
+			{
 				return null;
 			}
 			return Encoding.UTF8.GetString (bytes);
@@ -17,7 +18,8 @@ namespace Base.Net
 
 		public static byte[] string2Bytes (string str)
 		{
-			if (str == null) {
+			if (str == null)
+			{
 				return null;
 			}
 			return Encoding.UTF8.GetBytes (str);

@@ -7,14 +7,16 @@ namespace Base.Net
 	{
 		private static int level_ = 1;
 
-		public static int bitmapLen {
+		public static int bitmapLen
+		{
 			get { return level_ * 8; }
 		}
 
 		// 把位图级数提高到 level (已经够了就不变)
 		public static void addLevel (int level)
 		{
-			if (level > level_) {
+			if (level > level_)
+			{
 				level_ = level;
 			}
 		}

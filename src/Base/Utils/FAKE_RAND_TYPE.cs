@@ -6,7 +6,6 @@ namespace Base.Utils
     public enum FAKE_RAND_TYPE
     {
         HIT = 0,        // 命中
-        CRIT,           // 暴击
-        DAMAGE          // 伤害浮动
+        CRIT            // 暴击
     }
 }
