@@ -1,29 +1,21 @@
 using System.Collections;
 using UnityEngine;
+using Zero.ZeroEngine.Base;
 
 /// <summary>
-/// 协程管理器: 常驻的隐藏物体, 替普通类启动协程, 返回的 Coroutine 可以被等待
+/// 协程管理器: 替普通类启动协程 (跑在常驻的 CoroutineHelper 上), 返回的 Coroutine 可以被等待
 /// </summary>
-public class CoroutineMgr : MonoBehaviour
+public class CoroutineMgr
 {
-    private static CoroutineMgr _instance;
+    private static readonly CoroutineMgr _instance = new CoroutineMgr();
 
     public static CoroutineMgr instance
     {
-        get
-        {
-            if (_instance == null)
-            {
-                GameObject go = new GameObject("CoroutineMgr");
-                DontDestroyOnLoad(go);
-                _instance = go.AddComponent<CoroutineMgr>();
-            }
-            return _instance;
-        }
+        get { return _instance; }
     }
 
     public Coroutine StartCorountine(IEnumerator routine)
     {
-        return StartCoroutine(routine);
+        return CoroutineHelper.Instance().StartCoroutine(routine);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 
 /// <summary>
@@ -11,8 +10,8 @@ public static class Global
     /// </summary>
     public class UrlList
     {
-        public string updateUrl = Setting("GAME_UPDATE_URL", "http://localhost:8080/update");
-        public string updatePacakgeUrl = Setting("GAME_UPDATE_PACKAGE_URL", "http://localhost:8080/update");
+        public string updateUrl = AppConst.Setting("GAME_UPDATE_URL", "http://localhost:8080/update");
+        public string updatePacakgeUrl = AppConst.Setting("GAME_UPDATE_PACKAGE_URL", "http://localhost:8080/update");
     }
 
     // 游戏代码所在的程序集 (按类型名添加组件时用)
@@ -31,10 +30,4 @@ public static class Global
     public static string sdkPlatformId = string.Empty;
     public static string rawFNPTag = string.Empty;
     public static string rawFNPid = string.Empty;
-
-    private static string Setting(string name, string defaultValue)
-    {
-        string value = Environment.GetEnvironmentVariable(name);
-        return (string.IsNullOrEmpty(value) ? defaultValue : value).TrimEnd('/');
-    }
 }

@@ -3,7 +3,7 @@
 /// </summary>
 public class PathUtils
 {
-    // StreamingAssets 下的文件路径转成 WWW 的 URL: 安卓上已是 jar:file:// 的 URL, 其它平台加 file://
+    // 文件路径转成 WWW 的 URL: 已是 URL 的原样 (安卓的 StreamingAssets 是 jar:file://), 其它加 file://
     public static string TranFilePathForWWW_AtStreamingAssetsPath(string filePath)
     {
         return filePath.Contains("://") ? filePath : "file://" + filePath;

@@ -16,19 +16,9 @@ namespace Zero.ZeroEngine.Base
             string updated = FileUtils.resRoot + "/" + relPath;
             if (File.Exists(updated) || Directory.Exists(updated))
             {
-                return ToWWWPath(updated);
+                return PathUtils.TranFilePathForWWW_AtStreamingAssetsPath(updated);
             }
-            return ToWWWPath(Application.streamingAssetsPath + "/" + relPath);
-        }
-
-        // 安卓的 streamingAssetsPath 本身就是 jar:file:// 的 URL
-        private static string ToWWWPath(string path)
-        {
-            if (path.Contains("://"))
-            {
-                return path;
-            }
-            return "file://" + path;
+            return PathUtils.TranFilePathForWWW_AtStreamingAssetsPath(Application.streamingAssetsPath + "/" + relPath);
         }
     }
 }
