@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// XML 节点: "_name" 标签名, "_text" 文本, "@属性名" 属性值, 子标签名 -> 同名子节点的列表
+/// XML 节点: "_name" 标签名, "_text" 文本, 子标签名 -> 同名子节点的列表
 /// </summary>
 public class XMLNode
 {

@@ -20,10 +20,6 @@ public class XMLParser
     {
         XMLNode node = new XMLNode();
         node["_name"] = e.Name;
-        foreach (XmlAttribute a in e.Attributes)
-        {
-            node["@" + a.Name] = a.Value;
-        }
         StringBuilder text = new StringBuilder();
         foreach (XmlNode child in e.ChildNodes)
         {
