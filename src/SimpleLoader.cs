@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using Plugins.Utils;
 using Zero.ZeroEngine.Base;
 using Object = UnityEngine.Object;
 using Logger = Zero.ZeroEngine.Base.Logger;
@@ -25,41 +26,26 @@ public class SimpleLoader
     public IEnumerator Load(string filePath, OnLoaded onLoaded, OnLoadFailed onLoadFailed, Action<float> onProgress = null, bool fromServer = false)
     {
         string url = fromServer ? Global.urlList.updateUrl + "/" + filePath : PathHelper.GetWWWResPath(filePath);
-        WWW www = new WWW(url);
-        while (!www.isDone)
+        string error = null;
+        yield return Downloader.instance.DownloadFile(url, false, (www) =>
         {
-            if (onProgress != null)
-            {
-                onProgress(www.progress);
-            }
-            yield return null;
-        }
-
-        string error = www.error;
-        AssetBundle ab = null;
-        Object obj = null;
-        if (string.IsNullOrEmpty(error))
-        {
-            ab = www.assetBundle;
-            obj = ab.GetMainAsset();
+            AssetBundle ab = www.assetBundle;
+            Object obj = ab.GetMainAsset();
             if (obj == null)
             {
                 error = "no asset in " + url;
             }
-        }
-
-        if (string.IsNullOrEmpty(error))
-        {
-            if (onProgress != null)
-            {
-                onProgress(1f);
-            }
-            if (onLoaded != null)
+            else if (onLoaded != null)
             {
                 onLoaded(obj, www);
             }
-        }
-        else
+            if (ab != null)
+            {
+                ab.Unload(false);
+            }
+        }, (realUrl, msg) => error = msg, onProgress);
+
+        if (error != null)
         {
             Logger.Warning("SimpleLoader load {0} failed: {1}", url, error);
             if (onLoadFailed != null)
@@ -67,11 +53,5 @@ public class SimpleLoader
                 onLoadFailed(error);
             }
         }
-
-        if (ab != null)
-        {
-            ab.Unload(false);
-        }
-        www.Dispose();
     }
 }
