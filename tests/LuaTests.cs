@@ -65,7 +65,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ScriptBuildsAndChangesAWrappedProjectObject()
+        public void ScriptBuildsAndChangesAWrappedProjectObjectAndTheWrapperRejectsWrongArguments()
         {
             LuaScriptMgr mgr = Started();
             object[] r = mgr.DoString(@"
@@ -75,17 +75,12 @@ namespace Tests
                 v.lowValue = 9
                 return before, v.highValue, v.lowValue, U.Convert2UInt64(v), v:GetType().Name");
             Assert.Equal(new object[] { 5.0 * 4294967296 + 7, 5.0, 9.0, 5.0 * 4294967296 + 9, "LuaUInt64" }, r);
-        }
 
-        [Fact]
-        public void WrapperErrorsReachLuaPcallWithTheirMessage()
-        {
-            LuaScriptMgr mgr = Started();
-            object[] r = mgr.DoString(@"
+            // The wrapper's error reaches the script's pcall, and the state goes on.
+            r = mgr.DoString(@"
                 local U = import 'Zero.ZeroEngine.Lua.LuaUInt64'
                 local ok, e = pcall(U.New, 1, 2, 3)
-                local after = U.Convert2UInt64(U.New(0, 3))
-                return ok, e, after");
+                return ok, e, U.Convert2UInt64(U.New(0, 3))");
             Assert.Equal(false, r[0]);
             Assert.Contains("invalid arguments to method: Zero.ZeroEngine.Lua.LuaUInt64.New", (string)r[1]);
             Assert.Equal(3.0, r[2]);
