@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using Core.Utils;
 using System.Text;
 using Pathfinding;
 using UnityEngine;
@@ -43,15 +45,35 @@ namespace Tests
         }
 
         [Fact]
-        public void FindDestStopsBeforeTheBlockedCell()
+        public void FindDestAndLineWalkStopBeforeTheBlockedCell()
         {
             AStarPathManager m = LoadMap();
             Assert.False(m.IsWalkable(Vector3.zero));
-            AssertNear(new Vector3(-0.7f, 0f, 0f), m.FindDest(new Vector3(3f, 0f, 0f), new Vector3(-1.2f, 0f, 0f), 3f), 1e-4f);
-            // A clear way: the full range from the target toward the source.
-            AssertNear(new Vector3(0f, 0f, -2f), m.FindDest(new Vector3(-3f, 0f, -2f), new Vector3(2f, 0f, -2f), 2f), 1e-4f);
             Assert.NotEqual(Vector3.zero, m.GetWalkablePos(Vector3.zero));
             Assert.True(m.IsWalkable(m.GetWalkablePos(Vector3.zero)));
+            // The same rules in the manager and in the older PathFindingUtils over the same graph.
+            PathFindingUtils.astarReady = true;
+            PathFindingUtils.curGG = AstarPath.active.astarData.graphs[0];
+            try
+            {
+                foreach (var (findDest, lineWalk) in new (Func<Vector3, Vector3, float, float, Vector3>, Func<Vector3, Vector3, Vector3>)[] {
+                    (m.FindDest, m.GetLineWalkPos), (PathFindingUtils.findDest, PathFindingUtils.getLineWalkPos) })
+                {
+                    AssertNear(new Vector3(-0.7f, 0f, 0f), findDest(new Vector3(3f, 0f, 0f), new Vector3(-1.2f, 0f, 0f), 3f, 0.5f), 1e-4f);
+                    // The last step blocked: the range's end past the wall is not taken.
+                    AssertNear(new Vector3(-1.2f, 0f, 0f), findDest(new Vector3(3f, 0f, 0f), new Vector3(-1.2f, 0f, 0f), 1.9f, 1f), 1e-4f);
+                    // A clear way: the full range from the target toward the source, past the last step.
+                    AssertNear(new Vector3(-0.2f, 0f, -2f), findDest(new Vector3(-3f, 0f, -2f), new Vector3(2f, 0f, -2f), 2.2f, 0.5f), 1e-4f);
+                    AssertNear(new Vector3(-1f, 0f, 0f), lineWalk(new Vector3(-3f, 0f, 0f), new Vector3(3f, 0f, 0f)), 1e-4f);
+                    // The first sample checked is blocked: no move.
+                    AssertNear(new Vector3(-2f, 0f, 0f), lineWalk(new Vector3(-2f, 0f, 0f), new Vector3(2f, 0f, 0f)), 1e-4f);
+                }
+            }
+            finally
+            {
+                PathFindingUtils.astarReady = false;
+                PathFindingUtils.curGG = null;
+            }
         }
 
         [Fact]
@@ -64,6 +86,7 @@ namespace Tests
             Assert.Equal(new List<Vector3> { new Vector3(2f, 0f, 0f) }, path);
             Assert.True(m.IsWalkable(Vector3.zero));
             Assert.False(m.HasLineBlock(new Vector3(-2f, 0f, 0f), new Vector3(2f, 0f, 0f)));
+            Assert.False(PathFindingUtils.hasLineBlock(new Vector3(-2f, 0f, 0f), new Vector3(2f, 0f, 0f)));
         }
     }
 }

@@ -189,9 +189,9 @@ namespace Core.Utils
             // gives totalStep 5, so samples 2 to 4 are checked.
             Vector3 stepSub = sub.normalized * stepOffsetSize;
             int totalStep = Mathf.CeilToInt(sub.magnitude / stepSub.magnitude);
-            // Any walkable sample replaces this start value. The walk from v1 stops at the first
-            // unwalkable sample and keeps the last walkable one before it.
-            Vector3 lastWalkable = v2;
+            // With samples to check this starts at v1, else at v2 (v1 when v2 is not walkable). The
+            // walk from v1 stops at the first unwalkable sample and keeps the last walkable one before it.
+            Vector3 lastWalkable = totalStep > 2 ? v1 : v2;
             if (!isWalkable(lastWalkable))
             {
                 lastWalkable = v1;
@@ -243,7 +243,7 @@ namespace Core.Utils
                 }
                 lastWalkable = cur;
             }
-            if (i == totalStep)
+            if (i > totalStep)
             {
                 Vector3 end = targetPos + sub;
                 end = getOnGroundPos(end);
@@ -271,7 +271,7 @@ namespace Core.Utils
             }
             else //没有寻路信息则应该默认都是无阻挡的
             {
-                return true;
+                return false;
             }
         }
 

@@ -276,7 +276,7 @@ namespace Zero.ZeroEngine.Game
             Vector3 dir = ddir.normalized * stepOffsetSize;
             int total = Mathf.CeilToInt(ddir.magnitude / dir.magnitude) ; // 每stepOffsetSize个长度取一个坐标点
 
-            Vector3 result = v2;
+            Vector3 result = total > ignoreIdx ? v1 : v2;
             if(!IsWalkable(result))
             {
                 result = v1;
@@ -324,7 +324,7 @@ namespace Zero.ZeroEngine.Game
                 }
                 result = v;
             }
-            if (i == total)
+            if (i > total)
             {
                 Vector3 v = targetPos + ddir;
                 v = GetOnGroundPos(v);
