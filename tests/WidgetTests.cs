@@ -298,6 +298,14 @@ namespace Tests
             Assert.Equal(new Vector2(140f, 30f), guide.anchoredPosition);
             Assert.False(mask.IsRaycastLocationValid(new Vector2(740f, 410f), null));
             Assert.True(mask.IsRaycastLocationValid(new Vector2(700f, 360f), null));
+
+            // An arrow on the top edge (y 0 there): the hole's centre is half its height lower.
+            RectTransform top = Rect("top", canvas, new Vector2(0.5f, 1f), new Vector2(0.5f, 1f), new Vector2(100f, 50f));
+            top.pivot = new Vector2(0.5f, 1f);
+            top.anchoredPosition = new Vector2(150f, 0f);
+            mask.arrow = top;
+            PlayerLoop.RunFrame();
+            Assert.Equal(new Vector2(150f, 335f), mask.center);
         }
 
         [Fact]

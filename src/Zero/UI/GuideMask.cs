@@ -34,7 +34,7 @@ namespace Zero.UI{
 				// The arrow's world position is mapped into the canvas's local space so it shares
 				// a coordinate space with the mesh.
 				RectTransformUtility.ScreenPointToLocalPointInRectangle(this.canvas.transform as RectTransform, (Vector2)pos, this.canvas.GetComponent<Camera>(), out point);
-				if (arrow.anchoredPosition.x == 0 || arrow.anchoredPosition.x == 0) {
+				if (arrow.anchoredPosition.x == 0 || arrow.anchoredPosition.y == 0) {
 					point = this.offsetPos(point, arrow.anchorMin);
 				}
 				center = point;
