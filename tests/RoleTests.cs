@@ -21,7 +21,7 @@ namespace Tests
         // 7 x 5 cells of 1 unit centred on the origin; the cell at the origin is blocked.
         const string Map = "grid 7 5 1 0 0 0\n.......\n.......\n...#...\n.......\n.......\n";
 
-        const string Hero = "Hero\n  + Animator\n  Body\n    + MeshRenderer\n    + Transform\n      localScale: 0.8 1.8 0.8\n";
+        const string Hero = "Hero\n  + Animator\n  Body\n    + MeshRenderer\n    + Transform\n      localPosition: 0 0.9 0\n      localScale: 0.8 1.8 0.8\n";
 
         readonly string root;
         readonly string streaming = Application.streamingAssetsPath;
@@ -130,6 +130,14 @@ namespace Tests
             // Measured from the body: half its width, its height.
             Assert.Equal(0.4f, rr.Radius, 4);
             Assert.Equal(1.8f, rr.Height, 4);
+            // The head-top mount is the render's "height" marker, the body's height above the role
+            // (here in the air).
+            rr.Ctrl.Ground = false;
+            rr.Pos = new Vector3(0f, 2f, 0f);
+            PlayerLoop.RunFrame();
+            Transform top = (Transform)mgr.DoString("return role:getMount(30)")[0];
+            Assert.Equal("height", top.name);
+            Assert.Equal(3.8f, top.position.y, 4);
 
             mgr.DoString("role:playAnimDirect(Zero.Game.Role.RoleAnimState.citystand, 0, -1)");
             PlayerLoop.RunFrame();

@@ -72,8 +72,8 @@ namespace Zero.Game.Role
             }
         }
         /// <summary>
-        /// Top of the body renderer's world bounds once the model is loaded, otherwise the collider
-        /// height.
+        /// Height of the top of the body renderer's world bounds above Pos once the model is loaded,
+        /// otherwise the collider height.
         /// </summary>
         private float RealHeight
         {
@@ -81,8 +81,8 @@ namespace Zero.Game.Role
             {
                 if (_modelCtrl.Done)
                 {
-                    // bounds.max.y is a world-space Y, not a height above Pos.
-                    return _modelCtrl.Body.GetComponent<Renderer>().bounds.max.y;
+                    // bounds.max.y is a world-space Y; less Pos.y it is the height above Pos.
+                    return _modelCtrl.Body.GetComponent<Renderer>().bounds.max.y - Pos.y;
 
                 }
                 else
@@ -169,7 +169,7 @@ namespace Zero.Game.Role
                 case 10: t = getMount("breast"); break; /// 胸
                 case 11: t = getMount("back"); break; /// 后背
                 case 12: t = getMount("waist"); break; /// 腰部    
-                case 30: t = getMount("height"); break; /// 头顶   
+                case 30: t = _height; break; /// 头顶   
                 default: t = this.gameObject.transform; break;
             }
             return t;
