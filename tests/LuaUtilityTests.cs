@@ -78,7 +78,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ToolForLuaFindsComponentsByTheGamesTypeNamesActiveOrAll()
+        public void ToolForLuaFindsComponentsByTypeNamesActiveOrAllAndConvertsNumbers()
         {
             GameObject root = new GameObject("root");
             GameObject hidden = new GameObject("hidden");
@@ -91,10 +91,12 @@ namespace Tests
                 function Find(root)
                     local all = T.GetComponentsInChildren('Zero.UI.UButton', root, true)
                     local active = T.GetComponentsInChildren('Zero.UI.UButton', root, false)
-                    return #all, all[1], #active, T.ToGameObject(root) == root
+                    return #all, all[1], #active, T.ToGameObject(root) == root,
+                        #T.GetComponentsInParent('UnityEngine.Transform', all[1].gameObject, true),
+                        T.ToInt(5), T.ToByte(200), T.ToInt(import('Zero.Game.RenderType').TriggerRender)
                 end");
             object[] r = lua.CallLuaFunction("Find", root);
-            Assert.Equal(new object[] { 1.0, hidden.GetComponent<Zero.UI.UButton>(), 0.0, true }, r);
+            Assert.Equal(new object[] { 1.0, hidden.GetComponent<Zero.UI.UButton>(), 0.0, true, 2.0, 5.0, 200.0, 3.0 }, r);
         }
     }
 

@@ -11,8 +11,8 @@ namespace Zero.ZeroEngine.Lua
         }
 
         /// <summary>
-        /// These casts throw InvalidCastException when the object is not exactly the target type;
-        /// an unboxing cast does not convert between numeric types.
+        /// The cast throws InvalidCastException when the object is not a GameObject; the number
+        /// conversions below take any number (a Lua number is a double) or enum value.
         /// </summary>
         public static GameObject ToGameObject(object obj)
         {
@@ -21,7 +21,7 @@ namespace Zero.ZeroEngine.Lua
 
         public static int ToInt(object obj)
         {
-            return (int)obj;
+            return System.Convert.ToInt32(obj);
         }
 
         public static uint ToUInt(object obj)
@@ -32,19 +32,17 @@ namespace Zero.ZeroEngine.Lua
 
         public static byte ToByte(object obj)
         {
-            return (byte)obj;
+            return System.Convert.ToByte(obj);
         }
 
         public static Component[] GetComponentsInParent(string componentTypeName, GameObject go, bool includeInactive)
         {
-            // Type.GetType needs an assembly-qualified name for types outside the calling or core
-            // assembly; otherwise it returns null.
-            return go.GetComponentsInParent(Type.GetType(componentTypeName), includeInactive);
+            return go.GetComponentsInParent(Zero.UI.UGUITools.GetTypeByFirstpass(componentTypeName), includeInactive);
         }
 
         public static Component[] GetComponentsInChildren(string componentTypeName, GameObject go, bool includeInactive)
         {
-            return go.GetComponentsInChildren(Type.GetType(componentTypeName), includeInactive);
+            return go.GetComponentsInChildren(Zero.UI.UGUITools.GetTypeByFirstpass(componentTypeName), includeInactive);
         }
 
         ///<summary>
