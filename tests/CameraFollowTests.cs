@@ -91,9 +91,9 @@ namespace Tests
         }
 
         [Fact]
-        public void MoveSlowStepsTheViewOnDelayToolAndCallsBackOnceHalfASecondAfter()
+        public void MoveSlowStepsTheWholeChangeOnDelayToolAndCallsBackOnceHalfASecondAfter()
         {
-            Lua("done = 0 cam.onSlowComplete = function() done = done + 1 end cam:MoveSlow(10, 20, 0, 5, 1, 0.25)");
+            Lua("done = 0 cam.onSlowComplete = function() done = done + 1 end cam:MoveSlow(10, 20, 0, 5, 1, 0.3)");
             PlayerLoop.RunFrame();
             Assert.Equal(new object[] { 92.5, 305.0, 36.25 }, Lua("return cam.angle, cam.distance, cam.FOV"));
             Wait(1f);

@@ -304,9 +304,8 @@ namespace Game.Manager
         public void MoveSlow(float to_angle, float to_distance, float to_horangle, float to_fov, float time, float timef)
         {
             // Steps are spaced timef apart and each adds a 1/times share of the deltas, which are
-            // relative amounts. Any fraction of times is dropped by the int loop, so the total
-            // falls a little short.
-            float times = time / timef;//次数
+            // relative amounts; times is rounded up to whole steps, so the shares add up to the total.
+            float times = Mathf.CeilToInt(time / timef);//次数
 
             float del_angle = to_angle / times;
             float del_distance = to_distance / times;
