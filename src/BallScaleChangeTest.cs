@@ -20,9 +20,6 @@ public class BallScaleChangeTest : MonoBehaviour
 			b = this.gameObject.AddComponent<BallScaleChangeTest2>();
 		}
 		b.player = player;
-		if(null != player){
-			_originScale = player.scale;
-		}
 	}
 
 	/// <summary>
@@ -32,6 +29,7 @@ public class BallScaleChangeTest : MonoBehaviour
 	{
 		if(null != player){
 			player.Move(Vector3.left, 1);
+			_originScale = player.scale;
 			player.UpdateScale(scale);
 		}
 	}

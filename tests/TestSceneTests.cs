@@ -45,6 +45,7 @@ namespace Tests
             Player mover = SceneBall(-5f), scaler = SceneBall(5f);
             Attach<BallCtrlTest>("ctrl", c => c.camFollowTarget = mover.transform);
             Attach<BallMoveTest>("move", c => { c.player = mover; c.dirList = new[] { Vector3.forward }; c.total = 30; });
+            scaler.UpdateScale(1f); // as the game's Lua scales a ball that comes in
             BallScaleChangeTest scale = Attach<BallScaleChangeTest>("scale", c => { c.player = scaler; c.scale = 3f; });
             Wait(1.5f);
             Assert.Same(mover.transform, Camera.main.GetComponent<SmoothFollowManager>().target);
@@ -56,6 +57,7 @@ namespace Tests
             scale.enabled = false;
             Wait(0.5f);
             Assert.True(scaler.transform.position.x > left + 1f);
+            Assert.Equal(1f, scaler.arrowLayer.localScale.x);
 
             FoodZoneTest foods = Attach<FoodZoneTest>("foods", c => { c.mapGO = map; c.foodIDBegin = 1; c.foodIDEnd = 10; });
             Assert.True(FoodMgr.Instance.GetFood(10).activeSelf);
