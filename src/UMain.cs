@@ -233,15 +233,14 @@ public partial class UMain : MonoBehaviour
             yield return StartCoroutine(GameUpdater.instance.DownloadPkgAndUpdate(pkgEntry.filePath, delegate (string pkgFilePath)
             {
                 pkgDownloadedSize += pkgEntry.byteSize;
-                // pkgDownloadedSize and pkgTotalSize are ints, so the division by 1024 truncates
-                // before Floor and Ceil run. Ceil never rounds a partial kilobyte up.
-                string tip = string.Format("正在更新，请稍候\n下载并处理更新包：{0}/{1}KB", Mathf.Floor(pkgDownloadedSize / 1024), Mathf.Ceil(pkgTotalSize / 1024));
+                // The total is divided by 1024f so that Ceil rounds a partial kilobyte up.
+                string tip = string.Format("正在更新，请稍候\n下载并处理更新包：{0}/{1}KB", Mathf.Floor(pkgDownloadedSize / 1024), Mathf.Ceil(pkgTotalSize / 1024f));
                 FirstLoadView.instance.SetTip(tip);
                 pkgUpdatedProg = curPkgProg + (float)pkgEntry.byteSize / pkgTotalSize;
                 onUpdateProgress();
             }, null, delegate (float totalProg, float downloadProg)
             {
-                string tip = string.Format("正在更新，请稍候\n下载并处理更新包：{0}/{1}KB", Mathf.Floor((pkgDownloadedSize + (pkgEntry.byteSize * downloadProg)) / 1024), Mathf.Ceil(pkgTotalSize / 1024));
+                string tip = string.Format("正在更新，请稍候\n下载并处理更新包：{0}/{1}KB", Mathf.Floor((pkgDownloadedSize + (pkgEntry.byteSize * downloadProg)) / 1024), Mathf.Ceil(pkgTotalSize / 1024f));
                 FirstLoadView.instance.SetTip(tip);
                 // totalProg scales only this package's share. Example: a 200-byte package of a
                 // 1000-byte total at totalProg 0.5 adds 0.1 to the base.
@@ -275,7 +274,7 @@ public partial class UMain : MonoBehaviour
                 // If the declared total is zero, this division gives NaN or infinity.
                 singleFilesUpdatedProg = (float)updatedByteSize / updateTotalByteSize;
                 onUpdateProgress();
-                string tip = string.Format("正在更新，请稍候\n文件数：{0}/{1}，大小：{2}/{3}KB ({4:F2}%)", i + 1, filePathList.Count, Mathf.Floor(updatedByteSize / 1024), Mathf.Ceil(updateTotalByteSize / 1024), updatedByteSize * 100 / updateTotalByteSize);
+                string tip = string.Format("正在更新，请稍候\n文件数：{0}/{1}，大小：{2}/{3}KB ({4:F2}%)", i + 1, filePathList.Count, Mathf.Floor(updatedByteSize / 1024), Mathf.Ceil(updateTotalByteSize / 1024f), updatedByteSize * 100 / updateTotalByteSize);
                 FirstLoadView.instance.SetTip(tip);
             };
 
@@ -284,7 +283,7 @@ public partial class UMain : MonoBehaviour
                 float tempSize = updatedByteSize + fileByteSize * curFileProgress;
                 singleFilesUpdatedProg = tempSize / updateTotalByteSize;
                 onUpdateProgress();
-                string tip = string.Format("正在更新，请稍候\n文件数：{0}/{1}，大小：{2}/{3}KB ({4:F2}%)", i, filePathList.Count, Mathf.Floor(tempSize / 1024), Mathf.Ceil(updateTotalByteSize / 1024), tempSize * 100 / updateTotalByteSize);
+                string tip = string.Format("正在更新，请稍候\n文件数：{0}/{1}，大小：{2}/{3}KB ({4:F2}%)", i, filePathList.Count, Mathf.Floor(tempSize / 1024), Mathf.Ceil(updateTotalByteSize / 1024f), tempSize * 100 / updateTotalByteSize);
                 FirstLoadView.instance.SetTip(tip);
             };
 

@@ -200,7 +200,12 @@ namespace Tests
             Global.isCheckUpdate = true;
             string pkg = Served("updatePackage_1_1.zip"), atlas = Served("XG/UI/Atlas/common.assetbundle");
             UnityPlayer.Player.BuildFirstScene();
-            Assert.True(PlayerLoop.RunUntil(AppInited, 20f));
+            var tipLabel = typeof(Zero.UI.FirstLoadView).GetField("tipLabel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var tips = new HashSet<string>();
+            Assert.True(PlayerLoop.RunUntil(() => { tips.Add(((UnityEngine.UI.Text)tipLabel.GetValue(Zero.UI.FirstLoadView.instance))?.text ?? ""); return AppInited(); }, 20f));
+            // The sizes in kilobytes, the total rounded up.
+            long size = new FileInfo(atlas).Length;
+            Assert.Contains(tips, t => t.EndsWith(string.Format("{0}/{1}KB (100.00%)", size / 1024, (size + 1023) / 1024)));
             Assert.Equal(new[] { "/update/GameVersion.assetbundle", "/update/updatePackage_1_1.zip?v=" + Md5(pkg),
                 "/update/XG/UI/Atlas/common.assetbundle?v=" + Md5(atlas) }, UpdateRequests());
 
