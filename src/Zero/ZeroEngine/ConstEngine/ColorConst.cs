@@ -16,12 +16,11 @@ namespace Zero.ZeroEngine.ConstEngine
 
         private static Dictionary<string, string> faceKeyValue;
 		/// <summary>
-		/// The colour string is used as the format string, so it needs a {0} placeholder. The
-		/// colour constants above contain none, so passing one gives back the colour unchanged.
+		/// Wraps the text in a rich-text colour tag, e.g. RED gives <color='#FF0000'>text</color>.
 		/// </summary>
 		public static string FormateColor(string _srcStr, string _colorStr)
 		{
-			return string.Format(_colorStr, _srcStr);
+			return COLOR_START_PRE + _colorStr + COLOR_START_END + _srcStr + COLOR_END;
 		}
         // 转义符-颜色字符串
         public static Dictionary<string, string> FaceKeyValue
