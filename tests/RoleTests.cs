@@ -21,7 +21,7 @@ namespace Tests
         // 7 x 5 cells of 1 unit centred on the origin; the cell at the origin is blocked.
         const string Map = "grid 7 5 1 0 0 0\n.......\n.......\n...#...\n.......\n.......\n";
 
-        const string Hero = "Hero\n  + Animator\n  Body\n    + MeshRenderer\n    + Transform\n      localScale: 0.8 1.8 0.8\n";
+        const string Hero = "Hero\n  + Animator\n  Body\n    + MeshRenderer\n    + Transform\n      localScale: 0.8 1.8 0.8\n  Rhand\n    + Transform\n      localPosition: 2.5 0 0\n";
 
         readonly string root;
         readonly string streaming = Application.streamingAssetsPath;
@@ -187,6 +187,18 @@ namespace Tests
             PlayerLoop.RunFrame();
             Assert.Equal((int)RoleAnimState.stand, anim.GetInteger("trigger"));
             Assert.True(rr.CanPlayHit);
+        }
+
+        [Fact]
+        public void RendersFaceBackHalfTurnedAtTheirOwnSize()
+        {
+            ModelRender mr = (ModelRender)RenderShelter.Instance.AddRender(RenderType.ModelRender, 8, new RenderData { ModelPath = "Role/Hero" });
+            RoleRender rr = LoadedRole(7, ACType.City);
+            Assert.True(PlayerLoop.RunUntil(() => mr._isLoad, 2f));
+            // The root's half turn about y (set as (0, 180, 0, 0)) puts the right hand on the left, unscaled.
+            AssertNear(new Vector3(-2.5f, 0f, 0f), rr.getMount(4).position);
+            Assert.Equal(0.4f, mr.Radius, 4);
+            Assert.Equal(1.8f, mr.Height, 4);
         }
 
         [Fact]

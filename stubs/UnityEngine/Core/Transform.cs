@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Transform: parent and children, local and world position, rotation and scale.
+// Stand-in for Unity's UnityEngine.Transform: parent and children, local and world position, rotation (normalised when set, as Unity does) and scale.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -26,7 +26,7 @@ namespace UnityEngine
         }
 
         public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
-        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
+        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = Quaternion.Normalize(value); } }
         public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
         public Vector3 localEulerAngles
         {
@@ -42,7 +42,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
-            set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+            set { m_LocalRotation = Quaternion.Normalize(m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value); }
         }
         public Vector3 eulerAngles
         {
