@@ -9,11 +9,12 @@ namespace Tests
     public abstract class StartedGameTest : SceneTest, IDisposable
     {
         protected readonly string persistent = Path.Combine(Path.GetTempPath(), "jobsa-" + Guid.NewGuid().ToString("N"));
-        readonly string savedData = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath, savedLogin = AppConst.LoginUrl;
+        readonly string savedData = Application.streamingAssetsPath, savedDataPath = Application.dataPath, savedPersistent = Application.persistentDataPath, savedLogin = AppConst.LoginUrl;
 
         protected StartedGameTest()
         {
             Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.dataPath = Path.GetDirectoryName(Application.streamingAssetsPath);
             Application.persistentDataPath = persistent;
             Directory.CreateDirectory(persistent);
             // No servers here: no update check, and the sign-in's server list is a file that isn't there.
@@ -32,6 +33,7 @@ namespace Tests
             Global.isCheckUpdate = true;
             AppConst.LoginUrl = savedLogin;
             Application.streamingAssetsPath = savedData;
+            Application.dataPath = savedDataPath;
             Application.persistentDataPath = savedPersistent;
             if (Directory.Exists(persistent)) Directory.Delete(persistent, true);
         }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Game.Manager;
 using MELRAVO.Game.Map;
 using MELRAVO.Game.Role.Player;
@@ -94,34 +93,15 @@ namespace Tests
             Assert.Null(canvas.Find("JoyStickLayer"));
         }
     }
-    /// Job 24: TestRM's character walks by its joystick's keys or to a clicked point of the ground
-    /// (Zero.PaoDitu.LogicCtrl), on the ground's surface, easing its animator's speed.
-    public class TestRMTests : SceneTest, IDisposable
+    /// Job 24: TestRM, in the started game over the shipped Resources, walks its character by its
+    /// joystick's keys or to a clicked point of the ground (Zero.PaoDitu.LogicCtrl), on the ground's
+    /// surface, easing its animator's speed.
+    public class TestRMTests : StartedGameTest
     {
-        readonly string data = Application.dataPath;
-        readonly string root = Path.Combine(Path.GetTempPath(), "jobsb-rm-" + Guid.NewGuid().ToString("N"));
-
-        public TestRMTests()
-        {
-            Application.dataPath = root;
-            Directory.CreateDirectory(Path.Combine(root, "Resources/Prefabs"));
-            File.WriteAllText(Path.Combine(root, "Resources/Prefabs/URoot.prefab"), "URoot\n  Canvas\n    + Canvas\n");
-            string stick = Path.Combine(root, "Resources/Zero/UI/Module/JoyStick");
-            Directory.CreateDirectory(stick);
-            File.WriteAllText(Path.Combine(stick, "JoyStick.prefab"), "JoyStick\n  bg\n    + CanvasRenderer\n    + Image\n  thumb\n    + Image\n");
-        }
-
-        public void Dispose()
-        {
-            PlayerLoop.Reset();
-            Application.dataPath = data;
-            Directory.Delete(root, true);
-        }
-
         [Fact]
         public void TheCharacterWalksByKeysOrToAClickedPointOnTheGroundEasingItsSpeed()
         {
-            new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+            StartGame();
             GameObject ground = GameObject.CreatePrimitive(PrimitiveType.Cube);
             ground.layer = LayerMask.NameToLayer("Ground1");
             ground.transform.position = new Vector3(0f, 0.5f, 0f);

@@ -48,6 +48,8 @@ namespace UnityPlayer
                 }
             }
             Application.streamingAssetsPath = data;
+            // As in Unity's player, the data folder holds the streaming assets (and Resources).
+            Application.dataPath = Path.GetFullPath(Path.Combine(data, ".."));
             Application.persistentDataPath = persistent;
             Directory.CreateDirectory(persistent);
             Console.WriteLine("player: data {0}, persistent {1}, {2} s", data, persistent, seconds);
