@@ -133,34 +133,17 @@ namespace Tests
             }
         }
 
-        /// A PNG header: enough for the image's size.
-        static byte[] Png(int w, int h)
-        {
-            byte[] b = new byte[24];
-            new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }.CopyTo(b, 0);
-            b[19] = (byte)w;
-            b[23] = (byte)h;
-            return b;
-        }
-
         [Fact]
-        public void ScriptMessageFaceTurnsItsFramesAndItsLinkCallsTheScriptBack()
+        public void ScriptMessageFaceTurnsItsFramesItsChannelShowsItsIconAndItsLinkCallsTheScriptBack()
         {
-            string root = Path.Combine(Path.GetTempPath(), "WidgetTests" + Guid.NewGuid().ToString("N"));
+            // The shipped atlases (blank placeholders).
             string saved = Application.streamingAssetsPath;
-            string atlas = Path.Combine(root, "WidgetTest/Icon_FaceIcon.assetbundle");
-            Directory.CreateDirectory(atlas);
-            File.WriteAllBytes(Path.Combine(atlas, "0010001.png"), Png(24, 24));
-            File.WriteAllBytes(Path.Combine(atlas, "0010002.png"), Png(24, 24));
-            File.WriteAllText(Path.Combine(atlas, "Icon_FaceIcon_mat.mat"), "");
-            File.WriteAllText(Path.Combine(atlas, "Icon_FaceIcon.prefab"),
-                "Icon_FaceIcon\n  + Plugins.Components.AssetList\n    list: [$0010001:Sprite, $0010002:Sprite, $Icon_FaceIcon_mat]\n");
-            Application.streamingAssetsPath = root;
+            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
             try
             {
                 new GameObject("pump").AddComponent<ResCacheTests.ResPump>();
                 bool loaded = false;
-                USpriteMgr.Instance.Init(new string[0], new[] { "WidgetTest/Icon_FaceIcon" }, (ok, p) => loaded = ok);
+                USpriteMgr.Instance.Init(new string[0], new[] { "Zero/UI/Atlas/Global_Common", "Zero/UI/Atlas/Icon_FaceIcon" }, (ok, p) => loaded = ok);
                 Assert.True(PlayerLoop.RunUntil(() => loaded, 2f));
 
                 GameObject chat = new GameObject("chat", typeof(RectTransform), typeof(Text), typeof(LayoutElement));
@@ -171,7 +154,7 @@ namespace Tests
                     local chat = import('GameObject').Find('chat'):AddComponent(B.GetClassType())
                     chat:Init()
                     chat:AddLinkCallback(function(data, go) Linked = data.shop .. ' ' .. go.name end)
-                    chat:setMsg('hello #001 see <a>the shop</a>', {{shop = 'north'}})
+                    chat:setMsg('hello #001 #901 see <a>the shop</a>', {{shop = 'north'}})
                     chat:setLayoutElement()
                     return chat.preferredWidth, chat.preferredHeight");
                 LayoutElement layout = chat.GetComponent<LayoutElement>();
@@ -179,7 +162,11 @@ namespace Tests
                 Assert.True(layout.preferredWidth > 0f && layout.preferredHeight > 0f);
                 Image face = chat.transform.Find("img001").GetComponent<Image>();
                 Assert.Equal("Icon_FaceIcon_mat", face.material.name);
-                Assert.DoesNotContain("#001", chat.GetComponent<Text>().text);
+                // The channel code shows the common atlas's icon; neither code stays as text.
+                Image channel = chat.transform.Find("img901").GetComponent<Image>();
+                Assert.Equal("pinDao1", channel.sprite.name);
+                Assert.Equal("Global_Common_mat", channel.material.name);
+                Assert.DoesNotContain("01", chat.GetComponent<Text>().text);
                 Assert.Contains("[the shop]", chat.GetComponent<Text>().text);
                 chat.transform.Find("link_0").GetComponent<UEventListener>().OnPointerClick(Pointer());
                 Assert.Equal("north link_0", mgr.lua["Linked"]);
@@ -217,7 +204,6 @@ namespace Tests
             {
                 USpriteMgr.Instance.Destroy();
                 Application.streamingAssetsPath = saved;
-                Directory.Delete(root, true);
             }
         }
     }
