@@ -16,7 +16,7 @@ namespace Tests
         public void PooledBallPointsIntoItsOwnCopy()
         {
             string saved = Application.streamingAssetsPath;
-            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.streamingAssetsPath = ShippedAssets;
             try
             {
                 new GameObject("pump").AddComponent<ResCacheTests.ResPump>();

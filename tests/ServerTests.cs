@@ -31,7 +31,7 @@ namespace Tests
 
         public ServerTests()
         {
-            Application.streamingAssetsPath = Path.Combine(Repo, "stubs/StreamingAssets");
+            Application.streamingAssetsPath = ShippedAssets;
             Application.persistentDataPath = Path.Combine(work, "persistent");
             Application.logMessageReceived += OnLog;
             Python(Path.Combine(Repo, "stubs/WebServer/make_web.py"), Path.Combine(work, "web")).WaitForExit();

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +11,9 @@ namespace Tests
     /// Each test starts on an empty scene and a fresh clock.
     public abstract class SceneTest
     {
+        /// The shipped streaming assets, stubs/StreamingAssets.
+        protected static readonly string ShippedAssets = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+
         protected SceneTest()
         {
             PlayerLoop.Reset();

@@ -48,7 +48,7 @@ namespace Tests
         {
             string saved = Application.streamingAssetsPath, savedPersistent = Application.persistentDataPath;
             string persistent = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
-            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.streamingAssetsPath = ShippedAssets;
             Application.persistentDataPath = persistent;
             Application.logMessageReceived += OnLog;
             // No update server here (the servers are another test's): the version check is off.

@@ -13,7 +13,7 @@ namespace Tests
 
         protected StartedGameTest()
         {
-            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.streamingAssetsPath = ShippedAssets;
             Application.dataPath = Path.GetDirectoryName(Application.streamingAssetsPath);
             Application.persistentDataPath = persistent;
             Directory.CreateDirectory(persistent);

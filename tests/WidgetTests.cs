@@ -138,7 +138,7 @@ namespace Tests
         {
             // The shipped atlases (blank placeholders).
             string saved = Application.streamingAssetsPath;
-            Application.streamingAssetsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StreamingAssets"));
+            Application.streamingAssetsPath = ShippedAssets;
             try
             {
                 new GameObject("pump").AddComponent<ResCacheTests.ResPump>();
