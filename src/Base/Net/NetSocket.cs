@@ -74,7 +74,7 @@ namespace Base.Net
 				_tcpClient.ReceiveTimeout = RECV_TIMEOUT; 
 				_tcpClient.Client.ReceiveBufferSize = MAX_RECEIVE_SIZE;
 				
-				var asyncConnectResult = _tcpClient.BeginConnect (ip, port, connectCallBack, this);
+				var asyncConnectResult = _tcpClient.BeginConnect (ip, port, connectCallBack, _tcpClient);
 				// 倒计时10s开始连接 
 				Thread threadConnect = new Thread (cancelConnect);
 				threadConnect.Start (asyncConnectResult);
@@ -285,7 +285,10 @@ namespace Base.Net
 		private void connectCallBack (IAsyncResult asyncresult)
 		{
 		
-			NetSocket client = asyncresult.AsyncState as NetSocket;
+			if (!ReferenceEquals (asyncresult.AsyncState, _tcpClient)) {
+				return;
+			}
+			NetSocket client = this;
 			try {
 				if (client._tcpClient.Client != null && client._tcpClient.Client.Connected) {
 					
