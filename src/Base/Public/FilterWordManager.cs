@@ -25,8 +25,8 @@ namespace Base.Public
 
         public static void LoadWorld()
         {
-			// LoadComplete is fired only by the chat callback, so it can run before the name or
-			// white-name lists have arrived.
+			// LoadComplete is fired once both the chat and name lists have arrived, so it can run
+			// before the white-name list has arrived.
 			ResManager.Instance.SimLoadAB(URL2,LoadNameFilterComplete);
 			ResManager.Instance.SimLoadAB (URL, LoadChatFilterComplete);
 			ResManager.Instance.SimLoadAB(URL3, LoadWhiteNameFilterComplete);
@@ -40,7 +40,7 @@ namespace Base.Public
             // keeps the extracted string usable.
             chatFilterString = bundle.GetMainAsset().ToString().Split('、');
             bundle.Unload(false);
-            if (LoadComplete != null)
+            if (LoadComplete != null && nameFilterString != null)
             {
                 LoadComplete();
                 // Cleared after firing, so each subscriber runs once per load.
@@ -54,6 +54,11 @@ namespace Base.Public
             AssetBundle bundle = asset as AssetBundle;
             nameFilterString = bundle.GetMainAsset().ToString().Split('、');
             bundle.Unload(false);
+            if (LoadComplete != null && chatFilterString != null)
+            {
+                LoadComplete();
+                LoadComplete = null;
+            }
         }
         private static void LoadWhiteNameFilterComplete(UnityEngine.Object asset)
         {
