@@ -155,7 +155,8 @@ namespace Base.Public
                 }
                 return key;
             }
-            return fixParam(key, strChildList);
+            string word = GetWord(key);
+            return fixParam(word ?? key, strChildList);
         }
 
         /**
