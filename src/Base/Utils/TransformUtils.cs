@@ -31,8 +31,8 @@ namespace Base.Utils
         /// </summary>
         public static Vector3 rotateByAngle(float angle, Vector3 source, Vector3 axis)
         {
-            // A 180 angle always flips about Y as above, whatever axis is passed.
-            if (180 == angle)
+            // A 180 angle about Y flips x and z as above; other axes use the general rotation.
+            if (180 == angle && Vector3.up == axis)
             {
                 return new Vector3(-source.x, source.y, -source.z);
             }
