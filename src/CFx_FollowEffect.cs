@@ -27,8 +27,16 @@ public class CFx_FollowEffect : MonoBehaviour {
 		while( true )
 		{
 			yield return new WaitForSeconds( 0.5f );
-			// Destroys on the first pass, half a second after Bang, so the loop never runs twice.
-			GameObject.Destroy( gameObject );
+			// Checks every half second and removes or deactivates the object once its particles have finished.
+			ParticleSystem ps = GetComponent<ParticleSystem>();
+			if( ps == null || !ps.IsAlive( true ) )
+			{
+				if( OnlyDeactivate )
+					gameObject.SetActive( false );
+				else
+					GameObject.Destroy( gameObject );
+				break;
+			}
 		}
 	}
 }
