@@ -205,5 +205,23 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(target, "ok.txt")));
             Assert.False(File.Exists(Path.Combine(m_Root, "escaped.txt")));
         }
+
+        [Fact]
+        public void ExtractAllExFailsOnADamagedEntry()
+        {
+            MemoryStream ms = new MemoryStream();
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("a.txt", "content of a.txt");
+                zip.Save(ms);
+            }
+            byte[] bytes = ms.ToArray();
+            // The entry's data follows its 30-byte header, its name and its extra field.
+            bytes[30 + bytes[26] + bytes[28] + (bytes[29] << 8)] ^= 0xFF;
+            using (ZipFile damaged = ZipFile.Read(new MemoryStream(bytes)))
+            {
+                Assert.ThrowsAny<Exception>(() => damaged.ExtractAllEx(Path.Combine(m_Root, "res")));
+            }
+        }
     }
 }

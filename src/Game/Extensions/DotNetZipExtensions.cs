@@ -68,6 +68,7 @@ namespace Game.Extensions
             catch (Exception e)
             {
                 Logger.Error(string.Format("解压zip出现异常，message: {0}", e.Message));
+                throw;
             }
         }
 
