@@ -12,6 +12,7 @@ namespace Game.Manager
         /// that first object's hero.
         /// </summary>
         static GameObject cameraShadow;
+        static RenderTexture shadowTexture;
         /// <summary>
         /// Assigned only by the instance that builds the rig, so later instances keep a null
         /// texture.
@@ -35,9 +36,14 @@ namespace Game.Manager
                 // shadow texture.
                 cameraShadow_.cullingMask = 1 << LayerMask.NameToLayer(LayerType.LAYER_MAINROLE);
 
-                // A temporary texture that is never released here, so it lives for as long as the
-                // camera uses it.
+                // A temporary texture that is released only when the rig is rebuilt, so it lives for
+                // as long as the camera uses it.
+                if (shadowTexture != null)
+                {
+                    RenderTexture.ReleaseTemporary(shadowTexture);
+                }
                 cameraTexture = RenderTexture.GetTemporary(512, 512, 24, RenderTextureFormat.ARGB32);
+                shadowTexture = cameraTexture;
 
                 cameraShadow.transform.rotation = Quaternion.Euler(new Vector3(50f, 10f, -3.3f));
                 cameraShadow_.targetTexture = cameraTexture;
