@@ -31,9 +31,9 @@ namespace Tests
             Assert.Equal("town_A", normal.clip.name);
             Assert.True(normal.loop);
             PlayerLoop.RunUntil(() => false, 2.5f);
-            Assert.InRange(normal.volume, 1f, 99f);
+            Assert.InRange(normal.volume, 0.01f, 0.99f);
             PlayerLoop.RunUntil(() => false, 3f);
-            Assert.Equal(100f, normal.volume);
+            Assert.Equal(1f, normal.volume);
 
             // Battle music starts where the scene music is and takes over in three seconds.
             float at = normal.time;
@@ -43,7 +43,7 @@ namespace Tests
             Assert.Equal("town_B", battle.clip.name);
             Assert.True(battle.time >= at);
             PlayerLoop.RunUntil(() => false, 3.2f);
-            Assert.Equal(100f, battle.volume);
+            Assert.Equal(1f, battle.volume);
             Assert.Equal(0f, normal.volume);
             Assert.False(normal.isPlaying);
 
@@ -78,7 +78,8 @@ namespace Tests
             Assert.Equal("sound_fx0", ((GameObject)r[0]).name);
             Assert.Null(r[1]);
             Assert.Null(r[2]);
-            Assert.Same(r[0], r[3]);
+            // The first channel is still loading its clip, so the next sound takes another.
+            Assert.Equal("sound_fx1", ((GameObject)r[3]).name);
             Assert.Equal(true, r[4]);
             Assert.Equal(false, r[5]);
             Assert.Null(r[6]);

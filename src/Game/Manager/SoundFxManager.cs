@@ -57,12 +57,12 @@ namespace Game.Manager
 		}
 		/// <summary>
 		/// A single value drives both tracks in opposite directions: at 0.25 the normal track gets
-		/// 25 and the battle track gets 75, after the 100 scale.
+		/// 0.25 and the battle track gets 0.75.
 		/// </summary>
 		private void volumeSetter (float volume)
 		{
 			_scene_volume = volume;
-			float scale = 100.0f;
+			float scale = 1.0f;
 			if (_normalBG != null)
 				_normalBG.volume = _scene_volume * scale;
 			
@@ -359,7 +359,7 @@ namespace Game.Manager
 					}
 				} else {
 					tmpSource.volume = scale;
-					if ((type != SoundFxManager.AUDIO_CHANNEL_MUSIC) && !_normalBG.isPlaying)
+					if ((type != SoundFxManager.AUDIO_CHANNEL_MUSIC) && !tmpSource.isPlaying)
 						tmpSource.Play ();
 				}
 			}
@@ -393,6 +393,7 @@ namespace Game.Manager
 			// The fade runs here because a music channel may only start playing after an
 			// asynchronous load.
 			ResManager.LoadFinished loadedDel = delegate(LoadResult result ) {
+				_loadingChannels.Remove (ch);
 				if (result.item != null) {
 					if (ch == null) {
 						Logger.Warning ("No more sound channel!");
@@ -422,6 +423,7 @@ namespace Game.Manager
 				//get assets
 				GameObject.DontDestroyOnLoad (ch);			
 				string assetPath = string.Format ("XG/Sound/{0}/{1}", path, clipName);
+				_loadingChannels.Add (ch);
 				ResManager.Instance.LoadRes (assetPath, loadedDel);
 			}
 
@@ -430,6 +432,7 @@ namespace Game.Manager
 		
 		private List<AudioSource> _soundFxList = new List<AudioSource> ();
 		private List<AudioSource> _musicList = new List<AudioSource> ();
+		private HashSet<AudioSource> _loadingChannels = new HashSet<AudioSource> ();
 		
 		/// <summary>
 		/// Reuses an inactive channel first, then, for effects only, one that has stopped playing.
@@ -458,7 +461,7 @@ namespace Game.Manager
 				} else if (!(au.gameObject.activeInHierarchy)) {
 					ch = au;//there is a not actived one
 					break;
-				} else if (channelType != AUDIO_CHANNEL_MUSIC && !au.isPlaying) {
+				} else if (channelType != AUDIO_CHANNEL_MUSIC && !au.isPlaying && !_loadingChannels.Contains (au)) {
 					ch = au;//there is a not actived one
 					break;
 				}
