@@ -104,8 +104,11 @@ namespace Game.UpdateSys
             string currLocalPkgPrefix = string.Format("updatePackage_{0}", this._localMajorVer.version);
             foreach (KeyValuePair<string, GameUpdatePkgVerEntry> pair in this._serverPkgVerDict)
             {
-                // IndexOf is a substring match, so the prefix may appear anywhere in the key.
-                if (pair.Key.IndexOf(currLocalPkgPrefix) < 0)
+                // IndexOf is a substring match, so the prefix may appear anywhere in the key; a digit
+                // right after it belongs to another major version ("updatePackage_30").
+                int prefixIndex = pair.Key.IndexOf(currLocalPkgPrefix);
+                int prefixEnd = prefixIndex + currLocalPkgPrefix.Length;
+                if (prefixIndex < 0 || (prefixEnd < pair.Key.Length && char.IsDigit(pair.Key[prefixEnd])))
                 {
                     continue;
                 }
@@ -217,7 +220,7 @@ namespace Game.UpdateSys
                 return true;
             }
             GameVersionEntry serverEntry = this.GetServerVersionEntry(filePath);
-            return serverEntry.IsTheSameVersion(fileVersion);
+            return serverEntry == null || serverEntry.IsTheSameVersion(fileVersion);
         }
         //计算所有需要更新的游戏资源
         public void CollectNeedToUpdateGameReses(out List<GameResVerEntry> list, out int byteSizeTotal)
