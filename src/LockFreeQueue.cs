@@ -22,7 +22,7 @@ public class LockFreeQueue<T> {
     }
 
     public bool IsEmpty() {
-        return head == tail;
+        return head == Volatile.Read(ref tail);
     }
 
     public void Clear() {
@@ -30,7 +30,7 @@ public class LockFreeQueue<T> {
     }
 
     private bool IsFull() {
-        return (tail - head) >= capacity;
+        return (tail - Volatile.Read(ref head)) >= capacity;
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ public class LockFreeQueue<T> {
         // 64 writes slot 6.
         int index = tail % capacity;
         items[index] = item;
-        tail++;
+        Volatile.Write(ref tail, tail + 1);
     }
 
     public T Dequeue() {
@@ -56,7 +56,7 @@ public class LockFreeQueue<T> {
 
         int index = head % capacity;
         T item = items[index];
-        head++;
+        Volatile.Write(ref head, head + 1);
 
         return item;
     }
