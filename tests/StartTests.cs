@@ -35,11 +35,12 @@ namespace Tests
             return view == null ? null : view.transform.Find("SldLoading").GetComponent<Slider>();
         }
 
-        /// How many objects a pool hands out before it has to make one (then it returns null).
+        /// How many prewarmed objects (under the pool's root) a pool hands out before it makes one at the scene's root.
         static int Pooled(Func<GameObject> take)
         {
             int n = 0;
-            while (take() != null) n++;
+            GameObject taken;
+            while ((taken = take()) != null && taken.transform.parent != null) n++;
             return n;
         }
 

@@ -70,11 +70,10 @@ namespace MELRAVO.Game.Prop
             GameObject.DontDestroyOnLoad(_preInitBubblesRoot);
             _preInitBubblesRoot.SetParent(GameObject.Find("preInitObjectRoot").transform, false);
             m_bubbleObjectsStack = new Stack();
-            // A new bubble is a clone of the hidden template. Setup happens only inside OnLoaded,
-            // because assigning the parameter does not change the caller's variable.
+            // A new bubble is a clone of the hidden template, created by AddBubble. Setup happens
+            // only inside OnLoaded.
             m_InitAction = delegate (GameObject gameObject)
             {
-                gameObject = GameObject.Instantiate(GetBubbleGOTemplate());
                 if (OnLoaded != null)
                     OnLoaded(gameObject);
             };
@@ -100,8 +99,8 @@ namespace MELRAVO.Game.Prop
         }
 
         /// <summary>
-        /// The object is handed over through OnLoaded. On an empty stack the newly created clone
-        /// does not come back through the return value.
+        /// The object is handed over through OnLoaded. On an empty stack a newly created clone
+        /// is set up and returned.
         /// </summary>
         public GameObject AddBubble()
         {
@@ -124,6 +123,7 @@ namespace MELRAVO.Game.Prop
                 if (m_InitAction != null)
                 {
                     //加载对象action
+                    obj = GameObject.Instantiate(GetBubbleGOTemplate());
                     m_InitAction(obj);
                 }
                 return obj;
