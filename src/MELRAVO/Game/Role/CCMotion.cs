@@ -93,6 +93,7 @@ namespace MELRAVO.Game.Role
         {
             if (moveOnlyGrounded && !_cc.isGrounded) return;
 
+            CancelBrake();
             // A _beginBrakeTime of 0 means no brake is scheduled; CheckMoveDuration ignores 0.
             if (_MoveDuration_Forever == duration)
             {
@@ -214,7 +215,7 @@ namespace MELRAVO.Game.Role
 
             if (Vector3.zero != _rotMotionAxis)
             {
-                rotateTarget.transform.Rotate(_rotMotionAxis, rotMoveRatio * _curSpeed * deltaTime, Space.Self);
+                rotateTarget.transform.Rotate(_rotMotionAxis, rotMoveRatio * _curSpeed * deltaTime, Space.World);
             }
         }
 
@@ -225,9 +226,9 @@ namespace MELRAVO.Game.Role
             if (forwardTarget.transform.forward != _localDir)
             {
                 // Turn rate is proportional to the remaining signed angle about world up, so the
-                // turn slows as it nears the target.
+                // turn slows as it nears the target; a frame turns at most the whole angle.
                 float angle = SignedAngle(forwardTarget.transform.forward, _localDir, Vector3.up);
-                forwardTarget.transform.Rotate(forwardTarget.transform.up, angle * forwardRotSpeed * deltaTime, Space.World);
+                forwardTarget.transform.Rotate(forwardTarget.transform.up, angle * Mathf.Min(1f, forwardRotSpeed * deltaTime), Space.World);
             }
         }
 
