@@ -158,7 +158,7 @@ namespace MELRAVO.Game.Role
                 if (toDir.sqrMagnitude > 0.001f)
                 {
                     float angle = SignedAngle(arrowTarget.transform.forward, _dir, Vector3.up);
-                    arrowTarget.transform.Rotate(arrowTarget.transform.up, angle * arrowSpeed * deltaTime, Space.World);
+                    arrowTarget.transform.Rotate(arrowTarget.transform.up, angle * Mathf.Min(1f, arrowSpeed * deltaTime), Space.World);
                 }
                 else
                 {
@@ -173,7 +173,7 @@ namespace MELRAVO.Game.Role
 
             if (Vector3.zero != _rotMotionAxis)
             {
-                rotateTarget.transform.Rotate(_rotMotionAxis, rotMoveRatio * _curSpeed * deltaTime, Space.Self);
+                rotateTarget.transform.Rotate(_rotMotionAxis, rotMoveRatio * _curSpeed * deltaTime, Space.World);
             }
         }
 
