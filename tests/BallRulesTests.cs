@@ -281,5 +281,18 @@ namespace Tests
             object[] r = lua.DoString("local n, all = 0, true for _, v in ipairs(eaten) do n = n + 1 all = all and v == 7001 end return n > 0, all");
             Assert.Equal(new object[] { true, true }, r);
         }
+
+        [Fact]
+        public void EveryThirdStepChecksEachOverlappingFood()
+        {
+            Player ball = Ball(7);
+            ball.collisionLayer.GetComponent<PlayerCollisionDetection>().checkRate = 3;
+            // Three foods overlap the trigger; only one is deep enough to be eaten.
+            GameObject deep = Food(1, new Vector3(0.6f, 0f, 0f), 50);
+            Food(2, new Vector3(0f, 0f, -0.78f), 90);
+            Food(3, new Vector3(0f, 0f, 0.78f), 90);
+
+            Assert.True(PlayerLoop.RunUntil(() => !deep.activeSelf, 1f));
+        }
     }
 }

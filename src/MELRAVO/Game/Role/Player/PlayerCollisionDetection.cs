@@ -30,6 +30,7 @@ namespace MELRAVO.Game.Role.Player
         /// </summary>
         private Dictionary<GameObject, CollisionRange> _colliderDict = new Dictionary<GameObject, CollisionRange>();
         private int _checkCounter;
+        private float _lastStayStepTime = -1f;
         public int checkRate = 3;
 
         #region Unity runtime events
@@ -56,11 +57,16 @@ namespace MELRAVO.Game.Role.Player
 
         void OnTriggerStay(Collider c)
         {
-            // One shared counter for all overlapping colliders, so with checkRate 3 only every
-            // third stay callback is evaluated, whichever collider it belongs to.
-            if (++_checkCounter < checkRate)
+            // One shared counter advanced once per physics step, so with checkRate 3 every third
+            // step evaluates all overlapping colliders.
+            if (Time.fixedTime != _lastStayStepTime)
+            {
+                _lastStayStepTime = Time.fixedTime;
+                if (++_checkCounter >= checkRate)
+                    _checkCounter = 0;
+            }
+            if (_checkCounter != 0)
                 return;
-            _checkCounter = 0;
 
             if (!_colliderDict.ContainsKey(c.gameObject))
                 return;
