@@ -391,6 +391,16 @@ public class System_IO_StreamWrap
 		// Returns the number of bytes read into the array, which is 0 at end of stream and can be
 		// less than the requested count.
 		int o = obj.Read(arg0, arg1, arg2);
+
+		if (LuaDLL.lua_type(L, 2) == LuaTypes.LUA_TTABLE)
+		{
+			for (int i = arg1; i < arg1 + o; i++)
+			{
+				LuaDLL.lua_pushnumber(L, arg0[i]);
+				LuaDLL.lua_rawseti(L, 2, i + 1);
+			}
+		}
+
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}

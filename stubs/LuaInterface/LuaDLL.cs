@@ -55,5 +55,16 @@ namespace LuaInterface
         {
             return KeraLua.Lua.FromIntPtr(L).ToBoolean(index);
         }
+
+        public static void lua_pushnumber(IntPtr L, double number)
+        {
+            KeraLua.Lua.FromIntPtr(L).PushNumber(number);
+        }
+
+        /// Pops the value on top into the table at tableIndex under the integer key.
+        public static void lua_rawseti(IntPtr L, int tableIndex, int key)
+        {
+            KeraLua.Lua.FromIntPtr(L).RawSetInteger(tableIndex, key);
+        }
     }
 }
