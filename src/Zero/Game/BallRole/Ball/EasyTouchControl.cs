@@ -181,6 +181,7 @@ namespace Zero.Game.BallRole.Ball
                 EasyTouch.On_TouchDown -= Touch;
                 EasyTouch.On_TouchUp -= TouchEnd;
                 GameObject.DestroyImmediate(_joystickGo);
+                GameObject.DestroyImmediate(_easyTouch.gameObject);
                 _inited = false;
             }
             else
