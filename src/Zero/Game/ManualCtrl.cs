@@ -135,6 +135,7 @@ namespace Zero.Game
 				EasyTouch.On_TouchDown -= Touch;
 				EasyTouch.On_TouchUp -= TouchEnd;
 				UnityEngine.Object.DestroyImmediate (_joystickGo);
+				UnityEngine.Object.DestroyImmediate (_easyTouch.gameObject);
 				_inited = false;
 			} else {
 				ResManager.Instance.CancelLoadRes ("Zero/UI/Module/JoyStick/JoyStick", Done);
