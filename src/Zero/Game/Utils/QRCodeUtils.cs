@@ -55,7 +55,7 @@ namespace Zero.Game.Utils
                     for (int j = startY; j < height - startY - 1; j++)
                     {
                         // 二维码图片部分像素点颜色用logo背景图片部分像素点颜色覆盖
-                        pixels[i * width + j] = logoPixels[(i - startX) * logoSquareSize + (j - startY)];
+                        pixels[j * width + i] = logoPixels[(j - startY) * logoSquareSize + (i - startX)];
                     }
                 }
             }
