@@ -136,6 +136,25 @@ namespace Tests
             PlayerLoop.RunFrame();
             AssertNear(new Vector3(50f, 7.0711f, 42.9289f), cam.transform.position, 0.01f);
         }
+
+        [Fact]
+        public void FollowCameraSimpleMoveGoesInHoldsThenComesBack()
+        {
+            GameObject cam = new GameObject("Main Camera", typeof(Camera));
+            cam.tag = "MainCamera";
+            Zero.PaoDitu.CameraFollow follow = cam.AddComponent<Zero.PaoDitu.CameraFollow>();
+            follow.SimpleLerpMove(2, 10f, 20f, 5f, 5f, 0.2f, 0.5f, 0.2f);
+            PlayerLoop.RunUntil(() => Time.time >= 0.4f, 1f);
+            Assert.Equal(46.6f, follow.angle, 3);
+            Assert.Equal(20f, follow.horAngle, 3);
+            Assert.Equal(5f, cam.transform.position.magnitude, 3);
+            Assert.Equal(40f, cam.GetComponent<Camera>().fieldOfView, 3);
+
+            PlayerLoop.RunUntil(() => Time.time >= 1.2f, 1f);
+            Assert.Equal(Zero.PaoDitu.CameraFollow.default_angle, follow.angle, 3);
+            Assert.Equal(0f, follow.horAngle, 3);
+            Assert.Equal(Vector3.zero, cam.transform.position);
+        }
     }
 
     /// Job 23: the capture tool saves a numbered screenshot for each S key press.

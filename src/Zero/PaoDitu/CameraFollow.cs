@@ -122,7 +122,16 @@ namespace Zero.PaoDitu
 			{
 				LerpMove(false, Vector3.zero, angle + change_angle, horAngle + change_horangle, default_distance + change_distance, default_fov + change_fov, inTime);
 			}
-			LerpMove(false, Vector3.zero, default_angle, 0f, 0f, default_fov, outTime);
+			_simpleOutTime = outTime;
+			CancelInvoke("SimpleLerpOut");
+			Invoke("SimpleLerpOut", inTime + holdTime);
+		}
+		
+		private float _simpleOutTime;
+		
+		private void SimpleLerpOut()
+		{
+			LerpMove(false, Vector3.zero, default_angle, 0f, 0f, default_fov, _simpleOutTime);
 		}
 	
 		/// <summary>
@@ -207,6 +216,7 @@ namespace Zero.PaoDitu
 				dirVec = Quaternion.AngleAxis(_currentHorAngle, Vector3.up) * dirVec;
 				_currentOffsetPos = dirVec;
 				
+				transform.position = _currentAxisPos + _currentOffsetPos;
 				transform.rotation = Quaternion.AngleAxis(_currentHorAngle, Vector3.up) * Quaternion.AngleAxis(_currentAngle, Vector3.right);
 				FOV = _currentFov = Mathf.Lerp(_org_fov, _to_fov, p);
 				// Only the camera value is clamped to 1; FOV keeps the lerped value.

@@ -17,6 +17,7 @@ namespace UnityEngine
         internal float m_ResumeTime;
         internal int m_ResumeFrame;
         internal bool m_Done;
+        internal string m_Invoke;
     }
 
     public sealed class WaitForSeconds : YieldInstruction
@@ -134,6 +135,14 @@ namespace UnityEngine
             foreach (Coroutine c in s_Running.ToArray())
             {
                 if (ReferenceEquals(c.m_Owner, owner)) Finish(c);
+            }
+        }
+
+        internal static void Stop(MonoBehaviour owner, string invoke)
+        {
+            foreach (Coroutine c in s_Running.ToArray())
+            {
+                if (ReferenceEquals(c.m_Owner, owner) && c.m_Invoke == invoke) Finish(c);
             }
         }
 

@@ -26,5 +26,21 @@ namespace UnityEngine
             IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
             return Coroutines.Start(this, routine);
         }
+
+        /// Calls the named method after time seconds, on a coroutine that CancelInvoke can stop.
+        public void Invoke(string methodName, float time)
+        {
+            Coroutine c = StartCoroutine(InvokeAfter(methodName, time));
+            if (c != null) c.m_Invoke = methodName;
+        }
+        IEnumerator InvokeAfter(string methodName, float time)
+        {
+            yield return new WaitForSeconds(time);
+            Lifecycle.FindMethod(GetType(), methodName).Invoke(this, null);
+        }
+        public void CancelInvoke(string methodName)
+        {
+            Coroutines.Stop(this, methodName);
+        }
     }
 }
