@@ -360,19 +360,16 @@ namespace Tests
         public void EachModelCameraRendersItsOwnPlaceToItsOwnTexture()
         {
             object[] r = mgr.DoString(@"
-                local T = import('Zero.UI.UTextureMgr').Instance
+                T = import('Zero.UI.UTextureMgr').Instance
                 local C = import('Zero.UI.UTextureCamera')
                 C.SetMode(0)
-                local a = T:getUTextureCamera()
+                a = T:getUTextureCamera()
                 C.SetMode(1)
                 local b = T:getUTextureCamera()
                 local raw = import('GameObject').New('raw'):AddComponent(import('UnityEngine.UI.RawImage').GetClassType())
                 b:setTexture(raw)
                 b:SetActive(false)
-                local first, again = T:destroyCamera(a), T:destroyCamera(a)
-                local out = {a.cameraObj, b.cameraObj, raw, b:IsActive(), first, again}
-                T:destroy()
-                return table.unpack(out)");
+                return a.cameraObj, b.cameraObj, raw, b:IsActive()");
             GameObject a = (GameObject)r[0], b = (GameObject)r[1];
             Camera camA = a.GetComponent<Camera>(), camB = b.GetComponent<Camera>();
             Assert.Equal(100f, b.transform.position.x - a.transform.position.x, 3);
@@ -382,7 +379,11 @@ namespace Tests
             int uiModel = LayerMask.NameToLayer("UIModel");
             Assert.Equal(1 << uiModel, camB.cullingMask);
             Assert.Equal(uiModel, b.transform.parent.gameObject.layer);
-            Assert.Equal(new object[] { false, true, false }, new[] { r[3], r[4], r[5] });
+            object[] destroyed = mgr.DoString("local first, again = T:destroyCamera(a), T:destroyCamera(a) T:destroy() return first, again");
+            Assert.Equal(new object[] { false, true, false }, new[] { r[3], destroyed[0], destroyed[1] });
+            // Each destroyed camera gives its texture back.
+            Assert.Null(camA.targetTexture);
+            Assert.Null(camB.targetTexture);
             PlayerLoop.RunFrame();
             Assert.True(a == null);
             Assert.True(b == null);

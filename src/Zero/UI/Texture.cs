@@ -431,6 +431,15 @@ namespace Zero.UI
                 model.gameObject.transform.SetParent(null);
                 RenderShelter.Instance.RemoveRender(model);
             }
+            if (cameraTexture != null)
+            {
+                if (cameraObj != null)
+                {
+                    cameraObj.GetComponent<Camera>().targetTexture = null;
+                }
+                RenderTexture.ReleaseTemporary(cameraTexture);
+                cameraTexture = null;
+            }
             GameObject.Destroy(parent);
         }
 
