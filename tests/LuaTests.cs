@@ -112,12 +112,12 @@ namespace Tests
             mgr.CallLuaFunction("Bind", button);
             button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
             Assert.Same(go, mgr.lua["Clicked"]);
-            // One Lua function added twice listens once, and listeners take the place of onClick.
+            // One Lua function added twice listens once, and onClick still runs beside the listeners.
             mgr.lua["Clicked"] = null;
             mgr.CallLuaFunction("Listen", button);
             button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
             Assert.Equal(1.0, mgr.lua["Count"]);
-            Assert.Null(mgr.lua["Clicked"]);
+            Assert.Same(go, mgr.lua["Clicked"]);
         }
 
         [Fact]

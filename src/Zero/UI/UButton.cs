@@ -75,15 +75,17 @@ namespace Zero.UI
             // long press is skipped.
             if (!isLongPress)
             {
-                // Lua handlers are also added to onClick, so onClick is only called directly when
-                // no Lua handlers exist; otherwise each one would run twice.
+                // Lua handlers are also added to onClick, so they are taken out of onClick before
+                // it is called directly; otherwise each one would run twice.
+                VoidDelegate others = onClick;
                 foreach (KeyValuePair<LuaFunction, VoidDelegate> item in onClickList)
                 {
                     item.Value(this.gameObject);
+                    others -= item.Value;
                 }
-                if (0 >= onClickList.Count && null != onClick)
+                if (null != others)
                 {
-                    onClick(this.gameObject);
+                    others(this.gameObject);
                 }
             }
         }
