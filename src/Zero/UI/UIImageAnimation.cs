@@ -42,9 +42,9 @@ namespace Zero.UI
                 ++i;
             }
 
-            // Needs at least one frame; if the first lookup fails the list is empty and this
-            // indexing throws.
-            curImg.sprite = spriteList[0];
+            // Shows the first frame only when at least one frame was found.
+            if (spriteList.Count > 0)
+                curImg.sprite = spriteList[0];
             curImg.material = USpriteMgr.Instance.GetMat("Icon_FaceIcon");
 
             // i > 1 means at least one frame loaded; a single frame still starts playback.
