@@ -85,11 +85,13 @@ public class ResManager
         basicLoad.BeginLoad(resPath, delegate (UnityEngine.Object asset, object p)
         {
             AssetBundle abItem = asset as AssetBundle;
-            // Only a warning is logged here, so a non-bundle result goes on to GetMainAsset with a
-            // null bundle.
+            // Only a warning is logged here; a non-bundle result reaches the callback as null.
             Logger.Warning(abItem != null);
-            UnityEngine.Object realItem = abItem.GetMainAsset();
-            abItem.Unload(false);
+            UnityEngine.Object realItem = abItem != null ? abItem.GetMainAsset() : null;
+            if (abItem != null)
+            {
+                abItem.Unload(false);
+            }
             if (simWithParamOnLoaded != null)
             {
                 simWithParamOnLoaded(realItem, p);
