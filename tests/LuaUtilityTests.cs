@@ -181,6 +181,9 @@ namespace Tests
             PlayerLoop.RunUntil(() => Time.unscaledTime >= 2.5f, 10f);
             Assert.Equal(1000u + 3u, st.curServerTime);
             Assert.InRange(st.curServerRunTime, 500u + 2500u, 500u + 2540u);
+            // A new server time leaves the run time counting from when it was set.
+            st.curServerTime = 2000;
+            Assert.InRange(st.curServerRunTime, 500u + 2500u, 500u + 2540u);
         }
 
         [Fact]

@@ -22,6 +22,10 @@ namespace Zero.ZeroEngine.Game
         /// </summary>
         private float _lastedClientTime = 0;
         /// <summary>
+        /// 最近一次更新运行时间的客户端时间
+        /// </summary>
+        private float _lastedClientRunTime = 0;
+        /// <summary>
         /// 当前网络延迟时间
         /// </summary>
         private uint _lastedNetDelayMTime = 0;
@@ -40,8 +44,7 @@ namespace Zero.ZeroEngine.Game
             }
             set {
                 this._lastedServerTime = value;
-                // Both setters share this timestamp, so setting either value re-bases the estimate
-                // for the other.
+                // This timestamp belongs to the server time only; the run time keeps its own.
                 this._lastedClientTime = UnityEngine.Time.unscaledTime; 
             }
 
@@ -60,14 +63,14 @@ namespace Zero.ZeroEngine.Game
                 //计算出当前的服务器时间
                 float curClientTime = UnityEngine.Time.unscaledTime;
                 //经过的级别秒
-                uint tempInt = Convert.ToUInt32((curClientTime - this._lastedClientTime) * 1000f);
+                uint tempInt = Convert.ToUInt32((curClientTime - this._lastedClientRunTime) * 1000f);
 
                 return this._lastedServerRunTime + tempInt; 
             }
             set
             {
                 this._lastedServerRunTime = value;
-                this._lastedClientTime = UnityEngine.Time.unscaledTime;
+                this._lastedClientRunTime = UnityEngine.Time.unscaledTime;
             }
         }
 
