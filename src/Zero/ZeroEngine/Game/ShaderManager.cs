@@ -35,7 +35,7 @@ namespace Zero.ZeroEngine.Game
         {
             // needDependKeep is true, so the shader bundle stays loaded for the life of this
             // dictionary.
-            this._shaderDict.Load(GamePaths.ShaderListFilePath, onLoaded, true);
+            this._shaderDict.Load(GamePaths.ShaderListFilePath, onLoaded, true, param);
         }
 
         /// <summary>
