@@ -115,7 +115,7 @@ namespace Tests
         }
     }
 
-    /// Job 15: CameraFollow, attached to an object, keeps it on its target while it may move.
+    /// Job 15: CameraFollow, attached to an object, eases it onto its target while it may move.
     public class CameraFollowComponentTests : SceneTest
     {
         [Fact]
@@ -130,7 +130,9 @@ namespace Tests
             follow.setTarget(hero);
             hero.transform.position = new Vector3(3f, 0f, 4f);
             PlayerLoop.RunFrame();
-            Assert.Equal(hero.transform.position, eye.transform.position);
+            // Five away it closes in at its top speed, 100 a second, then slower as it nears.
+            Assert.Equal(100f / 30f, eye.transform.position.magnitude, 3);
+            Assert.True(PlayerLoop.RunUntil(() => eye.transform.position == hero.transform.position, 5f));
 
             follow.setCanMove(false);
             hero.transform.position = new Vector3(-3f, 0f, 4f);

@@ -65,7 +65,7 @@ namespace Zero.ZeroEngine.Utils
         {
             if (_canMove && _target != null )
             {
-                setPosImm();
+                updateCurrentPos();
             }
         }
 
@@ -113,7 +113,7 @@ namespace Zero.ZeroEngine.Utils
             _originTar = tag;
             if (imm && _target != null)
             {
-                updateCurrentPos();
+                setPosImm();
             }
             
         }
@@ -123,7 +123,7 @@ namespace Zero.ZeroEngine.Utils
         /// </summary>
         public void setPosImm()
         {
-            // Requires a non-null target. Update checks for it before calling this.
+            // Requires a non-null target. setTarget checks for it before calling this.
             this.transform.position = _target.transform.position;
         }
 
