@@ -39,8 +39,7 @@ namespace Tests
         static int Pooled(Func<GameObject> take)
         {
             int n = 0;
-            GameObject taken;
-            while ((taken = take()) != null && taken.transform.parent != null) n++;
+            while (take().transform.parent != null) n++;
             return n;
         }
 

@@ -58,11 +58,10 @@ namespace MELRAVO.Game.Map
 
             m_nonuseFoodsObjectsStack = new Stack();
 
-            // New food is cloned from the inactive template. Setup, including activation, happens
-            // only in OnLoaded.
+            // New food is cloned from the inactive template by AddRandomFood. Setup, including
+            // activation, happens only in OnLoaded.
             m_InitAction = delegate (GameObject gameObject)
             {
-                gameObject = GameObject.Instantiate(GetFoodGOTemplate());
                 if (OnLoaded != null)
                     OnLoaded(gameObject);
             };
@@ -124,6 +123,7 @@ namespace MELRAVO.Game.Map
                 if (m_InitAction != null)
                 {
                     //加载对象action
+                    obj = GameObject.Instantiate(GetFoodGOTemplate());
                     m_InitAction(obj);
                 }
                 return obj;

@@ -52,7 +52,6 @@ namespace MELRAVO.Game.Map
 
             m_InitAction = delegate (GameObject gameObject)
             {
-                gameObject = GameObject.Instantiate(GetGrassGOTemplate());
                 if (OnLoaded != null)
                 {
                     OnLoaded(gameObject);
@@ -144,7 +143,10 @@ namespace MELRAVO.Game.Map
             {
                 GameObject obj = null;
                 if (m_InitAction != null)
+                {
+                    obj = GameObject.Instantiate(GetGrassGOTemplate());
                     m_InitAction(obj);
+                }
                 return obj;
             }
         }

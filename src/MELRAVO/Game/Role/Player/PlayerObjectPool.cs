@@ -68,18 +68,9 @@ namespace MELRAVO.Game.Role.Player
             m_myPlayersObjectsStack = new Stack();
             m_otherPlayersObjectsStack = new Stack();
 
-            // Assigning to the lambda parameter does not reach the caller, so the new instance is
-            // only visible through OnLoaded.
+            // AddPlayer makes the new instance and returns it after OnLoaded has set it up.
             m_InitAction = (gameObject, isMyAccount) =>
             {
-                if (isMyAccount)
-                {
-                    gameObject = GameObject.Instantiate(GetMainPlayerGOTemplate());
-                }
-                else
-                {
-                    gameObject = GameObject.Instantiate(GetOtherPlayerGOTemplate());
-                }
                 if (OnLoaded != null)
                     OnLoaded(gameObject);                
             };
@@ -116,8 +107,8 @@ namespace MELRAVO.Game.Role.Player
         /// <param name="isMyAccount"></param>        
         public GameObject AddPlayer(bool isMyAccount)
         {
-            // Pops a pooled object when one exists, otherwise creates one and returns null,
-            // leaving the caller to pick it up through OnLoaded.
+            // Pops a pooled object when one exists, otherwise creates one; either way OnLoaded
+            // sees it before it is returned.
             if (isMyAccount)
             {
                 if (m_myPlayersObjectsStack.Count > 0)
@@ -132,7 +123,10 @@ namespace MELRAVO.Game.Role.Player
                 {
                     GameObject tmp = null;
                     if (m_InitAction != null)
+                    {
+                        tmp = GameObject.Instantiate(GetMainPlayerGOTemplate());
                         m_InitAction(tmp, isMyAccount);
+                    }
 
                     return tmp;
                 }
@@ -151,7 +145,10 @@ namespace MELRAVO.Game.Role.Player
                 {
                     GameObject tmp = null;
                     if (m_InitAction != null)
+                    {
+                        tmp = GameObject.Instantiate(GetOtherPlayerGOTemplate());
                         m_InitAction(tmp, isMyAccount);
+                    }
 
                     return tmp;
                 }
