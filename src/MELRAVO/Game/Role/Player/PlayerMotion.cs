@@ -170,7 +170,7 @@ namespace MELRAVO.Game.Role.Player
                 {
                     // 作差，获得差值角度
                     float angle = SignedAngle(arrowTarget.transform.forward, _targetDir, Vector3.up);
-                    arrowTarget.transform.Rotate(arrowTarget.transform.up, angle * arrowSpeed * deltaTime, Space.World);
+                    arrowTarget.transform.Rotate(arrowTarget.transform.up, angle * Mathf.Min(1f, arrowSpeed * deltaTime), Space.World);
                 }
                 else
                 {
@@ -191,7 +191,7 @@ namespace MELRAVO.Game.Role.Player
 
             if (Vector3.zero != _rotMotionAxis)
             {
-                rotateTarget.transform.Rotate(_rotMotionAxis, rotMoveRatio * _curSpeed * deltaTime, Space.Self);
+                rotateTarget.transform.Rotate(_rotMotionAxis, rotMoveRatio * _curSpeed * deltaTime, Space.World);
             }
         }
 
