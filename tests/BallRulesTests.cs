@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 13: the ball rules, driven from Lua through the XG_Game_* wrappers on the pools' balls.
+    /// The ball rules, driven from Lua through the XG_Game_* wrappers on the pools' balls.
     public class BallRulesTests : StartedMapTest
     {
         public BallRulesTests()
@@ -213,7 +213,7 @@ namespace Tests
         }
     }
 
-    /// Job 13: a ball eats the food its trigger overlaps deeply enough, as the fixed steps report it.
+    /// A ball eats the food its trigger overlaps deeply enough, as the fixed steps report it.
     public class BallEatingTests : SceneTest
     {
         readonly LuaScriptMgr lua;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 15: the game's camera (SmoothFollowManager on the main camera, ticked from Lua's
+    /// The game's camera (SmoothFollowManager on the main camera, ticked from Lua's
     /// LateUpdate), its shake, its stepped change through DelayTool, and CameraFollow.
     public class CameraFollowTests : StartedMapTest
     {
@@ -115,7 +115,7 @@ namespace Tests
         }
     }
 
-    /// Job 15: CameraFollow, attached to an object, eases it onto its target while it may move.
+    /// CameraFollow, attached to an object, eases it onto its target while it may move.
     public class CameraFollowComponentTests : SceneTest
     {
         [Fact]

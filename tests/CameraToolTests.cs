@@ -8,7 +8,7 @@ using static Tests.StartedMapTest;
 
 namespace Tests
 {
-    /// Job 23: the cameras and tools a scene attaches.
+    /// The cameras and tools a scene attaches.
     public class CameraToolTests : SceneTest
     {
         [Fact]
@@ -157,7 +157,7 @@ namespace Tests
         }
     }
 
-    /// Job 23: the capture tool saves a numbered screenshot for each S key press.
+    /// The capture tool saves a numbered screenshot for each S key press.
     public class ToolTests : SceneTest
     {
         [Fact]

@@ -8,7 +8,7 @@ using Zero.ZeroEngine.Utils;
 
 namespace Tests
 {
-    /// Job 2: the dev file in the persistent folder turns on the log window, its button, the FPS panel
+    /// The dev file in the persistent folder turns on the log window, its button, the FPS panel
     /// and a log level when the game starts.
     public class DevConfigTests : StartedGameTest
     {

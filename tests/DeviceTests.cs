@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 12: the device bridge off Android: the Java side's messages to the main camera reach the phone
+    /// The device bridge off Android: the Java side's messages to the main camera reach the phone
     /// info Lua reads, and the calls into Java answer their non-Android values.
     public class DeviceTests : StartedGameTest
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 22: the effect helpers that a scene attaches to particle effects.
+    /// The effect helpers that a scene attaches to particle effects.
     public class EffectTests : SceneTest
     {
         static GameObject Effect(float duration)
@@ -58,7 +58,7 @@ namespace Tests
         }
     }
 
-    /// Job 22: effects a scene sets to follow an object.
+    /// Effects a scene sets to follow an object.
     public class FollowEffectTests : SceneTest
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 10 in the started game: the joystick UMain puts on the low layer and the keyboard reach
+    /// In the started game, the joystick UMain puts on the low layer and the keyboard reach
     /// Lua's MainPlayerInputHandlerNew through MainPlayerInput.
     public class InputTests : StartedGameTest
     {
@@ -65,7 +65,7 @@ namespace Tests
         }
     }
 
-    /// Job 10: the on-screen joystick turns pointer drags into a move direction.
+    /// The on-screen joystick turns pointer drags into a move direction.
     public class JoystickTests : SceneTest
     {
         readonly CustomJoyStick stick;

@@ -7,7 +7,7 @@ using Zero.ZeroEngine.Base;
 
 namespace Tests
 {
-    /// Job 3: the game's log goes to a file in the persistent folder, by level, with Unity's own log caught too.
+    /// The game's log goes to a file in the persistent folder, by level, with Unity's own log caught too.
     public class LoggerTests : StartedGameTest
     {
         public LoggerTests()

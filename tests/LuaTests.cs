@@ -236,7 +236,7 @@ namespace Tests
         }
     }
 
-    /// Job 6: F5 reloads the Lua layer of the started game.
+    /// F5 reloads the Lua layer of the started game.
     public class ReloadTests : StartedGameTest
     {
         readonly List<string> log = new List<string>();

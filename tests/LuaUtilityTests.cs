@@ -9,7 +9,7 @@ using Zero.ZeroEngine.Game;
 
 namespace Tests
 {
-    /// Job 20: the text, file and time utilities as the started game's Lua reaches them through their wrappers.
+    /// The text, file and time utilities as the started game's Lua reaches them through their wrappers.
     public class LuaUtilityTests : StartedGameTest
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 14: a loaded map's zones and markers, and the foods and grasses Lua adds, removes and
+    /// A loaded map's zones and markers, and the foods and grasses Lua adds, removes and
     /// clears by id (MapUtils, FoodMgr, GrassMgr and their zones, on the pools' objects).
     public class MapSpawnTests : StartedMapTest
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 9: a pooled ball is a copy of the template built from the Player prefab, wired to its own parts.
+    /// A pooled ball is a copy of the template built from the Player prefab, wired to its own parts.
     public class PoolTests : SceneTest
     {
         [Fact]

@@ -169,7 +169,7 @@ namespace Tests
         }
     }
 
-    /// Job 5: ResManager.SimLoadAB reads a bundle folder through WWW and calls back.
+    /// ResManager.SimLoadAB reads a bundle folder through WWW and calls back.
     public class BundleLoadTests : SceneTest
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "BundleLoadTests");
@@ -209,7 +209,7 @@ namespace Tests
         }
     }
 
-    /// Job 5 from Lua: UIResLoadMgr's shared copies of interface prefabs, USpriteMgr's atlases, UTextureMgr's model cameras.
+    /// From Lua: UIResLoadMgr's shared copies of interface prefabs, USpriteMgr's atlases, UTextureMgr's model cameras.
     public class UIResTests : SceneTest, IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "UIResTests" + Guid.NewGuid().ToString("N"));

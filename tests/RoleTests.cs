@@ -14,7 +14,7 @@ using Zero.ZeroEngine.Game;
 
 namespace Tests
 {
-    /// Job 16: roles. Renders that load their model and animator from bundles, animation states,
+    /// Roles. Renders that load their model and animator from bundles, animation states,
     /// the path-following logic and its locks, and the skill data writer and reader.
     public class RoleTests : SceneTest, IDisposable
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 11: music and effects of the started game, played from Lua, heard at the main camera.
+    /// Music and effects of the started game, played from Lua, heard at the main camera.
     public class SoundTests : StartedGameTest
     {
         /// A sound bundle, as an update would bring it to the persistent folder.

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 24: the test scenes' components, attached as a scene attaches them (fields set, then the
+    /// The test scenes' components, attached as a scene attaches them (fields set, then the
     /// object switched on), in the started game.
     public class TestSceneTests : StartedMapTest
     {
@@ -95,7 +95,7 @@ namespace Tests
             Assert.Null(canvas.Find("JoyStickLayer"));
         }
     }
-    /// Job 24: TestRM, in the started game over the shipped Resources, walks its character by its
+    /// TestRM, in the started game over the shipped Resources, walks its character by its
     /// joystick's keys or to a clicked point of the ground (Zero.PaoDitu.LogicCtrl), on the ground's
     /// surface, easing its animator's speed.
     public class TestRMTests : StartedGameTest

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// Job 19: TweenColor pulses the tint of its object's own material.
+    /// TweenColor pulses the tint of its object's own material.
     public class TweenColorTests : SceneTest
     {
         [Fact]
@@ -33,7 +33,7 @@ namespace Tests
         }
     }
 
-    /// Job 19: DOTweenLua hands a script's getter, setter, end value and time to a tween, TweenLua answers for it.
+    /// DOTweenLua hands a script's getter, setter, end value and time to a tween, TweenLua answers for it.
     public class TweenLuaTests : SceneTest
     {
         [Fact]

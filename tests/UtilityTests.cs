@@ -16,7 +16,7 @@ using static Tests.StartedMapTest;
 
 namespace Tests
 {
-    /// Job 21: the other utilities, as their callers would use them.
+    /// The other utilities, as their callers would use them.
     public class UtilityTests : SceneTest
     {
         [Fact]
@@ -175,7 +175,7 @@ namespace Tests
         }
     }
 
-    /// Job 21: QRCodeUtils draws a text as a QR code, and saves it; an empty text gives nothing.
+    /// QRCodeUtils draws a text as a QR code, and saves it; an empty text gives nothing.
     public class QRCodeTests : SceneTest
     {
         [Fact]

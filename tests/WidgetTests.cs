@@ -12,7 +12,7 @@ using Zero.ZeroEngine.Base;
 
 namespace Tests
 {
-    /// Job 18: the widgets that scripts and scenes put on interface objects.
+    /// The widgets that scripts and scenes put on interface objects.
     public class WidgetTests : SceneTest, IDisposable
     {
         readonly LuaScriptMgr mgr = LuaScriptMgr.Instance;
@@ -208,7 +208,7 @@ namespace Tests
         }
     }
 
-    /// Job 18: the UI widgets react to the pointer events their object receives.
+    /// The UI widgets react to the pointer events their object receives.
     public class UIWidgetTests : SceneTest
     {
         static PointerEventData Drag(float dx)
@@ -329,7 +329,7 @@ namespace Tests
         }
     }
 
-    /// Job 18: UButton runs its click listeners; a long press replaces the click that ends it.
+    /// UButton runs its click listeners; a long press replaces the click that ends it.
     public class UButtonTests : SceneTest
     {
         readonly UButton button;
