@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using BarCodeEntry = ZXing.BarcodeFormat;
-using BarCodeWriter = ZXing.BarcodeWriter;
-using CodeEncoderOptions = ZXing.Common.EncodingOptions;
-using QrCodeEncoderOptions = ZXing.QrCode.QrCodeEncodingOptions;
+using ZXing;
+using ZXing.QrCode;
 
 namespace Zero.Game.Utils
 {
@@ -13,10 +11,10 @@ namespace Zero.Game.Utils
         //使用字符串生成二维码的像素信息，内置的转换方法
         private static Color32[] GenBarCodePixels32(string content, int width, int height)
         {
-            BarCodeWriter writer = new BarCodeWriter
+            BarcodeWriter writer = new BarcodeWriter
             {
-                Format = BarCodeEntry.QR_CODE,
-                Options = new QrCodeEncoderOptions
+                Format = BarcodeFormat.QR_CODE,
+                Options = new QrCodeEncodingOptions
                 {
                     Height = height,
                     Width = width
