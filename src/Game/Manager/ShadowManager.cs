@@ -31,7 +31,7 @@ namespace Game.Manager
                 GameObject pieceShadow = new GameObject("Shadow");
                 cameraShadow = new GameObject("ShadowCamera");
                 cameraShadow.transform.parent = pieceShadow.transform;
-                Camera cameraShadow_ = (Camera)cameraShadow.AddComponent<Camera>();
+                Camera cameraShadow_ = cameraShadow.AddComponent<Camera>();
                 // The camera renders only the main-role layer, so only the hero appears in the
                 // shadow texture.
                 cameraShadow_.cullingMask = 1 << LayerMask.NameToLayer(LayerType.LAYER_MAINROLE);
@@ -60,7 +60,7 @@ namespace Game.Manager
                 cameraShadow_.orthographic = true;
 
                 //跟随到inputfollower
-                Follow follow = (Follow)cameraShadow.AddComponent<Follow>();
+                Follow follow = cameraShadow.AddComponent<Follow>();
                 follow.followx = -1.03f;
                 follow.followy = 9.75f;
                 follow.followz = -7f;
@@ -73,7 +73,7 @@ namespace Game.Manager
                 plane.GetComponent<MeshCollider>().enabled = false;
                 plane.transform.localScale = new Vector3(0.82f, 1f, 1f);
 
-                follow = (Follow)plane.AddComponent<Follow>();
+                follow = plane.AddComponent<Follow>();
                 follow.follows = hero.transform;
                 follow.followx = 0.8f;
                 follow.followy = 0;
