@@ -32,11 +32,7 @@ namespace Zero.ZeroEngine.Base
 		}
 		
 		private LoadTaskBatch _loadTaskBatch;
-		/// <summary>
-		/// Array size must match BRLOADER_MAX_COUNT, which the constructor and GetIdleBasicRes loop
-		/// over.
-		/// </summary>
-		private BasicResLoader[] _brLoaders = new BasicResLoader[3];
+		private BasicResLoader[] _brLoaders = new BasicResLoader[BRLOADER_MAX_COUNT];
 		private ResCachePool _cachePool;
 		
 		public DoTaskDispatcher(LoadTaskBatch batch, ResCachePool pool)
