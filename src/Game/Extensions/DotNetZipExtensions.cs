@@ -49,10 +49,10 @@ namespace Game.Extensions
                     string dir = entryPath.Substring(0, entryPath.LastIndexOf('/'));
                     FileUtils.MakeSureDirExists(dir);
 
-                    FileStream readStream = new FileStream(entryPath, FileMode.Create);
-                    BinaryWriter writer = new BinaryWriter(readStream);
+                    FileStream fileStream = new FileStream(entryPath, FileMode.Create);
+                    BinaryWriter writer = new BinaryWriter(fileStream);
                     writer.Write(ms.ToArray());
-                    readStream.Close();
+                    fileStream.Close();
                     ms.Close();
 
                     if (onProgress != null)
