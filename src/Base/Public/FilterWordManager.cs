@@ -40,7 +40,15 @@ namespace Base.Public
             // keeps the extracted string usable.
             chatFilterString = bundle.GetMainAsset().ToString().Split('、');
             bundle.Unload(false);
-            if (LoadComplete != null && nameFilterString != null)
+            FireLoadComplete();
+        }
+
+        /// <summary>
+        /// Runs once both the chat and the name lists are in.
+        /// </summary>
+        private static void FireLoadComplete()
+        {
+            if (LoadComplete != null && chatFilterString != null && nameFilterString != null)
             {
                 LoadComplete();
                 // Cleared after firing, so each subscriber runs once per load.
@@ -54,11 +62,7 @@ namespace Base.Public
             AssetBundle bundle = asset as AssetBundle;
             nameFilterString = bundle.GetMainAsset().ToString().Split('、');
             bundle.Unload(false);
-            if (LoadComplete != null && chatFilterString != null)
-            {
-                LoadComplete();
-                LoadComplete = null;
-            }
+            FireLoadComplete();
         }
         private static void LoadWhiteNameFilterComplete(UnityEngine.Object asset)
         {
