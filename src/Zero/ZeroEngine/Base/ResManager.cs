@@ -87,9 +87,10 @@ public class ResManager
             AssetBundle abItem = asset as AssetBundle;
             // Only a warning is logged here; a non-bundle result reaches the callback as null.
             Logger.Warning(abItem != null);
-            UnityEngine.Object realItem = abItem != null ? abItem.GetMainAsset() : null;
+            UnityEngine.Object realItem = null;
             if (abItem != null)
             {
+                realItem = abItem.GetMainAsset();
                 abItem.Unload(false);
             }
             if (simWithParamOnLoaded != null)
