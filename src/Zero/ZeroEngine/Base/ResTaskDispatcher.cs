@@ -411,41 +411,6 @@ namespace Zero.ZeroEngine.Base
 		/// </summary>
 		void OnDependTypeResLoaded(LoadResult result)
 		{
-			if (result.item == null)
-			{
-				DependTypeParam failParam = result.param as DependTypeParam;
-				DependTypeLoadData failData = null;
-				if (failParam != null && _dependLoadDatas.TryGetValue(failParam.resPath, out failData))
-				{
-					Logger.Error("{0} depend load error!!!", failParam.resPath);
-					_dependLoadDatas.Remove(failParam.resPath);
-					if (failData.upData != null)
-					{
-						OnDependTypeResLoaded(new LoadResult(null, failData.upData.upResLoadParam.param));
-					}
-					if (failData.requestLoadParams != null)
-					{
-						List<LoadParam> failReqs = failData.requestLoadParams;
-						int failCount = failReqs.Count;
-						for (int ii=0; ii<failCount; ii++)
-						{
-							if (failReqs[ii].onLoaded == null)
-								continue;
-							try
-							{
-								failReqs[ii].onLoaded(new LoadResult(null, failReqs[ii].param));
-							}
-							catch (System.Exception e)
-							{
-								Logger.Error("{0}: {1}({2}) run error({3})!", failParam.resPath,
-									failReqs[ii].onLoaded, failReqs[ii].param, e.ToString());
-							}
-						}
-					}
-				}
-				return;
-			}
-			
 			if (result.item != null)
 			{
 				DependTypeParam depParam = result.param as DependTypeParam;
@@ -519,6 +484,39 @@ namespace Zero.ZeroEngine.Base
 					//user had cancel loaded...
 				}
 				
+			}
+			else
+			{
+				DependTypeParam failParam = result.param as DependTypeParam;
+				DependTypeLoadData failData = null;
+				if (failParam != null && _dependLoadDatas.TryGetValue(failParam.resPath, out failData))
+				{
+					Logger.Error("{0} depend load error!!!", failParam.resPath);
+					_dependLoadDatas.Remove(failParam.resPath);
+					if (failData.upData != null)
+					{
+						OnDependTypeResLoaded(new LoadResult(null, failData.upData.upResLoadParam.param));
+					}
+					if (failData.requestLoadParams != null)
+					{
+						List<LoadParam> failReqs = failData.requestLoadParams;
+						int failCount = failReqs.Count;
+						for (int ii=0; ii<failCount; ii++)
+						{
+							if (failReqs[ii].onLoaded == null)
+								continue;
+							try
+							{
+								failReqs[ii].onLoaded(new LoadResult(null, failReqs[ii].param));
+							}
+							catch (System.Exception e)
+							{
+								Logger.Error("{0}: {1}({2}) run error({3})!", failParam.resPath,
+									failReqs[ii].onLoaded, failReqs[ii].param, e.ToString());
+							}
+						}
+					}
+				}
 			}
 		}
 		
