@@ -132,17 +132,15 @@ namespace UnityEngine
 
         internal static void StopAll(MonoBehaviour owner)
         {
-            foreach (Coroutine c in s_Running.ToArray())
-            {
-                if (ReferenceEquals(c.m_Owner, owner)) Finish(c);
-            }
+            Stop(owner, null);
         }
 
+        /// Stops the owner's coroutines, or with a method name only its Invoke of that method.
         internal static void Stop(MonoBehaviour owner, string invoke)
         {
             foreach (Coroutine c in s_Running.ToArray())
             {
-                if (ReferenceEquals(c.m_Owner, owner) && c.m_Invoke == invoke) Finish(c);
+                if (ReferenceEquals(c.m_Owner, owner) && (invoke == null || c.m_Invoke == invoke)) Finish(c);
             }
         }
 
