@@ -163,7 +163,7 @@ namespace Tests
             }
         }
 
-        static ZipFile Zip(params string[] names)
+        static byte[] ZipBytes(params string[] names)
         {
             MemoryStream ms = new MemoryStream();
             using (ZipFile zip = new ZipFile())
@@ -174,8 +174,12 @@ namespace Tests
                 }
                 zip.Save(ms);
             }
-            ms.Position = 0;
-            return ZipFile.Read(ms);
+            return ms.ToArray();
+        }
+
+        static ZipFile Zip(params string[] names)
+        {
+            return ZipFile.Read(new MemoryStream(ZipBytes(names)));
         }
 
         [Fact]
@@ -209,13 +213,7 @@ namespace Tests
         [Fact]
         public void ExtractAllExFailsOnADamagedEntry()
         {
-            MemoryStream ms = new MemoryStream();
-            using (ZipFile zip = new ZipFile())
-            {
-                zip.AddEntry("a.txt", "content of a.txt");
-                zip.Save(ms);
-            }
-            byte[] bytes = ms.ToArray();
+            byte[] bytes = ZipBytes("a.txt");
             // The entry's data follows its 30-byte header, its name and its extra field.
             bytes[30 + bytes[26] + bytes[28] + (bytes[29] << 8)] ^= 0xFF;
             using (ZipFile damaged = ZipFile.Read(new MemoryStream(bytes)))
