@@ -275,8 +275,9 @@ namespace Tests
             maskRT.gameObject.SetActive(false);
             GuideMask mask = maskRT.gameObject.AddComponent<GuideMask>();
             mask.guideImg = guide;
-            maskRT.gameObject.SetActive(true);
+            // The arrow is set before Awake, as a scene sets it.
             mask.arrow = arrow;
+            maskRT.gameObject.SetActive(true);
 
             PlayerLoop.RunFrame();
 
@@ -292,6 +293,17 @@ namespace Tests
             mask.arrow = top;
             PlayerLoop.RunFrame();
             Assert.Equal(new Vector2(150f, 335f), mask.center);
+
+            // Arrows in the right-hand corners (x 0 there): the centre is half its size in from the corner.
+            foreach (float y in new[] { 0f, 1f })
+            {
+                RectTransform corner = Rect("corner", canvas, new Vector2(1f, y), new Vector2(1f, y), new Vector2(100f, 50f));
+                corner.pivot = new Vector2(1f, y);
+                corner.anchoredPosition = new Vector2(0f, 0f);
+                mask.arrow = corner;
+                PlayerLoop.RunFrame();
+                Assert.Equal(new Vector2(590f, y == 1f ? 335f : -335f), mask.center);
+            }
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace Zero.UI{
 
 		protected override void Awake(){ 
 			this.color = new Color(0f,0f,0f,0.75f);
-			this.ctgTrans = arrow;
+			this.ctgTrans = null;
 		}
 
 		public void DoUpdate(){
@@ -63,12 +63,12 @@ namespace Zero.UI{
 				pos.y = pos.y + this.size.y/2;
 			} else if (min.x == 1 && min.y == 1) {
 				pos.x = pos.x - this.size.x/2;
-				pos.y = pos.y + this.size.y/2;
+				pos.y = pos.y - this.size.y/2;
 			} else if (min.x == 1 && min.y == 0.5f) {
 				pos.x = pos.x - this.size.x/2;
 			} else if (min.x == 1 && min.y == 0) {
 				pos.x = pos.x - this.size.x/2;
-				pos.y = pos.y - this.size.y/2;
+				pos.y = pos.y + this.size.y/2;
 			}
 			return pos;
 		}
