@@ -63,6 +63,8 @@ namespace Tests
             Logger.Warning("bad {1}", "format");
             for (int i = 0; i < 10; i++) Logger.Warning("count {0}", i);
             Logger.Warning("low {0}", "disk");
+            Logger.currentLogLevels |= LogLevel.DEBUG;
+            Logger.Debug("debug {0}", 2);
 
             string[] lines = LogLines().Select(Message).ToArray();
             Assert.DoesNotContain(lines, l => l.Contains("info"));
@@ -70,6 +72,7 @@ namespace Tests
             Assert.Single(lines, l => l == " [ERROR]: Assert sum 3 #");
             Assert.DoesNotContain(lines, l => l.Contains("never"));
             Assert.Contains(lines, l => l.Contains("(): System.FormatException"));
+            Assert.Contains(lines, l => l.Contains("(): debug 2 Index = "));
         }
     }
 }

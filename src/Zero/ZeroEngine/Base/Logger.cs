@@ -173,7 +173,7 @@ namespace Zero.ZeroEngine.Base
 
 
         /////////////////////用于过滤Debug/////////////////////////
-        public static void Debug(string filter, Object message, params Object[] argv)
+        public static void FilterDebug(string filter, Object message, params Object[] argv)
         {
             if (_debugFilterStr!= string.Empty && _debugFilterStr!=filter)
             {
